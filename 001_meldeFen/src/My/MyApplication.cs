@@ -1,0 +1,6 @@
+namespace meldeFen.My
+{
+    public partial class MyApplication
+    {
+    }
+}
