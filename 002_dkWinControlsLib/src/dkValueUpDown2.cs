@@ -64,6 +64,16 @@ namespace dkWinControlsLib
             this.txtValue.Select(0, 0);
         }
 
+        private void btnDown_Paint(object sender, PaintEventArgs e)
+        {
+            ControlPaint.DrawScrollButton(e.Graphics, this.btnDown.ClientRectangle, ScrollButton.Down, ButtonState.Flat);
+        }
+
+        private void btnUp_Paint(object sender, PaintEventArgs e)
+        {
+            ControlPaint.DrawScrollButton(e.Graphics, this.btnUp.ClientRectangle, ScrollButton.Up, ButtonState.Flat);
+        }
+
         private void ChangeComponentsSize()
         {
             this.txtValue.Size = new System.Drawing.Size(this.Width, this.Height);

@@ -9,7 +9,7 @@ namespace meldeFen.My {
     [global::System.Diagnostics.DebuggerNonUserCode()]
     [global::System.Runtime.CompilerServices.CompilerGenerated()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualBasic.MyTemplate", "8.0.0.0")]
-    internal sealed class MyApplication : global::Microsoft.VisualBasic.ApplicationServices.ApplicationBase {
+    internal sealed partial class MyApplication : global::Microsoft.VisualBasic.ApplicationServices.ApplicationBase {
         
         public MyApplication() : 
                 base() {

@@ -1,6 +1,6 @@
 namespace meldeFen.My
 {
-    public partial class MyApplication
+    internal partial class MyApplication
     {
     }
 }

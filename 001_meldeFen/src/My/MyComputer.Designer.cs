@@ -9,7 +9,7 @@ namespace meldeFen.My {
     [global::System.Diagnostics.DebuggerNonUserCode()]
     [global::System.Runtime.CompilerServices.CompilerGenerated()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualBasic.MyTemplate", "8.0.0.0")]
-    internal sealed class MyComputer : global::Microsoft.VisualBasic.Devices.Computer {
+    internal sealed partial class MyComputer : global::Microsoft.VisualBasic.Devices.Computer {
         
         [global::System.Diagnostics.DebuggerHidden()]
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]

@@ -1,6 +1,6 @@
 namespace meldeFen.My
 {
-    public partial class MyComputer
+    internal partial class MyComputer
     {
     }
 }

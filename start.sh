@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Builds StairProject, makes sure the CUPS PDF printer exists, and runs the program under Mono.
+set -e
+cd "$(dirname "$0")"
+dotnet build 006_SPForms/SP_Forms.csproj -nologo -v:q
+bash .ci/printer >/dev/null || true
+MONO_IOMAP=all exec mono 006_SPForms/bin/Debug/net48/SP_Forms.exe "$@"
