@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using GarbeLor;
-using SP_BasicGraphics;
 
 namespace GarbeLor
 {

@@ -1,4 +1,3 @@
-using dk.BasicData;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

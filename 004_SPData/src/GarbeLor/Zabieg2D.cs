@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using RaldeRio;
 using RaldeRio.Cad2d;
-using RaldeRio.Plotter;
 
 namespace GarbeLor
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using GD.Drawings;
-using StdCmds;
 
 namespace GarbeLor
 {

@@ -5,10 +5,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Collections;
-using DK.Rysunek;
-using DK.Geometry;
 using SP_Data;
-using SP_Data.Properties;
 
 namespace GarbeLor
 {

@@ -7,7 +7,6 @@ using RaldeRio.Cad2d;
 
 namespace SP_Data
 {
-    [Serializable]
     public partial class Schody_C : Schody2D, ISerializable
     {
         //LINIE STRATEGII

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using System.Drawing;
 using System.Collections.Generic;
 using RaldeRio.Cad2d;
-using SP_DLL;
 using GarbeLor;
 
 namespace SP_Data

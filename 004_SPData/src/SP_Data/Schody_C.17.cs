@@ -3,12 +3,10 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
-using dkLib.myDXF;
 using System.Linq;
 using RaldeRio;
 using RaldeRio.Cad2d;
 using System.Xml.Serialization;
-using RaldeRio.Controls;
 using GarbeLor;
 
 namespace SP_Data

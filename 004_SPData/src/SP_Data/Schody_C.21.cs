@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 
 namespace SP_Data
 {
-	[Serializable] 
 	public partial class Schody_C :GarbeLor.Schody2D, ISerializable
 	{
 		#region ProtectedProceduresRegion

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using dk.schodyEngine3D.MechanikaRysunekTechn;
-using dk.schodyEngine3D.DxfLibrary2015;
 using System.Windows.Forms.VisualStyles;
 
 namespace SP_Data

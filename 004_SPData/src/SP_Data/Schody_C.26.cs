@@ -8,8 +8,7 @@ using GarbeLor;
 using meldeFen;
 namespace SP_Data
 {
-    [Serializable()]
-    public class Schody_C : Schody2D, ISerializable
+    public partial class Schody_C : Schody2D, ISerializable
     {
         /// <summary>
         /// Draws the unfolded outer side board for fragment indexFragmPol of a winder-and-landing

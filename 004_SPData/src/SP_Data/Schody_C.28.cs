@@ -1,8 +1,6 @@
 using System;
 using GarbeLor;
-using dk.BaseTypes;
 using System.Runtime.Serialization;
-using dk;
 using System.Drawing;
 
 namespace SP_Data
@@ -12,7 +10,6 @@ namespace SP_Data
     ///Podstawowa klasa SC C
     ///-------------------------------------------------------------
     ///
-    [Serializable()]
     public partial class Schody_C : Schody2D, ISerializable
     {
 

@@ -2,19 +2,12 @@ using System;
 using System.Drawing;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using dk.SharpGoodies;
-using SP_Connector;
-using SP_Graphics;
-using SPLayout;
-using SP_DataBase.Schody;
 using GarbeLor;
-using SP_DataBase;
 namespace SP_Data
 {
     /// <summary>
     /// Konstrukcja C.
     /// </summary>
-    [Serializable()]
 	public partial class Schody_C : Schody2D, ISerializable
 	{
 		#region gabaryt

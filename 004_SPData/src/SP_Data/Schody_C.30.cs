@@ -14,8 +14,7 @@ namespace SP_Data
     /// Partial class for the U-shaped stair variants; each variant has its own plan and unfolded
     /// stringer drawing, chosen by TypSchodow.
     /// </summary>
-    [Serializable]
-    public class Schody_C : Schody2D, ISerializable
+    public partial class Schody_C : Schody2D, ISerializable
     {
         /// <summary>
         /// Returns two sizes: [0] is the drawing extent in plan for the winder-winder variant, [1]

@@ -7,8 +7,7 @@ using GarbeLor;
 
 namespace SP_Data
 {
-    [Serializable]
-    public class Schody_C : Schody2D, System.Runtime.Serialization.ISerializable
+    public partial class Schody_C : Schody2D, System.Runtime.Serialization.ISerializable
     {
         /// <summary>
         /// Draws the plan view of a stair with two winder turns: dimensions, treads with riser

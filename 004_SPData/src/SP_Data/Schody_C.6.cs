@@ -4,9 +4,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
-using dkLibrary.RunTime;
 using GarbeLor;
-using SP_MathTools;
 
 namespace SP_Data
 {

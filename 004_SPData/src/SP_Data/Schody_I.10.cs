@@ -4,8 +4,7 @@ using meldeFen;
 
 namespace SP_Data
 {
-    [Serializable()]
-    public class Schody_I : GarbeLor.Schody2D, ISerializable
+    public partial class Schody_I : GarbeLor.Schody2D, ISerializable
     {
 
 		#region GetDrawingSize_Rzut - rozmiar paczki rysunku do walidacji drukowania - 20.11.2005

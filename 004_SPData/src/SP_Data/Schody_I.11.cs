@@ -4,8 +4,6 @@ namespace SP_Data
 	using System.Drawing;
 	using System.Drawing.Drawing2D;
 	using System.Runtime.Serialization;
-	using meldeFen.IO;
-	using meldeFen.XmlGoodies;
 	using GarbeLor;
 
 	public partial class Schody_I : Schody2D, ISerializable

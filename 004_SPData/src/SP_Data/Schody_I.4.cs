@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GarbeLor;
-using SP_UstawieniaWydruku;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Drawing.Text;

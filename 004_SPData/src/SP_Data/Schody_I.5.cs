@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using RaldeRio.Cad2d;
-using MeldeFen.Common;
 using GarbeLor;
 
 namespace SP_Data

@@ -11,12 +11,10 @@ using System.Drawing.Design;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using dk;
 using GarbeLor;
 
 namespace SP_Data
 {
-    [Serializable()]
     public partial class Schody_I : GarbeLor.Schody2D, ISerializable
     {
         #region METODY RYSOWANIA POLICZKA I SPOCZNIKA

@@ -10,7 +10,7 @@ namespace SP_Data
 	#region Schody_I
 
 	[Serializable]
-	public class Schody_I: GarbeLor.Schody2D, ISerializable
+	public partial class Schody_I: GarbeLor.Schody2D, ISerializable
 	{
         public Schody_I() : base()
         {

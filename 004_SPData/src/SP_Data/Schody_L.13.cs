@@ -8,13 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using RaldeRio.Cad2d;
-using meldeFen.Drawing;
-using meldeFen.List_s;
-using meldeFen.Maths;
-using meldeFen.Win;
 using GarbeLor;
-using WinRys;
-using SP_Data.Properties;
 
 #endregion
 

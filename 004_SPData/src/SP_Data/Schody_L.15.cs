@@ -4,8 +4,7 @@ using System.Drawing;
 using System.Runtime.Serialization;
 
 namespace SP_Data {
-	[Serializable]
-    public class Schody_L : GarbeLor.Schody2D, ISerializable {
+    public partial class Schody_L : GarbeLor.Schody2D, ISerializable {
 		/// <summary>
 		/// Resets the transform, returns to the saved origin state, then applies the pan offset and
 		/// saves that state so later drawing can restore either one.

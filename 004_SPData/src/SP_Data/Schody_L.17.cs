@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using dkLib;
 using GarbeLor;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;

@@ -7,13 +7,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 using RaldeRio.Cad2d;
-using RaldeRio.Operations;
-using RaldeRio.Tools;
 using meldeFen;
 
 using GarbeLor;
-using MirrorType = RaldeRio.Operations.MirrorType;
-using SP_LIB.Properties;
 using cad = RaldeRio.Cad2d;
 
 #endregion

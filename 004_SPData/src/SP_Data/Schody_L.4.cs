@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using GarbeLor;
-using SP_BasicMath.Geometry;
 using System.Drawing;
 
 namespace SP_Data
 {
-    [Serializable]
     public partial class Schody_L: Schody2D
     {
         /// <summary>

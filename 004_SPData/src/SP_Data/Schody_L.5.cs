@@ -5,8 +5,6 @@ using GarbeLor;
 using RaldeRio.Cad2d;
 using System.Drawing;
 using System.Runtime.Serialization;
-using DKLib.dkSpatialDB;
-using DKLib.Geometry;
 
 namespace SP_Data
 {

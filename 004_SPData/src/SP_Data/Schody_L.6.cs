@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Drawing;
 using GarbeLor;
-using SP_DBManager;
-using P3DGoodies;
-using Dane_Wspolne;
 using RaldeRio.Cad2d;
 
 namespace SP_Data

@@ -10,8 +10,7 @@ using GarbeLor;
 
 namespace SP_Data
 {   
-    [Serializable()]
-    public class Schody_L : Schody2D, ISerializable
+    public partial class Schody_L : Schody2D, ISerializable
     {
 
         /// <summary>

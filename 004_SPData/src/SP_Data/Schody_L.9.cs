@@ -8,7 +8,6 @@ using GarbeLor;
 
 namespace SP_Data
 {
-    [Serializable()]
     public partial class Schody_L : Schody2D, ISerializable
     {
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using GarbeLor;
-using SP_DrawIt;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
 
@@ -15,7 +14,7 @@ namespace SP_Data
     /// Dziedziczy po Schody2D.
     /// </remarks>
     [Serializable]
-    public class Schody_L : Schody2D, ISerializable
+    public partial class Schody_L : Schody2D, ISerializable
     {
         public Schody_L()
         { }

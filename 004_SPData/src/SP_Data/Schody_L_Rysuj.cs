@@ -1,10 +1,7 @@
 using System.Runtime.Serialization;
-using declarations;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using db;
-using ExtendMethods;
 using GarbeLor;
 
 namespace SP_Data

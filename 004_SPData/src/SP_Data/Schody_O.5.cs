@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using GarbeLor;
 using System.Runtime.Serialization;
-using SystemDrawingEx;
 using System.Windows.Forms;
 
 namespace SP_Data

@@ -1,8 +1,6 @@
 using System;
 using GarbeLor;
-using SP_Translations;
 using meldeFen;
-using dkDrawing;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -8,14 +8,9 @@ using GarbeLor;
 
 
 
-using GarbeLor.PrnPreview;
 
 
 
-using dkLib;
-using dkLib.FileExtensions;
-using dkLib.myMath;
-using dkLib.myDXF;
 namespace SP_Data
 {
     public partial class Schody_U : Schody2D, ISerializable

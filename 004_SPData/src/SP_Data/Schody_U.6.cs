@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using GarbeLor;
-using SP_SpiralneGP.GeometriaSchodow2D;
 using meldeFen;
 
 namespace SP_Data

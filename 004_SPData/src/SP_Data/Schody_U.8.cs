@@ -11,8 +11,7 @@ namespace SP_Data
     /// U-shaped stair with a single landing. Biegi[0], Spoczniki[0], the two stringers and the two
     /// handrails are read by index, so each collection must hold at least that many entries.
     /// </summary>
-    [Serializable()]
-    public class Schody_U : GarbeLor.Schody2D, System.Runtime.Serialization.ISerializable
+    public partial class Schody_U : GarbeLor.Schody2D, System.Runtime.Serialization.ISerializable
     {
         #region RzutKonstrukcja
 

@@ -15,7 +15,7 @@ namespace SP_Data
     /// </summary>
     /// 
     [Serializable()]
-    public class Schody_U : Schody2D, ISerializable
+    public partial class Schody_U : Schody2D, ISerializable
     {
         #region Pola prywatne
 

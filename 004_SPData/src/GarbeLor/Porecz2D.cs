@@ -1,0 +1,9 @@
+using System;
+
+namespace GarbeLor
+{
+	[Serializable]
+	public class Porecz2D
+	{
+	}
+}
