@@ -37,7 +37,7 @@ namespace SP_Data
             UstawUkladWspolrz(c, g);
 
             // 1. Poprawa UKłądu Wspólrzędnych (Ustawienie kierunku osi X i Y)
-            if (KierunekBiegu == enKierBiegu.P)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // For a right-hand run the X axis is mirrored around the usable width, so all the
                 // layout below can be written once, for the left-hand case.
@@ -1214,7 +1214,7 @@ namespace SP_Data
                 // The clip and transform are set up again before the dimension lines are drawn.
                 UstawUkladWspolrz(c, g);
                 // 1. Poprawa UKłądu Wspólrzędnych (Ustawienie kierunku osi X i Y)
-                if (KierunekBiegu == enKierBiegu.P)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(MaxWidth, 0);
                     g.ScaleTransform(-1, 1);

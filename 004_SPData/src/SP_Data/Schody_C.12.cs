@@ -39,7 +39,7 @@ namespace SP_Data
             // Mirrors the whole drawing horizontally for left-hand exit. Every coordinate below is
             // computed as for the right-hand case, and step 8 repeats the same transform after
             // resetting the coordinate system.
-            if (this.KierunekBiegu == enKierunekBiegu.DoWyjsciaZLewej)
+            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szer, 0);
                 g.ScaleTransform(-1, 1);
@@ -893,7 +893,7 @@ namespace SP_Data
                         // the start so that the dimensions line up with the geometry.
                         UstawUkladWspolrz(c, g);
 
-                        if (this.KierunekBiegu == enKierunekBiegu.DoWyjsciaZLewej)
+                        if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                         {
                             g.TranslateTransform(szer, 0);
                             g.ScaleTransform(-1, 1);

@@ -34,7 +34,7 @@ namespace SP_Data
             UstawUkladWspolrz(c, g);
             // For a left-hand flight the picture is mirrored about the vertical axis inside the
             // drawing width.
-            if (KierunekBiegu == enKierunekBiegu.lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(WidthSchody, 0);
                 g.ScaleTransform(-1, 1);
@@ -899,7 +899,7 @@ namespace SP_Data
                 // The transform is reset and mirrored again before dimensioning, in the same way
                 // as at the start, so dimension lines share the outline's coordinates.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(WidthSchody, 0);
                     g.ScaleTransform(-1, 1);

@@ -39,10 +39,10 @@ namespace SP_Data
             // The run direction is inverted for the rest of this method, so the code below sees
             // the opposite of the user's setting. The saved value kb is written back just before
             // the final return.
-            m_KierunekBiegu = (KierunekBiegu == enKierunekBiegu.lewy ? enKierunekBiegu.prawy : enKierunekBiegu.lewy);
+            m_KierunekBiegu = (KierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne);
             // Mirroring maps x to kw - x, so the geometry below is always built as one hand and
             // flipped on screen.
-            if (KierunekBiegu == enKierunekBiegu.lewy)                  //odwzorowanie lustrzane
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)                  //odwzorowanie lustrzane
             {
                 g.TranslateTransform(kw, 0);
                 g.ScaleTransform(-1, 1);
@@ -923,7 +923,7 @@ namespace SP_Data
                 r1 = new RectangleF(PC.X, PC.Y, widthScaled * xRealFactor, heightScaled * xRealFactor);
 
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.lewy)                  //odwzorowanie lustrzane
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)                  //odwzorowanie lustrzane
                 {
                     g.TranslateTransform(kw, 0);
                     g.ScaleTransform(-1, 1);

@@ -39,8 +39,8 @@ namespace SP_Data
 			// The run direction is inverted for the whole drawing and restored from tmpKier at the
 			// end. The check below reads the already inverted direction, so the mirror transform
 			// applies to an originally left-hand stair.
-			m_KierunekBiegu = (KierunekBiegu == enKierunekBiegu.Prawy) ? enKierunekBiegu.Lewy : enKierunekBiegu.Prawy;
-			if (KierunekBiegu == enKierunekBiegu.Prawy)
+			m_KierunekBiegu = (KierunekBiegu == enKierunekBiegu.Lewoskretne) ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
+			if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				// Mirrors about the usable width, so X grows leftwards on screen while all the
 				// code below still counts X as decreasing from the right corner.
@@ -1110,7 +1110,7 @@ namespace SP_Data
 				// Coordinates are set up again, and the mirror reapplied, before the dimension
 				// lines are drawn, so they use the same orientation as the stringer.
 				UstawUkladWspolrz(c, g);
-				if (KierunekBiegu == enKierunekBiegu.Prawy)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform((float)w_Width, 0);
 					g.ScaleTransform(-1, 1);

@@ -52,11 +52,11 @@ namespace SP_Data
             // The run direction is swapped for the whole call because the outer stringer is drawn
             // as seen from the opposite side. The original value kb is written back at the end.
             // KierunekBiegu below reads this swapped value.
-            m_KierunekBiegu = (kb != enKierunekBiegu.P) ? enKierunekBiegu.P : enKierunekBiegu.L;
+            m_KierunekBiegu = (kb != enKierunekBiegu.Lewoskretne) ? enKierunekBiegu.Lewoskretne : enKierunekBiegu.Prawoskretne;
 
 
 
-            if (KierunekBiegu == enKierunekBiegu.P)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 
             {
 
@@ -1917,7 +1917,7 @@ namespace SP_Data
                 // space as the geometry.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu.P)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 
                 {
 

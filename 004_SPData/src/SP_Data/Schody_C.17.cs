@@ -38,11 +38,11 @@ namespace SP_Data
       // The outer stringer is drawn as seen from the other side, so the run direction is flipped
       // for the whole method; every return path must restore origKierunekBiegu or the stair keeps
       // the wrong direction.
-      m_KierunekBiegu = KierunekBiegu == enKierunekBiegu.L ? enKierunekBiegu.P : enKierunekBiegu.L; ;
+      m_KierunekBiegu = KierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne; ;
 
       // After the flip, a left run is mirrored horizontally: shift by the client width, then scale
       // X by -1, so the drawing code can always build from right to left.
-      if (KierunekBiegu == enKierunekBiegu.L)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(ClientWidth, 0);
         g.ScaleTransform(-1, 1);
@@ -848,7 +848,7 @@ namespace SP_Data
 			rect = new RectangleF(preview.X, preview.Y, PixPerMM_x * scaling, PixPerMM_y * scaling);
 
 			UstawUkladWspolrz(c, g);
-			if (KierunekBiegu == enKierunekBiegu.L)
+			if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(ClientWidth, 0);
 				g.ScaleTransform(-1, 1);

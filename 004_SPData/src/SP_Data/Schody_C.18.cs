@@ -39,13 +39,13 @@ namespace SP_Data
 			// The run direction is flipped for the duration of this method and restored from ekb
 			// at the end. Any early return taken between here and that restore leaves
 			// m_KierunekBiegu flipped.
-			if (ekb != enKierunekBiegu.wDol)
-				m_KierunekBiegu = enKierunekBiegu.wDol;
+			if (ekb != enKierunekBiegu.Lewoskretne)
+				m_KierunekBiegu = enKierunekBiegu.Lewoskretne;
 			else
-				m_KierunekBiegu = enKierunekBiegu.wGore;
+				m_KierunekBiegu = enKierunekBiegu.Prawoskretne;
 			// Mirroring about x = w lets the rest of the code always build the stringer from right
 			// to left; the same transform is applied again before dimensions are drawn.
-			if (KierunekBiegu == enKierunekBiegu.wDol)
+			if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((Single)w,0);
 				g.ScaleTransform(-1,1);
@@ -854,7 +854,7 @@ namespace SP_Data
 					// earlier drawing used the same Graphics; this keeps the dimensions in the
 					// same mirrored frame.
 					this.UstawUkladWspolrz(c,g);
-					if (KierunekBiegu == enKierunekBiegu.wDol)
+					if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform((Single)w,0);
 						g.ScaleTransform(-1,1);

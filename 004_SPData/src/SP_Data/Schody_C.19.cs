@@ -45,12 +45,12 @@ namespace SP_Data
                 // of a left run is drawn as the mirror of a right one. Every exit must restore it
                 // from keb, which both return paths do.
                 enKierunekBiegu keb = this.KierunekBiegu;
-                this.m_KierunekBiegu = (this.KierunekBiegu == enKierunekBiegu.Lewy) ? enKierunekBiegu.Prawy : enKierunekBiegu.Lewy;
+                this.m_KierunekBiegu = (this.KierunekBiegu == enKierunekBiegu.Lewoskretne) ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
 
                 // After the flip, Lewy means the stair itself was right-handed. Mirroring about x
                 // = width/2 turns the flip back on screen, so the picture keeps the stair's real
                 // hand.
-                if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(width, 0);
                     g.ScaleTransform(-1, 1);
@@ -1070,7 +1070,7 @@ namespace SP_Data
                     // the geometry.
                     this.UstawUkladWspolrz(c, g);
 
-                    if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(width, 0);
                         g.ScaleTransform(-1, 1);

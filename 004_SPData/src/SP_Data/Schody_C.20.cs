@@ -29,8 +29,8 @@ namespace SP_Data
             // as a mirror of the inner one, and it is restored before every return, including the
             // early one.
             enKierunekBiegu kierunek_bkp = this.KierunekBiegu;
-            this.m_KierunekBiegu = (this.KierunekBiegu == enKierunekBiegu.Prawy ? enKierunekBiegu.Lewy : enKierunekBiegu.Prawy);
-            if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+            this.m_KierunekBiegu = (this.KierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne);
+            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Mirror the X axis about the middle of the area, so all later X arithmetic can
                 // run as if for one direction.
@@ -843,7 +843,7 @@ namespace SP_Data
                 // again and mirrored the same way after the clip.
                 bIBBDimLines = new RectangleF(pt_Start_rys.X, pt_Start_rys.Y, wTotal_resel * scaleX, hTotal_resel * scaleY);
                 UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);

@@ -43,7 +43,7 @@ namespace SP_Data
 
 			this.UstawUkladWspolrz(rCanvas, g);
 			//przy przejściu na drugi bieg zmieniamy kierunek rysowania
-			if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+			if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float) d1, 0);
 				g.ScaleTransform(-1, 1);
@@ -306,7 +306,7 @@ namespace SP_Data
 				// outline.
 				this.UstawUkladWspolrz(rCanvas, g);
 				//przy przejściu na drugi bieg zmieniamy kierunek rysowania
-				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform((float)d1, 0);
 					g.ScaleTransform(-1, 1);
@@ -429,7 +429,7 @@ namespace SP_Data
 
 				this.UstawUkladWspolrz(rCanvas, g);
 				//przy przejściu na drugi bieg zmieniamy kierunek rysowania
-				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform((float)d1, 0);
 					g.ScaleTransform(-1, 1);

@@ -39,7 +39,7 @@ namespace SP_Data
             UstawUkladWspolrz(r, g);
             // A right-hand flight is drawn mirrored about the vertical axis. Every later call to
             // UstawUkladWspolrz has to repeat this mirror.
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(iW, 0);
                 g.ScaleTransform(-1, 1);
@@ -214,7 +214,7 @@ namespace SP_Data
                 // The coordinate system is set up again before the dimensions are drawn, and the
                 // mirror has to follow it.
                 UstawUkladWspolrz(r, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(iW, 0);
                     g.ScaleTransform(-1, 1);
@@ -298,7 +298,7 @@ namespace SP_Data
                 R = new RectangleF(insertionPoint.X, insertionPoint.Y,
                     skalaZ1 * skalaRys, skalaZ2 * skalaRys);
                 UstawUkladWspolrz(r, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
 
                     g.TranslateTransform(iW, 0);

@@ -49,7 +49,7 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
             // lustro na wejsciu dolnym
-            if (KierunekBiegu == enKierunekBiegu.BiegWPrawo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // A run turning right is drawn mirrored: move the origin to the right edge, then
                 // flip X, so all later coordinates can be worked out as for a left-turning run.
@@ -277,7 +277,7 @@ namespace SP_Data
                 // g; the drawing calls below rely on the same coordinate frame as the outline.
                 UstawUkladWspolrz(c, g);
                 // lustro na wejsciu dolnym
-                if (KierunekBiegu == enKierunekBiegu.BiegWPrawo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(Width, 0);
                     g.ScaleTransform(-1, 1);
@@ -348,7 +348,7 @@ namespace SP_Data
                 #region inicjalizacja ukladu wspolrzednych- ponownie
                 UstawUkladWspolrz(c, g);
                 // lustro na wejsciu dolnym
-                if (KierunekBiegu == enKierunekBiegu.BiegWPrawo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(Width, 0);
                     g.ScaleTransform(-1, 1);

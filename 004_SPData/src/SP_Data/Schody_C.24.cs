@@ -54,7 +54,7 @@ namespace SP_Data
 
             // For a right-hand flight the drawing is mirrored about the canvas width, so every
             // coordinate below is worked out as if for a left-hand flight.
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(canvasWidth, 0);
                 g.ScaleTransform(-1, 1);
@@ -286,7 +286,7 @@ namespace SP_Data
                 // ResetClip and the earlier drawing may leave g in another state. Without this the
                 // dimension lines would not be mirrored along with the drawing.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(canvasWidth, 0);
                     g.ScaleTransform(-1, 1);
@@ -358,7 +358,7 @@ namespace SP_Data
                 bb = new RectangleF(A.X, A.Y, wysCanvasRys * Sc, wysRysunku * Sc);
 
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(canvasWidth, 0);
                     g.ScaleTransform(-1, 1);

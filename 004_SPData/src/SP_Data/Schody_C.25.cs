@@ -38,8 +38,8 @@ namespace SP_Data
             // puts back the value saved in dir. Any early return added between here and there
             // would leave the swapped direction stored. The mirror below is chosen from the value
             // read after the swap.
-            m_KierunekBiegu = ( KierunekBiegu == GarbeLor.enKierunekBiegu.LewyDolem ) ? GarbeLor.enKierunekBiegu.PrawyDolem : GarbeLor.enKierunekBiegu.LewyDolem;
-            if ( KierunekBiegu == GarbeLor.enKierunekBiegu.LewyDolem ) // przełączamy wszystko z "prawa" na ""lewa" ale w pamięci <> na ekranie. poniżej " g.... " zapodma póżniej w metodzie DrawPoliczek tylko dla wyświetlania na ekranie
+            m_KierunekBiegu = ( KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne ) ? GarbeLor.enKierunekBiegu.Prawoskretne : GarbeLor.enKierunekBiegu.Lewoskretne;
+            if ( KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne ) // przełączamy wszystko z "prawa" na ""lewa" ale w pamięci <> na ekranie. poniżej " g.... " zapodma póżniej w metodzie DrawPoliczek tylko dla wyświetlania na ekranie
             {
                 g.TranslateTransform( ( float )wdth, 0 );
                 g.ScaleTransform( -1, 1 );
@@ -239,7 +239,7 @@ namespace SP_Data
                 // dimension object takes g.
                 UstawUkladWspolrz( c, g ); // tu konieczna reinicjalizacja bo może wielokrotdnie było wykorzystywane
             
-                if ( KierunekBiegu == GarbeLor.enKierunekBiegu.LewyDolem )
+                if ( KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne )
                 {
                     g.TranslateTransform( ( float )wdth, 0 );
                     g.ScaleTransform( -1, 1 );
@@ -311,7 +311,7 @@ namespace SP_Data
             {
                 RectangleF bbox = new RectangleF( zero_n.X, zero_n.Y, wdthof * skala, hghtof * skala );
                 UstawUkladWspolrz( c, g ); // tu konieczna reinicjalizacja bo może wielokrotdnie było wykorzystywane
-                if ( KierunekBiegu == GarbeLor.enKierunekBiegu.LewyDolem )
+                if ( KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne )
                 {
                     g.TranslateTransform( ( float )wdth, 0 );
                     g.ScaleTransform( -1, 1 );
@@ -570,7 +570,7 @@ namespace SP_Data
             // up for the stored direction and not for the swapped one.
             UstawUkladWspolrz( c, g );
 
-            if ( KierunekBiegu == GarbeLor.enKierunekBiegu.LewyDolem )
+            if ( KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne )
             {
                 g.TranslateTransform( ( float )wdth, 0 );
                 g.ScaleTransform( -1, 1 );

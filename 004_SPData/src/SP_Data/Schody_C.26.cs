@@ -44,12 +44,12 @@ namespace SP_Data
             enKierunekBiegu ResetFlipGorny = KierunekBiegu;
 
             this.m_KierunekBiegu =
-                (KierunekBiegu != enKierunekBiegu.LewyGora) ?
-                enKierunekBiegu.LewyGora : enKierunekBiegu.PrawyGora;
+                (KierunekBiegu != enKierunekBiegu.Lewoskretne) ?
+                enKierunekBiegu.Lewoskretne : enKierunekBiegu.Prawoskretne;
 
             // Mirror about the vertical axis: x maps to szerokosc - x, so everything drawn after
             // this is flipped left to right inside the area.
-            if (KierunekBiegu == enKierunekBiegu.LewyGora)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform((float)szerokosc, 0.0F);
                 g.ScaleTransform(-1.0F, 1);
@@ -295,7 +295,7 @@ namespace SP_Data
                 // mirroring as the board.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu.LewyGora)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform((float)szerokosc, 0.0F);
                     g.ScaleTransform(-1.0F, 1);
@@ -407,7 +407,7 @@ namespace SP_Data
                     (float)wysBBox * s);
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu.LewyGora)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform((float)szerokosc, 0.0F);
                     g.ScaleTransform(-1.0F, 1);
@@ -678,7 +678,7 @@ namespace SP_Data
             m_KierunekBiegu = ResetFlipGorny;
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == enKierunekBiegu.LewyGora)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform((float)szerokosc, 0.0F);
                 g.ScaleTransform(-1.0F, 1);

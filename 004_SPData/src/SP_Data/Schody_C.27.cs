@@ -36,8 +36,8 @@ namespace SP_Data
 			// The run direction is swapped for the whole method because the outer board is drawn
 			// as the mirror of the inner one. The saved value is restored only at the end, so no
 			// return may be added before that point.
-			this.m_KierunekBiegu = this.KierunekBiegu == enKierunekBiegu.Lewy ? enKierunekBiegu.Prawy : enKierunekBiegu.Lewy;
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			this.m_KierunekBiegu = this.KierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				// For a left-hand run the drawing is flipped horizontally about the middle of the
 				// client area. This transform is set again after every UstawUkladWspolrz call so
@@ -229,7 +229,7 @@ namespace SP_Data
 					// The coordinate system is reset and mirrored again before the dimension
 					// object captures the Graphics.
 					UstawUkladWspolrz(c, g);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(clWidth, 0);
 						g.ScaleTransform(-1f, 1f);
@@ -295,7 +295,7 @@ namespace SP_Data
 				{
 					bboxDim = new RectangleF(pInsertion.X, pInsertion.Y, wspSkalSzer * wsppodglad, wspSkalWys * wsppodglad);
 					UstawUkladWspolrz(c, g);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(clWidth, 0);
 						g.ScaleTransform(-1f, 1f);
@@ -468,7 +468,7 @@ namespace SP_Data
 			// it.
 			m_KierunekBiegu = skap;
 			UstawUkladWspolrz(c, g);
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(clWidth, 0);
 				g.ScaleTransform(-1f, 1f);

@@ -105,7 +105,7 @@ namespace SP_Data
             this.UstawUkladWspolrz(c, g);
             // For a right-hand run the x axis is flipped around the usable width: x becomes index
             // - x. Example: with index 500, a point at x = 120 is drawn at 380.
-            if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform((float)index, 0f);
                 g.ScaleTransform(-1f, 1f);
@@ -362,7 +362,7 @@ namespace SP_Data
                 // Under the right-hand mirror the text is flipped back so it reads correctly. The
                 // alignment is flipped as well, so the label stays on the same side of the anchor
                 // point. The format object is shared and keeps this alignment after the loop.
-                if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.ScaleTransform(-1f, 1f);
                     format.Alignment = StringAlignment.Far;
@@ -408,7 +408,7 @@ namespace SP_Data
                 // The transform is reset after each label so the translate and rotate above do not
                 // build up. For a right-hand run the mirror is then applied again.
                 this.UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu != enKierunekBiegu.Prawy)
+                if (this.KierunekBiegu != enKierunekBiegu.Lewoskretne)
                 {
                     continue;
                 }
@@ -579,7 +579,7 @@ namespace SP_Data
                                    + (this.Opis.NumeracjaStopni.OdstepOdKrawLewej * s);
                 }
                 g.TranslateTransform(translacja.X, translacja.Y);
-                if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.ScaleTransform(-1f, 1f);
                 }
@@ -589,7 +589,7 @@ namespace SP_Data
                     // direction. It turns the other way under the mirror so it still reads left to
                     // right.
                     case enObrotTekstuOpisu.Normalnie:
-                        if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+                        if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                         {
                             g.RotateTransform(-90f);
                         }
@@ -635,7 +635,7 @@ namespace SP_Data
 
                 g.DrawString(s11, font, st, new System.Drawing.PointF(0f, 0f), format);
                 this.UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu != enKierunekBiegu.Prawy)
+                if (this.KierunekBiegu != enKierunekBiegu.Lewoskretne)
                 {
                     continue;
                 }
@@ -804,7 +804,7 @@ namespace SP_Data
                     }
 
                     g.TranslateTransform(translacja.X, translacja.Y);
-                    if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+                    if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1f, 1f);
                         format.Alignment = StringAlignment.Near;
@@ -854,7 +854,7 @@ namespace SP_Data
 
                     g.DrawString(s17, font, st, new System.Drawing.PointF(0f, 0f), format);
                     this.UstawUkladWspolrz(c, g);
-                    if (this.KierunekBiegu != enKierunekBiegu.Prawy)
+                    if (this.KierunekBiegu != enKierunekBiegu.Lewoskretne)
                     {
                         continue;
                     }

@@ -132,7 +132,7 @@ namespace SP_Data
 			// For left-hand stairs the drawing is mirrored about the vertical axis. Shifting by w
 			// first keeps the mirrored image inside the control, because x maps to w - x. Every
 			// later reset through UstawUkladWspolrz must apply this pair again.
-			if ( KierunekBiegu == enKierunekBiegu.Lewy )
+			if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 			{
 				g.TranslateTransform( w, 0 );
 				g.ScaleTransform( -1, 1 );
@@ -503,7 +503,7 @@ namespace SP_Data
 					// The label is drawn at the origin after moving it, so the rotations turn the
 					// text about its anchor point.
 					g.TranslateTransform( ptOpsNumSchOffset.X, ptOpsNumSchOffset.Y );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						// Inside the mirrored drawing the text is flipped back so it reads
 						// correctly, and Far alignment keeps it on the same side of the anchor.
@@ -533,7 +533,7 @@ namespace SP_Data
 					// Every label resets the transform and applies the left-hand mirror again, so
 					// the next label starts from the same base as the rest of the drawing.
 					UstawUkladWspolrz( c, g );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.TranslateTransform( w, 0 );
 						g.ScaleTransform( -1, 1 );
@@ -613,7 +613,7 @@ namespace SP_Data
 						ptOpsNumSchOffset.Y = arrKeyPoints[ 1 ].Y - ( ( Bieg2D ) Biegi[ 0 ] ).Szerokosc * s + Opis.NumeracjaStopni.OdstepOdKrawLewej * s;
 					}
 					g.TranslateTransform( ptOpsNumSchOffset.X, ptOpsNumSchOffset.Y );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.ScaleTransform( -1, 1 );
 					}
@@ -622,7 +622,7 @@ namespace SP_Data
 						// In this run the steps go horizontally, so normal text is turned 90
 						// degrees to lie along the tread. The sign depends on the mirror.
 						case enObrotTekstuOpisu.Normalnie:
-							if ( KierunekBiegu == enKierunekBiegu.Lewy )
+							if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 							{ g.RotateTransform( -90f ); }
 							else
 							{ g.RotateTransform( 90f ); }
@@ -645,7 +645,7 @@ namespace SP_Data
 
 					g.DrawString( text, opsSTFont, b_numstopni, new PointF( 0, 0 ), opsFormat );
 					UstawUkladWspolrz( c, g );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.TranslateTransform( w, 0 );
 						g.ScaleTransform( -1, 1 );
@@ -842,7 +842,7 @@ namespace SP_Data
 
 					g.TranslateTransform( ptOpsNumSchOffset.X, ptOpsNumSchOffset.Y );
 
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.ScaleTransform( -1, 1 );
 						opsFormat.Alignment = StringAlignment.Near;
@@ -854,7 +854,7 @@ namespace SP_Data
 						( ( Zabieg2D ) Zabiegi[ 0 ] ).StopnieZabInfo[ i ].Wspolrzedne[ 0 ].X );
 					float _widthBiegu = ( ( Bieg2D ) Biegi[ 0 ] ).Szerokosc;
 					float kat = ( float ) ( Math.Atan( _arctan / _widthBiegu ) * ( 180 / Math.PI ) );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 						g.RotateTransform( 90 - kat );
 					else
 						g.RotateTransform( -90 + kat );
@@ -879,7 +879,7 @@ namespace SP_Data
 					g.Restore( gsPanOrigin );
 					gsPanOrigin = g.Save();
 
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.TranslateTransform( w, 0 );
 						g.ScaleTransform( -1, 1 );
@@ -921,7 +921,7 @@ namespace SP_Data
 					}
 
 					g.TranslateTransform( ptOpsNumSchOffset.X, ptOpsNumSchOffset.Y );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.ScaleTransform( -1, 1 );
 						opsFormat.Alignment = StringAlignment.Near;
@@ -933,7 +933,7 @@ namespace SP_Data
 					_widthBiegu = ( ( Bieg2D ) Biegi[ 0 ] ).Szerokosc;
 					// The right-side tilt uses the Y run of the edge over the flight width.
 					kat = ( float ) ( Math.Atan( _arctan / _widthBiegu ) * ( 180 / Math.PI ) );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 						g.RotateTransform( kat );
 					else
 						g.RotateTransform( -kat );
@@ -951,7 +951,7 @@ namespace SP_Data
 					UstawUkladWspolrz( c, g );
 					g.Restore( gsPanOrigin );
 					gsPanOrigin = g.Save();
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.TranslateTransform( w, 0 );
 						g.ScaleTransform( -1, 1 );
@@ -1068,7 +1068,7 @@ namespace SP_Data
 							s + ( ( Bieg2D ) Biegi[ 0 ] ).Stopien.Szerokosc * s * i + Opis.NumeracjaStopni.OdstepOdKrawStopnia * s;
 					}
 					g.TranslateTransform( ptOpsNumSchOffset.X, ptOpsNumSchOffset.Y );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.ScaleTransform( -1, 1 );
 						opsFormat.Alignment = StringAlignment.Near;
@@ -1099,7 +1099,7 @@ namespace SP_Data
 
 					g.DrawString( text, opsSTFont, b_numstopni, new PointF( 0, 0 ), opsFormat );
 					UstawUkladWspolrz( c, g );
-					if ( KierunekBiegu == enKierunekBiegu.Lewy )
+					if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 					{
 						g.TranslateTransform( w, 0 );
 						g.ScaleTransform( -1, 1 );

@@ -114,7 +114,7 @@ namespace SP_Data
             this.UstawUkladWspolrz(c,g);
 
 			//--- jesli bieg w lewo to dokonaj lustra
-			if(this.KierunekBiegu==enKierunekBiegu.Lewo)
+			if(this.KierunekBiegu==enKierunekBiegu.Lewoskretne)
 			{
 				// Mirrors the drawing about the vertical centre for a left-turning stair. Every
 				// later coordinate is written for the right-hand case and is mirrored by this
@@ -310,7 +310,7 @@ namespace SP_Data
 					// about that point.
 					g.TranslateTransform(stopniePozycjaO.X, stopniePozycjaO.Y);
 
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						// Flips the text back so numbers are not drawn mirrored. The alignment
 						// switches to Far because the text's anchor side is flipped too.
@@ -359,7 +359,7 @@ namespace SP_Data
 					this.UstawUkladWspolrz(c,g);
 
 					//--- jesli bieg w lewo to dokonaj lustra
-					if(this.KierunekBiegu==enKierunekBiegu.Lewo)
+					if(this.KierunekBiegu==enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(width, 0.0f);
 						g.ScaleTransform(-1.0f, 1.0f);
@@ -484,7 +484,7 @@ namespace SP_Data
 
 					g.TranslateTransform(stopniePozycjaO.X, stopniePozycjaO.Y);
 
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.ScaleTransform(-1.0f, 1.0f);
 						sf.Alignment = StringAlignment.Far;
@@ -495,7 +495,7 @@ namespace SP_Data
 						case	(enObrotTekstuOpisu.Normalnie):
 							// This run lies across the drawing, so the default reading direction
 							// is turned by 90 degrees, with the sign reversed when mirrored.
-							if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+							if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					            g.RotateTransform(-90);
                             else
 					            g.RotateTransform(90);
@@ -532,7 +532,7 @@ namespace SP_Data
 					this.UstawUkladWspolrz(c,g);
 
 					//--- jesli bieg w lewo to dokonaj lustra
-					if(this.KierunekBiegu==enKierunekBiegu.Lewo)
+					if(this.KierunekBiegu==enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(width, 0.0f);
 						g.ScaleTransform(-1.0f, 1.0f);
@@ -674,7 +674,7 @@ namespace SP_Data
 					}
 
 					g.TranslateTransform(stopniePozycjaO.X, stopniePozycjaO.Y);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.ScaleTransform(-1.0f, 1.0f);
 					}
@@ -684,7 +684,7 @@ namespace SP_Data
 					// Converts radians to degrees (180/π), because RotateTransform takes degrees.
 					// The angle is the slope of the tread edge across the flight width.
 					float WAna = (float)(Math.Atan(ddd / sss) * 57.29577951308232);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						// In a mirrored drawing the rotation sign is reversed, so the text still
 						// follows the edge.
@@ -720,7 +720,7 @@ namespace SP_Data
 					gsPanOrigin = g.Save();
 
 					//--- jesli bieg w lewo to dokonaj lustra
-					if(this.KierunekBiegu==enKierunekBiegu.Lewo)
+					if(this.KierunekBiegu==enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(width, 0.0f);
 						g.ScaleTransform(-1.0f, 1.0f);
@@ -755,7 +755,7 @@ namespace SP_Data
 					}
 
 					g.TranslateTransform(stopniePozycjaO.X, stopniePozycjaO.Y);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.ScaleTransform(-1.0f, 1.0f);
 					}
@@ -763,7 +763,7 @@ namespace SP_Data
 					float ddd = (float)(Zabiegi[1].StopnieZabInfo[i].Wspolrzedne[0].X - Zabiegi[1].StopnieZabInfo[i].Wspolrzedne[3].X);
 					float sss = Biegi[0].Szerokosc;
 					float WAna = (float)(Math.Atan(sss / ddd) * 57.29577951308232);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.RotateTransform(-WAna);
 					}
@@ -793,7 +793,7 @@ namespace SP_Data
 					g.Restore(gsPanOrigin);
 					gsPanOrigin = g.Save();
 
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(width, 0.0f);
 						g.ScaleTransform(-1.0f, 1.0f);
@@ -912,7 +912,7 @@ namespace SP_Data
 						stopniePozycjaO.Y=arrKeyPoints[2].Y + Spoczniki[3].SzerDodatkowaZa * s + (Biegi[0].Stopien.Szerokosc * s) * i+Opis.NumeracjaStopni.OdstepOdKrawStopnia * s;
 					}
 					g.TranslateTransform(stopniePozycjaO.X, stopniePozycjaO.Y);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewo)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.ScaleTransform(-1.0f, 1.0f);
 						// After the landing the alignment is Far/Near, so a flipped label uses
@@ -957,7 +957,7 @@ namespace SP_Data
 					this.UstawUkladWspolrz(c,g);
 
 					//--- jesli bieg w lewo to dokonaj lustra
-					if(this.KierunekBiegu==enKierunekBiegu.Lewo)
+					if(this.KierunekBiegu==enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(width, 0.0f);
 						g.ScaleTransform(-1.0f, 1.0f);

@@ -33,7 +33,7 @@ namespace SP_Data
 
             // For a left-hand stair the whole drawing is mirrored about the panel's vertical
             // centre, so the code below always draws a right-hand layout.
-            if (KierunekBiegu == enKierunekBiegu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(WidthOfPanel, 0);
                 g.ScaleTransform(-1, 1);
@@ -322,7 +322,7 @@ namespace SP_Data
                     g.TranslateTransform(nptR.X, nptR.Y);
 
                     //ustaw obrót tekstu
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                         nsfRgr_1M.Alignment = StringAlignment.Far;
@@ -362,7 +362,7 @@ namespace SP_Data
                     // origin.
                     UstawUkladWspolrz(c, g);
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(WidthOfPanel, 0);
                         g.ScaleTransform(-1, 1);
@@ -464,7 +464,7 @@ namespace SP_Data
                     g.TranslateTransform(nptR.X, nptR.Y);
 
                     //ustaw obrót tekstu
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                         nsfRgr_1M.Alignment = StringAlignment.Far;
@@ -473,7 +473,7 @@ namespace SP_Data
                     switch (Opis.NumeracjaStopni.ObrotTekstu)
                     {
                         case enObrotTekstuOpisu.Normalnie:
-                            if (KierunekBiegu == enKierunekBiegu.Lewy)
+                            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 g.RotateTransform(-90);
                             else
                                 g.RotateTransform(90);
@@ -504,7 +504,7 @@ namespace SP_Data
 
                     UstawUkladWspolrz(c, g);
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(WidthOfPanel, 0);
                         g.ScaleTransform(-1, 1);
@@ -678,7 +678,7 @@ namespace SP_Data
                     g.TranslateTransform(nptR.X, nptR.Y);
 
                     //ustaw obrót tekstu
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                     }
@@ -689,7 +689,7 @@ namespace SP_Data
                     // Text angle from the edge rise over the run width, in degrees. Example: a
                     // rise of 30 over a width of 90 gives about 18.4 degrees.
                     var rotat_angle = (Math.Atan(prostopadla / przyprostokatna) * (180 / Math.PI));
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                         g.RotateTransform((float)-rotat_angle);
                     else
                         g.RotateTransform((float)rotat_angle);
@@ -714,7 +714,7 @@ namespace SP_Data
                     g.Restore(gsPanOrigin);
                     gsPanOrigin = g.Save();
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(WidthOfPanel, 0);
                         g.ScaleTransform(-1, 1);
@@ -748,7 +748,7 @@ namespace SP_Data
                     g.TranslateTransform(nptR.X, nptR.Y);
 
                     //ustaw obrót tekstu
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                     }
@@ -762,7 +762,7 @@ namespace SP_Data
                     // degrees.
                     var rotat_angle = Math.Atan(przyprostokatna / prostopadla) * (180 / Math.PI);
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                         g.RotateTransform((float)-rotat_angle);
                     else
                         g.RotateTransform((float)rotat_angle);
@@ -784,7 +784,7 @@ namespace SP_Data
                     UstawUkladWspolrz(c, g);
                     g.Restore(gsPanOrigin);
                     gsPanOrigin = g.Save();
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(WidthOfPanel, 0);
                         g.ScaleTransform(-1, 1);
@@ -985,7 +985,7 @@ namespace SP_Data
 
                     g.TranslateTransform(nptR.X, nptR.Y);
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                         nsfRgr_1M.Alignment = StringAlignment.Near;
@@ -995,7 +995,7 @@ namespace SP_Data
                     float prostopadla = (float)(Zabiegi[3].StopnieZabInfo[i].Wspolrzedne[3].X - Zabiegi[3].StopnieZabInfo[i].Wspolrzedne[0].X);
                     double przyprostokatna = Biegi[0].Szerokosc;
                     var rotat_angle = Math.Atan(prostopadla / przyprostokatna) * (180 / Math.PI);
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                         g.RotateTransform((float)(90 - rotat_angle));
                     else
                         g.RotateTransform((float)(-(90 - rotat_angle)));
@@ -1017,7 +1017,7 @@ namespace SP_Data
                     UstawUkladWspolrz(c, g);
                     g.Restore(gsPanOrigin);
                     gsPanOrigin = g.Save();
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(WidthOfPanel, 0);
                         g.ScaleTransform(-1, 1);
@@ -1054,7 +1054,7 @@ namespace SP_Data
 
                     g.TranslateTransform(nptR.X, nptR.Y);
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                         nsfRgr_1M.Alignment = StringAlignment.Near;
@@ -1066,7 +1066,7 @@ namespace SP_Data
                     double przyprostokatna = Biegi[0].Szerokosc;
                     var rotat_angle = Math.Atan(prostopadla / przyprostokatna) * (180 / Math.PI);
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                         g.RotateTransform((float)(rotat_angle));
                     else
                         g.RotateTransform((float)(-rotat_angle));
@@ -1089,7 +1089,7 @@ namespace SP_Data
                     UstawUkladWspolrz(c, g);
                     g.Restore(gsPanOrigin);
                     gsPanOrigin = g.Save();
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(WidthOfPanel, 0);
                         g.ScaleTransform(-1, 1);
@@ -1220,7 +1220,7 @@ namespace SP_Data
                     g.TranslateTransform(nptR.X, nptR.Y);
 
                     //ustaw obrót tekstu
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                         nsfRgr_1M.Alignment = StringAlignment.Near;
@@ -1259,7 +1259,7 @@ namespace SP_Data
 
                     UstawUkladWspolrz(c, g);
 
-                    if (KierunekBiegu == enKierunekBiegu.Lewy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(WidthOfPanel, 0);
                         g.ScaleTransform(-1, 1);

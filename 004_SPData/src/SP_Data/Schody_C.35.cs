@@ -35,7 +35,7 @@ namespace SP_Data
 
 			#region Odbicia
 			//odbicia jezeli schody sa lewobiezne
-			if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+			if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 			{
 				// For the clockwise direction the whole plan is mirrored about the vertical centre
 				// of the drawing area. All coordinates below are computed as for the other
@@ -1243,7 +1243,7 @@ namespace SP_Data
 											// In the mirrored plan an extra ScaleTransform(-1, 1)
 											// undoes the global mirror, so the text is not printed
 											// backwards. The rotation then turns it along the run.
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(-90);
@@ -1255,7 +1255,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(90);
@@ -1274,7 +1274,7 @@ namespace SP_Data
 										// branch must end this way, or the next drawing is placed
 										// in the rotated frame.
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1297,7 +1297,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 												grfx.ScaleTransform(-1, 1);
@@ -1311,7 +1311,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 												grfx.ScaleTransform(-1, 1);
@@ -1327,7 +1327,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1340,7 +1340,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The second row moves by the row spacing times the
 												// font size. The sign depends on the rotation and on
@@ -1360,7 +1360,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X += Opis.Etykieta.OdstepMiedzyWierszami * findDV;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1378,7 +1378,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1408,7 +1408,7 @@ namespace SP_Data
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// Horizontal text along the walking line is centred
 												// between the inner corners of the landing band,
@@ -1431,7 +1431,7 @@ namespace SP_Data
 										else
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// Rotated text is placed beside the walking line.
 												// The text offset and the 1.1× descent nudge change
@@ -1457,7 +1457,7 @@ namespace SP_Data
 
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1479,7 +1479,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[1].X + (pkt_schodow[2].X - pkt_schodow[1].X) / 2;
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
@@ -1497,7 +1497,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[0].X - LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 
@@ -1523,7 +1523,7 @@ namespace SP_Data
 
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1534,7 +1534,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[1].X + (pkt_schodow[2].X - pkt_schodow[1].X) / 2;
 												// The second row moves to the other side of the
@@ -1555,7 +1555,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[0].X - LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 0.9f * secGrnDwnZoomC;
 
@@ -1577,7 +1577,7 @@ namespace SP_Data
 
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1622,7 +1622,7 @@ namespace SP_Data
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 											}
@@ -1630,7 +1630,7 @@ namespace SP_Data
 										else
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												// The vertical option turns the text upside down,
@@ -1647,7 +1647,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1671,7 +1671,7 @@ namespace SP_Data
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 											}
@@ -1679,7 +1679,7 @@ namespace SP_Data
 										else
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(180);
@@ -1693,7 +1693,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1704,7 +1704,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// In the middle position the second row moves
 												// vertically, since the text runs horizontally.
@@ -1720,7 +1720,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y -= Opis.Etykieta.OdstepMiedzyWierszami * findDV;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1738,7 +1738,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1766,7 +1766,7 @@ namespace SP_Data
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 
@@ -1783,7 +1783,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1804,7 +1804,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1827,7 +1827,7 @@ namespace SP_Data
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 
@@ -1843,7 +1843,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 1.1f * secGrnDwnZoomC;
 
@@ -1865,7 +1865,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1874,7 +1874,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The second row goes to the other side of the
 												// walking line with a 0.8× nudge. The sign flips
@@ -1892,7 +1892,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 0.8f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1912,7 +1912,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1962,7 +1962,7 @@ namespace SP_Data
 
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(-90);
@@ -1975,7 +1975,7 @@ namespace SP_Data
 										else
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(90);
@@ -1989,7 +1989,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2014,7 +2014,7 @@ namespace SP_Data
 
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(-90);
@@ -2028,7 +2028,7 @@ namespace SP_Data
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(90);
@@ -2042,7 +2042,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2053,7 +2053,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The row offset sign follows the same rule as the
 												// bottom label.
@@ -2071,7 +2071,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X += Opis.Etykieta.OdstepMiedzyWierszami * findDV;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2088,7 +2088,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2118,7 +2118,7 @@ namespace SP_Data
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The walking-line label on the last run is measured
 												// outward from inner corner 2. The mirror and the
@@ -2140,7 +2140,7 @@ namespace SP_Data
 										else
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2159,7 +2159,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2180,7 +2180,7 @@ namespace SP_Data
 
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2197,7 +2197,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2216,7 +2216,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2228,7 +2228,7 @@ namespace SP_Data
 										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The second row mirrors the first across the
 												// walking line with the 0.9× nudge.
@@ -2247,7 +2247,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 0.9f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2266,7 +2266,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);

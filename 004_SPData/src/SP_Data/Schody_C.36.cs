@@ -28,7 +28,7 @@ namespace SP_Data
 			// the mirror can be reapplied on top of a known state.
 			UstawUkladWspolrz(c, g);
             //Odbijam schody w poziomie jeśli kierunek biegu schodów to w prawo
-            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 // When the run turns right, the whole drawing is mirrored about the vertical
                 // middle of the area. The translate comes first so that x maps to finalSzerA - x.
@@ -1121,7 +1121,7 @@ namespace SP_Data
 						    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    // The extra mirror here cancels the global one, so the text
 								    // reads the right way round on right-turning stairs.
@@ -1135,7 +1135,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(90);
@@ -1146,7 +1146,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1166,7 +1166,7 @@ namespace SP_Data
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
 								    g.ScaleTransform(-1, +1);
@@ -1180,7 +1180,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+							    if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 							    {
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
 								    g.ScaleTransform(-1, +1);
@@ -1195,7 +1195,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1205,7 +1205,7 @@ namespace SP_Data
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        // The second line is moved by the line spacing × font size.
 							        // The direction flips with both mirroring and rotation, so the
@@ -1224,7 +1224,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.X = OrgPoint.X + Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1241,7 +1241,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1258,7 +1258,7 @@ namespace SP_Data
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 						            // Along the walking line, the label is centred between points
 						            // 1 and 2, halfway to the walking line from the inner edge.
@@ -1276,7 +1276,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    // A factor of 1.1 times the font's empty top part pulls the
 								    // text toward the line. The sign flips with mirroring, so the
@@ -1296,7 +1296,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1313,7 +1313,7 @@ namespace SP_Data
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 						            OrgPoint.X = arrTmpKeyPts[1].X+(arrTmpKeyPts[2].X-arrTmpKeyPts[1].X)/2;
 							        OrgPoint.Y = arrTmpKeyPts[1].Y-LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer;
@@ -1329,7 +1329,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[0].X-LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer; //wewn.prawa krawędź biegu (wskazuje na linię biegu)
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1349,7 +1349,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 						    UstawUkladWspolrz(c, g);
-						    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+						    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 						    {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1359,7 +1359,7 @@ namespace SP_Data
 
 						    if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol) 
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 						            OrgPoint.X = arrTmpKeyPts[1].X + (arrTmpKeyPts[2].X - arrTmpKeyPts[1].X) / 2;
 							        // The second line uses 0.9 times the gap on the other side of
@@ -1378,7 +1378,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[0].X-LiniaBiegu.OdstepOdKrawWewn*skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala - 0.9f*roznicaPrzerwaCzcToPelnaSzer;//wewn.prawa krawędź biegu (wskazuje na linię biegu)
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1396,7 +1396,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
             					UstawUkladWspolrz(c, g);
-						    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+						    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 						    {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1419,13 +1419,13 @@ namespace SP_Data
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 								    g.ScaleTransform(-1, +1);
 						    }
 						    else
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(180);
@@ -1436,7 +1436,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1455,13 +1455,13 @@ namespace SP_Data
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 								    g.ScaleTransform(-1, +1);
 						    }
 						    else
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(180);
@@ -1472,7 +1472,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1482,7 +1482,7 @@ namespace SP_Data
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[1].Y-Opis.OdstepDoKrawWewn*skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.Y = OrgPoint.Y + Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1496,7 +1496,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.Y = OrgPoint.Y - Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1515,7 +1515,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1537,14 +1537,14 @@ namespace SP_Data
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                     g.ScaleTransform(-1, +1);
                             }
                             else
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                 {
                                     g.ScaleTransform(-1, +1);
                                     g.RotateTransform(180);
@@ -1556,7 +1556,7 @@ namespace SP_Data
                             g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 
                             UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
                                 g.TranslateTransform(finalSzerA, 0);
                                 g.ScaleTransform(-1, +1);
@@ -1575,14 +1575,14 @@ namespace SP_Data
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                     g.ScaleTransform(-1, +1);
                             }
                             else
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                 {
                                     g.ScaleTransform(-1, +1);
                                     g.RotateTransform(180);
@@ -1594,7 +1594,7 @@ namespace SP_Data
                             g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 
                             UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
                                 g.TranslateTransform(finalSzerA, 0);
                                 g.ScaleTransform(-1, +1);
@@ -1607,14 +1607,14 @@ namespace SP_Data
                                 // other positions.
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.8f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                     g.ScaleTransform(-1, +1);
                             }
                             else
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.8f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                 {
                                     g.ScaleTransform(-1, +1);
                                     g.RotateTransform(180);
@@ -1626,7 +1626,7 @@ namespace SP_Data
                             g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 
                             UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
                                 g.TranslateTransform(finalSzerA, 0);
                                 g.ScaleTransform(-1, +1);
@@ -1649,7 +1649,7 @@ namespace SP_Data
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(-90);
@@ -1660,7 +1660,7 @@ namespace SP_Data
 						    else //Góra
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(90);
@@ -1671,7 +1671,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1690,7 +1690,7 @@ namespace SP_Data
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(-90);
@@ -1701,7 +1701,7 @@ namespace SP_Data
 						    else //Góra
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(90);
@@ -1712,7 +1712,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1722,7 +1722,7 @@ namespace SP_Data
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.X = OrgPoint.X-Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1738,7 +1738,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.X = OrgPoint.X+Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1755,7 +1755,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1772,7 +1772,7 @@ namespace SP_Data
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    // Along the walking line on the top run, X is measured from
 								    // point 2 plus the walking-line offset. The sign of the text
@@ -1791,7 +1791,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1809,7 +1809,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1826,7 +1826,7 @@ namespace SP_Data
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala - 1.1f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1842,7 +1842,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1860,7 +1860,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1869,7 +1869,7 @@ namespace SP_Data
                             OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
 						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 0.9f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1885,7 +1885,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala - 0.9f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1903,7 +1903,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);

@@ -47,7 +47,7 @@ namespace SP_Data
             // A right-turning staircase is drawn as a mirror image of the left-turning one. All
             // geometry is computed for the left version. Shifting by the width and scaling X by -1
             // flips it, so text must flip X back again to stay readable.
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.WPrawo)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szer_c, 0);
                 g.ScaleTransform(-1, 1);
@@ -1257,7 +1257,7 @@ namespace SP_Data
                                 // along the arm.
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(-90);
@@ -1269,7 +1269,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(+90);
@@ -1286,7 +1286,7 @@ namespace SP_Data
                                 // transform. Any change to the transforms above needs no matching
                                 // undo step.
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1309,7 +1309,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                         g.ScaleTransform(-1, 1);
@@ -1323,7 +1323,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                         g.ScaleTransform(-1, 1);
@@ -1339,7 +1339,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1354,7 +1354,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X -= Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1370,7 +1370,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X += Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1388,7 +1388,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1409,7 +1409,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // With the label along the walking line, the horizontal
                                         // style is centred between corners 1 and 2. It sits half
@@ -1428,7 +1428,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {                                        
                                         // The rotated style is moved from the inner edge by the
                                         // walking-line offset and the text gap. The 1.1 × descent
@@ -1452,7 +1452,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
                 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1475,7 +1475,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[1].X + (pktyPomTransBiegu[2].X - pktyPomTransBiegu[1].X) / 2;
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala
@@ -1493,7 +1493,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[0].X - LiniaBiegu.OdstepOdKrawWewn * skala
                                             - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -1517,7 +1517,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1527,7 +1527,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[1].X + (pktyPomTransBiegu[2].X - pktyPomTransBiegu[1].X) / 2;
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala
@@ -1545,7 +1545,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[0].X - LiniaBiegu.OdstepOdKrawWewn * skala
                                             + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala- 0.9f * wysFontuPx;
@@ -1568,7 +1568,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1596,7 +1596,7 @@ namespace SP_Data
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                     }
@@ -1604,7 +1604,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(180);
@@ -1618,7 +1618,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1642,7 +1642,7 @@ namespace SP_Data
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                     }
@@ -1650,7 +1650,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(+180);
@@ -1664,7 +1664,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1674,7 +1674,7 @@ namespace SP_Data
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y += Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1688,7 +1688,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y -= Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1706,7 +1706,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1731,7 +1731,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl - 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -1747,7 +1747,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl + 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * wysFontuPx;
@@ -1770,7 +1770,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
                 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1793,7 +1793,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl -
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -1809,7 +1809,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl +
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * wysFontuPx;
@@ -1830,7 +1830,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1840,7 +1840,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // This middle two-line case uses a 0.8 factor where the
                                         // others use 0.9. The spacing of the second line therefore
@@ -1859,7 +1859,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl 
                                             - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.8f * wysFontuPx;
@@ -1880,7 +1880,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1908,7 +1908,7 @@ namespace SP_Data
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(-90);
@@ -1921,7 +1921,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(90);
@@ -1935,7 +1935,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1959,7 +1959,7 @@ namespace SP_Data
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(-90);
@@ -1972,7 +1972,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(90);
@@ -1986,7 +1986,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1996,7 +1996,7 @@ namespace SP_Data
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X -= Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -2012,7 +2012,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X += Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -2030,7 +2030,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2052,7 +2052,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // Along the walking line, the upper arm measures from
                                         // corner 2 toward the outer side, so the offset signs are
@@ -2073,7 +2073,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala -
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -2094,7 +2094,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2117,7 +2117,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala +
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * wysFontuPx;
@@ -2135,7 +2135,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala - 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -2156,7 +2156,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
                                 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2166,7 +2166,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala - 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.9f * wysFontuPx;
@@ -2184,7 +2184,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala + 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.9f * wysFontuPx;
@@ -2205,7 +2205,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);

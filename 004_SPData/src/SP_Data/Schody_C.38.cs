@@ -39,7 +39,7 @@ namespace SP_Data
 
       // A LewyDolny stair is drawn as a mirror image. The origin moves to the right edge and X is
       // flipped, so every point computed later can use the right-hand layout.
-      if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(wRys, 0);
         g.ScaleTransform(-1, 1);
@@ -1088,7 +1088,7 @@ namespace SP_Data
                 g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // In a mirrored drawing X is flipped again locally so the text does not come
                     // out reversed.
@@ -1102,7 +1102,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(90);
@@ -1116,7 +1116,7 @@ namespace SP_Data
                 // UstawUkladWspolrz resets the transform, so the LewyDolny mirror has to be
                 // applied again.
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1140,7 +1140,7 @@ namespace SP_Data
 
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                     g.ScaleTransform(-1, 1);
@@ -1154,7 +1154,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                     g.ScaleTransform(-1, 1);
@@ -1168,7 +1168,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1178,7 +1178,7 @@ namespace SP_Data
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // The second line is shifted across by the line spacing times the font height.
                     // The sign depends on the rotation and the mirroring, so the line always goes
@@ -1197,7 +1197,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = tmpOpisPos.X + Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1213,7 +1213,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1235,7 +1235,7 @@ namespace SP_Data
 
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // In the direction-following case the label is centred across the landing,
                     // between points 1 and 2, at half the walking-line offset.
@@ -1253,7 +1253,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // The 1.1 × descent correction pulls the text baseline onto the walking line.
                     // The sign flips with the mirroring.
@@ -1272,7 +1272,7 @@ namespace SP_Data
 
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1295,7 +1295,7 @@ namespace SP_Data
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[1].X + (keyPoints[2].X - keyPoints[1].X) / 2;
                     tmpOpisPos.Y = keyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
@@ -1311,7 +1311,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1330,7 +1330,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1340,7 +1340,7 @@ namespace SP_Data
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[1].X + (keyPoints[2].X - keyPoints[1].X) / 2;
                     tmpOpisPos.Y = keyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.9F * czcionkaDescent;
@@ -1356,7 +1356,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.9F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1373,7 +1373,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Near;
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1398,7 +1398,7 @@ namespace SP_Data
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                   }
@@ -1406,7 +1406,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(180);
@@ -1418,7 +1418,7 @@ namespace SP_Data
                 }
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1443,7 +1443,7 @@ namespace SP_Data
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                   }
@@ -1451,7 +1451,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(180);
@@ -1463,7 +1463,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1475,7 +1475,7 @@ namespace SP_Data
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
 
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = tmpOpisPos.Y + Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1489,7 +1489,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = tmpOpisPos.Y - Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1505,7 +1505,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1529,7 +1529,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1543,7 +1543,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1560,7 +1560,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1582,7 +1582,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1596,7 +1596,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1613,7 +1613,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1622,7 +1622,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.8F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1636,7 +1636,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 0.8F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1653,7 +1653,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Near;
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1678,7 +1678,7 @@ namespace SP_Data
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(-90);
@@ -1692,7 +1692,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(90);
@@ -1704,7 +1704,7 @@ namespace SP_Data
                 }
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1729,7 +1729,7 @@ namespace SP_Data
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(-90);
@@ -1743,7 +1743,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(90);
@@ -1755,7 +1755,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1766,7 +1766,7 @@ namespace SP_Data
 
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = tmpOpisPos.X - Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1782,7 +1782,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = tmpOpisPos.X + Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1798,7 +1798,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1818,7 +1818,7 @@ namespace SP_Data
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // In the top position the label follows the second leg, offset from point 2 by
                     // the walking-line distance.
@@ -1836,7 +1836,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1853,7 +1853,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1875,7 +1875,7 @@ namespace SP_Data
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1891,7 +1891,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1908,7 +1908,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1918,7 +1918,7 @@ namespace SP_Data
 
                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 0.9F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1934,7 +1934,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.9F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1951,7 +1951,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Near;
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);

@@ -33,7 +33,7 @@ namespace SP_Data
             // on top of it.
             UstawUkladWspolrz(c, g);
             //jeśli kierunek do lewej to prerysuj
-            if (KierunekBiegu == enKierunekBiegu.DoLewej)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // For a left-running flight everything is mirrored about the vertical axis: shift
                 // right by w, then flip X. The order matters, because a flip without the shift
@@ -1174,7 +1174,7 @@ namespace SP_Data
                             // The transform is rebuilt, mirror included, before the dimension
                             // lines are drawn.
                             UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == enKierunekBiegu.DoLewej)
+                            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                             {
                                 g.TranslateTransform(w, 0);
                                 g.ScaleTransform(-1, 1);

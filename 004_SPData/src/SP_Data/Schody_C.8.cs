@@ -44,7 +44,7 @@ namespace SP_Data
             // For a right-hand flight the x axis is mirrored about the area width, so all later x
             // arithmetic is written as for a left-hand flight. The same transform is set again
             // before dimensioning, after UstawUkladWspolrz resets the coordinates.
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 //obracamy ukad wsp. o 180 stopni
                 g.TranslateTransform(cw, 0f);
@@ -1090,7 +1090,7 @@ namespace SP_Data
                     //ustawienie ukadu wsp.
                     UstawUkladWspolrz(c, g);
 
-                    if (KierunekBiegu == enKierunekBiegu.Prawy)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         //obracamy ukad wsp. o 180 stopni
                         g.TranslateTransform(cw, 0f);

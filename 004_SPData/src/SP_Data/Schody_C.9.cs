@@ -32,7 +32,7 @@ namespace SP_Data
             yp = c.Height - PreviewFormToolbarHeight - 2;
           UstawUkladWspolrz(c, g);
 
-          if (KierunekBiegu == enKierunekBiegu.WPrawo)
+          if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
           {
             g.TranslateTransform(xp, 0);
             g.ScaleTransform(-1, 1);
@@ -999,7 +999,7 @@ namespace SP_Data
                 // the geometry.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(xp, 0);
                   g.ScaleTransform(-1, 1);

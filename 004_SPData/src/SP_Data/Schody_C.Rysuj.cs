@@ -44,14 +44,14 @@ namespace SP_Data
             // hands. Any other value than Lewy becomes Lewy, and Lewy becomes Prawy. It must be
             // restored from kierVal before returning, or every later use of KierunekBiegu sees the
             // swapped value.
-            m_KierunekBiegu = (kierVal != enKierunekBiegu.Lewy) ?  // redukcja kierunku biegu
-                enKierunekBiegu.Lewy :
-                enKierunekBiegu.Prawy;
+            m_KierunekBiegu = (kierVal != enKierunekBiegu.Lewoskretne) ?  // redukcja kierunku biegu
+                enKierunekBiegu.Lewoskretne :
+                enKierunekBiegu.Prawoskretne;
 
             // Checked after the swap, so the mirror is applied when the original direction was not
             // Lewy. Translating by width then scaling X by -1 maps x to width - x, which keeps the
             // drawing inside the same area.
-            if ( KierunekBiegu == enKierunekBiegu.Lewy )
+            if ( KierunekBiegu == enKierunekBiegu.Lewoskretne )
             {                                               // rozszerzenie układu współrz.
                 g.TranslateTransform(width, 0);             //
                 g.ScaleTransform(-1, 1);                    //
@@ -270,7 +270,7 @@ namespace SP_Data
                 UstawUkladWspolrz(c, g);
 
                 #region REDUKCJA / ROZSZERZENIE
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {                                               // rozszerzenie układu współrz.
                     g.TranslateTransform(width, 0);             //
                     g.ScaleTransform(-1, 1);                    //
@@ -357,7 +357,7 @@ namespace SP_Data
                 UstawUkladWspolrz(c, g);
 
                 #region REDUKCJA / ROZSZERZENIE
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {                                               // rozszerzenie układu współrz.
                     g.TranslateTransform(width, 0);             //
                     g.ScaleTransform(-1, 1);                    //
@@ -591,7 +591,7 @@ namespace SP_Data
                 UstawUkladWspolrz(c, g);
 
                 #region REDUKCJA / ROZSZERZENIE
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {                                               // rozszerzenie układu współrz.
                     g.TranslateTransform(width, 0);             //
                     g.ScaleTransform(-1, 1);                    //

@@ -30,7 +30,7 @@ namespace SP_Data
             UstawUkladWspolrz(c, g);
 
                 //jesli lewy bieg - ustawienie trans. wsp.
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     // A left-hand staircase is drawn mirrored about the vertical centre of the
                     // area. The same transform is set again before the dimensions.
@@ -1011,7 +1011,7 @@ namespace SP_Data
                         // The coordinate system is set up again and mirrored again for left-hand
                         // stairs before the dimensions and outline are drawn.
                         UstawUkladWspolrz(c, g);
-                        if (KierunekBiegu == enKierunekBiegu.Lewy) //jesli lewy bieg - ustawienie trans. wsp.
+                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne) //jesli lewy bieg - ustawienie trans. wsp.
                         {
                             g.TranslateTransform(drawAreaWidth, 0);
                             g.ScaleTransform(-1, 1);

@@ -40,7 +40,7 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == enKierunekBiegu.DoGory)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szer_rys, 0);
                 g.ScaleTransform(-1, 1);
@@ -1093,7 +1093,7 @@ namespace SP_Data
                 // The coordinate setup is applied again, and mirrored again for upward runs,
                 // before the dimensions are drawn.
                 UstawUkladWspolrz(c, g);
-                if ((int)KierunekBiegu == (int)enKierunekBiegu.DoGory)
+                if ((int)KierunekBiegu == (int)enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szer_rys, 0);
                     g.ScaleTransform(-1, 1);
