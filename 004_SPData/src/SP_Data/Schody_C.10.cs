@@ -171,7 +171,7 @@ namespace SP_Data
             scale_szuk = scale_szuk > Schody2D.MAX_S ? Schody2D.MAX_S : scale_szuk;
 
             //B. Sprawdz czy tryb rysowania = Print wtedy sprawdz czy skala jest trybu AUTO czy nie
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enPrTrybSkali.Automatyczna)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 // A print with automatic scale overrides everything computed above, including the
                 // clamp.

@@ -130,7 +130,7 @@ namespace SP_Data
             zm_scl = zm_scl < MIN_S ? MIN_S : zm_scl;
             zm_scl = zm_scl > MAX_S ? MAX_S : zm_scl;
 
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybRodzajSkaliWydruku.FreeScale) zm_scl = WspSkalowania;
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala) zm_scl = WspSkalowania;
 
             // The preview scale is published before the fragment override below, so it always
             // reflects the fitted scale, never 1.

@@ -117,7 +117,7 @@ namespace SP_Data
             if (xRealFactor > GarbeLor.Schody2D.MAX_S) xRealFactor = MAX_S;
             // In scaled print mode the fixed print factor replaces the fitted one. It is assigned
             // after the clamp, so it is not limited to MIN_S..MAX_S.
-            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliRysunku.Skalowany))
+            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
                 xRealFactor = WspSkalowania;
 
             // zmienna przechowująca współczynnik skali podglądu

@@ -247,7 +247,7 @@ namespace SP_Data
 
             // When printing with manual scaling, the fitted value is replaced by the user's scale
             // factor. The MIN_S/MAX_S clamp does not apply to it.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == PageSettings.TrybSkali.ReczneSkalowanie) z = WspSkalowania;
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala) z = WspSkalowania;
 
 
 

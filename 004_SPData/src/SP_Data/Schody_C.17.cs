@@ -120,7 +120,7 @@ namespace SP_Data
 		scaling = (scaling < MIN_S) ? MIN_S : scaling;
 		scaling = (scaling > MAX_S) ? MAX_S : scaling;
 
-		if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliwydruku.Stała))
+		if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
 		{
 			scaling = WspSkalowania;
 		}

@@ -112,7 +112,7 @@ namespace SP_Data
 			ca = ca < SP_Data.Schody_C.MIN_S ? SP_Data.Schody_C.MIN_S : ca;
 			ca = ca > SP_Data.Schody_C.MAX_S ? SP_Data.Schody_C.MAX_S : ca;
 
-			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Manualnie)
+			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
 				ca = this.WspSkalowania;
 			// The preview scale is recorded before the fragment override below, so the preview
 			// still reports the fitted scale.

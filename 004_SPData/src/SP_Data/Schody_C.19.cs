@@ -163,7 +163,7 @@ namespace SP_Data
 
                 // Printing with a fixed scale setting ignores fit and zoom entirely, including the
                 // clamp.
-                if (this.TrybRysowania == enTrybRysowania.Print && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.StalaWartoscSkali)
+                if (this.TrybRysowania == enTrybRysowania.Print && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                     s = this.WspSkalowania;
 
                 // The preview scale is published before s is forced to 1, so the preview still

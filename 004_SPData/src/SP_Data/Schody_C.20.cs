@@ -55,7 +55,7 @@ namespace SP_Data
             float p_Stopni_Bieg1 = ((Bieg2D)this.Biegi[indexBieg]).Stopien.SzerokoscPlus;
 
             float d_Krawedzi_od_PKG_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].WystepDolny;
-            bool firstTread_isBlock_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].Info_Podstawa;
+            float firstTread_isBlock_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].Info_Podstawa;
             float delOdstepUkGorny_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].OdstepPionStopKrawGorna;
             float Wys_PionowyKat_Policz_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].WysokoscPion;
             float Wys_Bieg1_Policz_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].Wysokosc;
@@ -113,7 +113,7 @@ namespace SP_Data
             if (this.TrybRysowania == enTrybRysowania.Print)
             {
                 // A print with a fixed scale overrides both the fit and the zoom.
-                if (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.wgPrzyjetaSkala)
+                if (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     scaleY = scaleX = this.WspSkalowania;
                 }
@@ -520,7 +520,7 @@ namespace SP_Data
             float angleUp = 0, angleDown = 0, fMaxtan = 0;
             for (i = 1; i < LineCollGora.Count; i++)
             {
-                if (LineCollGora[i].IntersectInvinit(LineCollGora[i - 1], ref cross, ref prev) != eIntersectStyle.None)
+                if (LineCollGora[i].IntersectInvinit(LineCollGora[i - 1], ref cross, ref prev) != 0)
                 {
                     // 57.295776 converts radians to degrees. A vertical line gives a division by
                     // zero, and float Atan of infinity gives plus or minus 90 degrees, so closing
@@ -536,7 +536,7 @@ namespace SP_Data
             }
             for (i = 1; i < LineCollDol.Count; i++)
             {
-                if (LineCollDol[i].IntersectInvinit(LineCollDol[i - 1], ref cross, ref prev) != eIntersectStyle.None)
+                if (LineCollDol[i].IntersectInvinit(LineCollDol[i - 1], ref cross, ref prev) != 0)
                 {
                     angleUp = 57.295776F * (float)Math.Atan((LineCollDol[i].EndPt.Y - LineCollDol[i].StartPt.Y) / (LineCollDol[i].EndPt.X - LineCollDol[i].StartPt.X));
                     angleDown = 57.295776F * (float)Math.Atan((LineCollDol[i - 1].EndPt.Y - LineCollDol[i - 1].StartPt.Y) / (LineCollDol[i - 1].EndPt.X - LineCollDol[i - 1].StartPt.X));

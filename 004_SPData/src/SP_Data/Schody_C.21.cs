@@ -115,7 +115,7 @@ namespace SP_Data
 
 			// In print mode with TrybSkali_0 the fixed WspSkalowania replaces the fitted, zoomed
 			// and clamped factor, and no clamp is applied to it.
-			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.TrybSkali_0)
+			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
 			{
 				wspSkaliPodgladu = this.WspSkalowania;
 			}

@@ -88,7 +88,7 @@ namespace SP_Data
             skalaRys = skalaRys < Schody2D.MIN_S ? Schody2D.MIN_S : skalaRys;
             skalaRys = skalaRys > Schody2D.MAX_S ? Schody2D.MAX_S : skalaRys;
             // Printing with the reserved A4 scale overrides the fit, the zoom and the clamp.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkalowania.Zarezerwuj_FormatA4)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 skalaRys = WspSkalowania;
 
             Podglad.WspSkaliPodgladu = skalaRys;

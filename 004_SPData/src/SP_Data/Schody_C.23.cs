@@ -112,7 +112,7 @@ namespace SP_Data
             scale = (scale < Schody2D.MIN_S) ? Schody2D.MIN_S : scale;
             scale = (scale > Schody2D.MAX_S) ? Schody2D.MAX_S : scale;
             // ustawienie skali rzeczywistej jeśli dla wydruku jest tryb realna skala (niezależny od wielkości strony)
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Realna)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 // Real-scale printing ignores page fit, zoom and the clamp, so the drawing may run
                 // past the page.

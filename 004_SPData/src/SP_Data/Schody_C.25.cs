@@ -94,7 +94,7 @@ namespace SP_Data
             skala = skala > MAX_S ? MAX_S : skala;
 
             if ( TrybRysowania == GarbeLor.enTrybRysowania.Print &&
-                UstawieniaWydruku.Wydruki[ UstawieniaWydruku.SelIndex ].TrybSkali == GarbeLor.tTrybSkali.Stala )
+                UstawieniaWydruku.Wydruki[ UstawieniaWydruku.SelIndex ].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala )
             {
                 // A fixed print scale replaces the fitted value completely, including the zoom and
                 // the MIN_S/MAX_S limits applied above.

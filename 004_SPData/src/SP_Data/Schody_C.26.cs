@@ -126,7 +126,7 @@ namespace SP_Data
             // WspSkalowania, and the clamp does not apply to that value.
             if (TrybRysowania == enTrybRysowania.Print)
                 if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali
-                    == enTrybSkali.Automatyczny)
+                    == enTrybSkaliWydruku.Skala)
                     s = WspSkalowania;
 
             // The scale and the insertion point are published on Podglad so other code can work

@@ -85,7 +85,7 @@ namespace SP_Data
 			wsppodglad = wsppodglad > MAX_S ? MAX_S : wsppodglad;
 			// A manual print scale replaces the fitted, zoomed and clamped factor completely.
 			if (TrybRysowania == enTrybRysowania.Print)
-				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Reczny)
+				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
 					wsppodglad = WspSkalowania;
 			Podglad.WspSkaliPodgladu = wsppodglad;
 			// This centres the enlarged block, balustrade included, in the client area.

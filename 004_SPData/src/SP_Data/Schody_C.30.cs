@@ -298,7 +298,7 @@ namespace SP_Data
         {
             SizeF[] result = new SizeF[2];
 
-            if (TrybRysowania == enTrybRysowania.Normal)
+            if (TrybRysowania == enTrybRysowania.Preview)
             {
                 switch (TypPodgladu)
                 {

@@ -1026,7 +1026,7 @@ namespace SP_Data
                 // UwzgledniajPodest draws a single line through both landings.
                 // UwzgledniajSpoczniki draws three separate segments, one for each flight, each
                 // with its own start circle and arrowhead.
-                if (this.LiniaBiegu.SposobRysowania == GarbeLor.enTypLBiegu.UwzgledniajPodest)
+                if (this.LiniaBiegu.SposobRysowania == GarbeLor.enTypLBiegu.PrzezCalaDlugosc)
                 {
                     GraphicsPath gp_strzalk = new System.Drawing.Drawing2D.GraphicsPath();
                     GraphicsPath gp_okregu = new System.Drawing.Drawing2D.GraphicsPath();

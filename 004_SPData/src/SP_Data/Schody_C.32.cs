@@ -486,7 +486,7 @@ namespace SP_Data
 					// For the left edge the label sits outside point 0, offset by the right margin
 					// setting, and for the other edge it sits inside point 7. The names of the two
 					// margin settings are swapped relative to the side they are applied to.
-					if ( Opis.NumeracjaStopni.KtoraKrawedz == ( int ) enKtoraKrawedz.lewa )
+					if ( Opis.NumeracjaStopni.KtoraKrawedz == 1 )
 					{
 						ptOpsNumSchOffset.X = arrKeyPoints[ 0 ].X - Opis.NumeracjaStopni.OdstepOdKrawPrawej * s;
 						ptOpsNumSchOffset.Y = arrKeyPoints[ 0 ].Y -
@@ -524,9 +524,9 @@ namespace SP_Data
 					// from one machine to another.
 					string w1 = String.Format( "{0:F2}", ( ( i + 1 ) * ( ( Bieg2D ) Biegi[ 0 ] ).Stopien.Wysokosc ) );
 					string w2 = String.Format( "{0:F0}", ( i + 1 ) );
-					string text = w2 + " +" + w1 + C_Tekst.TekstOpisuZaSchod;
+					string text = w2 + " +" + w1 + "";
 					if ( Opis.NumeracjaStopni.PokazKotyWys )
-					{ text = w2 + " +" + w1 + C_Tekst.TekstOpisuZaSchod; }
+					{ text = w2 + " +" + w1 + ""; }
 					else
 					{ text = w2; }
 					g.DrawString( text, opsSTFont, b_numstopni, new PointF( 0, 0 ), opsFormat );
@@ -598,7 +598,7 @@ namespace SP_Data
 				//Opisy
 				if ( Opis.NumeracjaStopni.Pokaz )
 				{
-					if ( Opis.NumeracjaStopni.KtoraKrawedz == ( int ) enKtoraKrawedz.lewa )
+					if ( Opis.NumeracjaStopni.KtoraKrawedz == 1 )
 					{
 						ptOpsNumSchOffset.X = pt_DolnaKrawStopnia2.X + ( ( Bieg2D ) Biegi[ 0 ] ).Stopien.Szerokosc * s * i +
 							Opis.NumeracjaStopni.OdstepOdKrawStopnia * s;
@@ -637,9 +637,9 @@ namespace SP_Data
 						( ( Bieg2D ) Biegi[ 0 ] ).Stopien.Wysokosc ) );
 					string w2 = String.Format( "{0:F0}", ( ( Spocznik2D ) Spoczniki[ 2 ] ).LiczbaStopniPrzed + i + 1 );
 					// This first assignment is always replaced by the if/else below.
-					string text = String.Format( "{0:F0}", i + 1 ) + " +" + w1 + C_Tekst.TekstOpisuZaSchod;
+					string text = String.Format( "{0:F0}", i + 1 ) + " +" + w1 + "";
 					if ( Opis.NumeracjaStopni.PokazKotyWys )
-					{ text = w2 + " +" + w1 + C_Tekst.TekstOpisuZaSchod; }
+					{ text = w2 + " +" + w1 + ""; }
 					else
 					{ text = w2; }
 
@@ -815,7 +815,7 @@ namespace SP_Data
 				for ( int i = 0; i < j_lewa; ++i )
 				{
 					List<Punkt> wspZab = ( ( Zabieg2D ) Zabiegi[ 0 ] ).StopnieZabInfo[ i ].Wspolrzedne;
-					if ( Opis.NumeracjaStopni.KtoraKrawedz == ( int ) enKtoraKrawedz.lewa )
+					if ( Opis.NumeracjaStopni.KtoraKrawedz == 1 )
 					{
 						// The label is pushed along the slanted winder edge by the edge's dx/dy
 						// ratio times the margin. A vertical edge with dy = 0 divides by zero.
@@ -863,9 +863,9 @@ namespace SP_Data
 
 					string w1 = String.Format( "{0:F2}", ( nrStopnia * ( ( Bieg2D ) Biegi[ 0 ] ).Stopien.Wysokosc ) );
 					string w2 = String.Format( "{0:F0}", nrStopnia );
-					string text = String.Format( "{0:F0}", nrStopnia ) + " +" + w1 + C_Tekst.TekstOpisuZaSchod;
+					string text = String.Format( "{0:F0}", nrStopnia ) + " +" + w1 + "";
 					if ( Opis.NumeracjaStopni.PokazKotyWys )
-					{ text = w2 + " +" + w1 + C_Tekst.TekstOpisuZaSchod; }
+					{ text = w2 + " +" + w1 + ""; }
 					else
 					{ text = w2; }
 					// The first winder on the left still advances the counter, but its label is
@@ -897,7 +897,7 @@ namespace SP_Data
 				for ( int i = _if; i < _fr; ++i )
 				{
 					List<Punkt> wspZab = ( ( Zabieg2D ) Zabiegi[ 0 ] ).StopnieZabInfo[ i ].Wspolrzedne;
-					if ( Opis.NumeracjaStopni.KtoraKrawedz == ( int ) enKtoraKrawedz.lewa )
+					if ( Opis.NumeracjaStopni.KtoraKrawedz == 1 )
 					{
 						// The same offset along the edge as on the left, with X and Y swapped
 						// because these edges run across the other leg of the turn.
@@ -942,9 +942,9 @@ namespace SP_Data
 					nrStopnia += 1;
 					string w1 = String.Format( "{0:F2}", ( nrStopnia * ( ( Bieg2D ) Biegi[ 0 ] ).Stopien.Wysokosc ) );
 					string w2 = String.Format( "{0:F0}", nrStopnia );
-					string text = String.Format( "{0:F0}", nrStopnia ) + " +" + w1 + C_Tekst.TekstOpisuZaSchod;
+					string text = String.Format( "{0:F0}", nrStopnia ) + " +" + w1 + "";
 					if ( Opis.NumeracjaStopni.PokazKotyWys )
-					{ text = w2 + " +" + w1 + C_Tekst.TekstOpisuZaSchod; }
+					{ text = w2 + " +" + w1 + ""; }
 					else
 					{ text = w2; }
 					g.DrawString( text, opsSTFont, b_numstopni, new PointF( 0, 0 ), opsFormat );
@@ -1055,7 +1055,7 @@ namespace SP_Data
 				//Numeracja stopni
 				if ( Opis.NumeracjaStopni.Pokaz )
 				{
-					if ( Opis.NumeracjaStopni.KtoraKrawedz == ( int ) enKtoraKrawedz.lewa )
+					if ( Opis.NumeracjaStopni.KtoraKrawedz == 1 )
 					{
 						ptOpsNumSchOffset.X = ptOST.X + Opis.NumeracjaStopni.OdstepOdKrawPrawej * s;
 						ptOpsNumSchOffset.Y = arrKeyPoints[ 2 ].Y + ( ( Zabieg2D ) Zabiegi[ 0 ] ).InfoOdstepDoPunktuZbiegu * s +
@@ -1091,9 +1091,9 @@ namespace SP_Data
 					string w1 = String.Format( "{0:F2}", ( nrStopnia * ( ( Bieg2D ) Biegi[ 0 ] ).Stopien.Wysokosc ) );
 					string w2 = String.Format( "{0:F0}", nrStopnia );
 					// This first assignment is always replaced by the if/else below.
-					string text = String.Format( "{0:F0}", i + 1 ) + " +" + w1 + C_Tekst.TekstOpisuZaSchod;
+					string text = String.Format( "{0:F0}", i + 1 ) + " +" + w1 + "";
 					if ( Opis.NumeracjaStopni.PokazKotyWys )
-					{ text = w2 + " +" + w1 + C_Tekst.TekstOpisuZaSchod; }
+					{ text = w2 + " +" + w1 + ""; }
 					else
 					{ text = w2; }
 
@@ -1248,7 +1248,7 @@ namespace SP_Data
 				// closed head it is pulled back by the height so the triangle ends at the outline.
 				if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.DwieLinie )//2 Linie
 				{ ptgPL1[ 3 ].X = arrKeyPoints[ 4 ].X - LiniaBiegu.OdstepOdKrawZewn * s; ptgPL1[ 3 ].Y = arrKeyPoints[ 4 ].Y; }
-				else if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )//Trójkąt
+				else if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )//Trójkąt
 				{
 					ptgPL1[ 3 ].X = arrKeyPoints[ 4 ].X - LiniaBiegu.OdstepOdKrawZewn * s;
 					ptgPL1[ 3 ].Y = arrKeyPoints[ 4 ].Y - LiniaBiegu.GrotStrzalki.Wysokosc * s;
@@ -1334,7 +1334,7 @@ namespace SP_Data
 					c2dLine zaDwa = new c2dLine( penLB, ptStart, ptEnd );
 					c2dGeometry.Add( zaDwa );
 				}
-				else if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+				else if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 				{
 					PointF[] ptgPolTrojka = new PointF[ 3 ];
 					//Punkty Trójkąta
@@ -1364,7 +1364,7 @@ namespace SP_Data
 					if ( LiniaBiegu.GrotStrzalki.Wypelnienie )
 					{
 						//Solid wypełnienie strzałki biegu
-						if ( !LiniePrzekroju.Pokaz || LiniePrzekroju.Typ != enTypWstrLP.Otwory )
+						if ( !LiniePrzekroju.Pokaz || LiniePrzekroju.Typ != enTypPrzekroju.TylkoPonizej )
 						{
 							c2dSolid c2Solid = new c2dSolid( ptgPolTrojka, Podglad.KolorUzytk.LiniaBiegu );
 							c2dGeometry.Add( c2Solid );
@@ -1415,7 +1415,7 @@ namespace SP_Data
 							c2dGeometry.Add( zaDwa );
 							ptgP2_Trojkat[ 2 ] = zaDwa.EndPt;
 							//strzalka
-							if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+							if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF( ptStart.X - LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );
@@ -1444,7 +1444,7 @@ namespace SP_Data
 							c2dGeometry.Add( zaDwa );
 							ptgP2_Trojkat[ 2 ] = zaDwa.EndPt;
 							//strzalka
-							if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+							if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF( ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s );
@@ -1475,7 +1475,7 @@ namespace SP_Data
 							c2dGeometry.Add( zaDwa );
 							ptgP2_Trojkat[ 2 ] = zaDwa.EndPt;
 							//strzalka
-							if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+							if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF( ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );
@@ -1514,7 +1514,7 @@ namespace SP_Data
 								ptgP3_Trojkat[ 2 ] = zaDwa.EndPt;
 
 								//strzalka	
-								if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+								if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF( ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );
@@ -1545,7 +1545,7 @@ namespace SP_Data
 								ptgP3_Trojkat[ 2 ] = zaDwa.EndPt;
 
 								//strzalka	
-								if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+								if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF( ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s );
@@ -1577,7 +1577,7 @@ namespace SP_Data
 								ptgP3_Trojkat[ 2 ] = zaDwa.EndPt;
 
 								//strzalka	
-								if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+								if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF( ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );
@@ -1623,7 +1623,7 @@ namespace SP_Data
 									c2dGeometry.Add( zaDwa );
 									trojkat[ 2 ] = zaDwa.EndPt;
 									//strzalka
-									if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+									if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 									{
 										ptStart = ptEnd;
 										ptEnd = new PointF( ptStart.X - LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );
@@ -1655,7 +1655,7 @@ namespace SP_Data
 									c2dGeometry.Add( zaDwa );
 									trojkat[ 2 ] = zaDwa.EndPt;
 									//strzalka
-									if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+									if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 									{
 										ptStart = ptEnd;
 										ptEnd = new PointF( ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s );
@@ -1697,7 +1697,7 @@ namespace SP_Data
 										c2dGeometry.Add( zaDwa );
 										trojkat[ 2 ] = zaDwa.EndPt;
 										//strzalka
-										if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+										if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 										{
 											ptStart = ptEnd;
 											ptEnd = new PointF( ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );
@@ -1729,7 +1729,7 @@ namespace SP_Data
 										c2dGeometry.Add( zaDwa );
 										trojkat[ 2 ] = zaDwa.EndPt;
 										//strzalka
-										if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+										if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 										{
 											ptStart = ptEnd;
 											ptEnd = new PointF( ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s );
@@ -1779,7 +1779,7 @@ namespace SP_Data
 											c2dGeometry.Add( zaDwa );
 											trojkat[ 2 ] = zaDwa.EndPt;
 											//strzalka
-											if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+											if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 											{
 												ptStart = ptEnd;
 												ptEnd = new PointF( ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s );
@@ -1811,7 +1811,7 @@ namespace SP_Data
 											c2dGeometry.Add( zaDwa );
 											trojkat[ 2 ] = zaDwa.EndPt;
 											//strzalka	
-											if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+											if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 											{
 												ptStart = ptEnd;
 												ptEnd = new PointF( ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );
@@ -1853,7 +1853,7 @@ namespace SP_Data
 												c2dGeometry.Add( zaDwa );
 												trojkat[ 2 ] = zaDwa.EndPt;
 												//strzalka
-												if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+												if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 												{
 													ptStart = ptEnd;
 													ptEnd = new PointF( ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s );
@@ -1885,7 +1885,7 @@ namespace SP_Data
 												c2dGeometry.Add( zaDwa );
 												trojkat[ 2 ] = zaDwa.EndPt;
 												//strzalka	
-												if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety )
+												if ( LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat )
 												{
 													ptStart = ptEnd;
 													ptEnd = new PointF( ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y );

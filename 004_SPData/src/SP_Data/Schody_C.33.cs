@@ -1199,7 +1199,7 @@ namespace SP_Data
 					if (LiniaBiegu.GrotStrzalki.Wypelnienie)
 					{
 						// The solid triangle is skipped when a dashed section line is shown.
-						if (!(LiniePrzekroju.Pokaz && LiniePrzekroju.Typ == enTypLPrzekroju.przLkreskowa))
+						if (!(LiniePrzekroju.Pokaz && LiniePrzekroju.Typ == enTypPrzekroju.TylkoPonizej))
 						{
 							c2dSolid trojkat = new c2dSolid(cc, Podglad.KolorUzytk.LiniaBiegu);
 							c2dGeometry.Add(trojkat);

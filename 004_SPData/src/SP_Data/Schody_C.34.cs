@@ -1554,7 +1554,7 @@ namespace SP_Data
                     if (LiniaBiegu.GrotStrzalki.Wypelnienie == true)
                     {
                         // The filled triangle is left out when the typical section line is shown.
-                        if (LiniePrzekroju.Pokaz == false || LiniePrzekroju.Typ != enLiniaBiegu.Typowa)
+                        if (LiniePrzekroju.Pokaz == false || LiniePrzekroju.Typ != enTypPrzekroju.TylkoPonizej)
                         {
                             c2dSolid SolidTrojkat = new c2dSolid(TrojLinPts, Podglad.KolorUzytk.LiniaBiegu);
                             c2dGeometry.Add(SolidTrojkat);

@@ -229,7 +229,7 @@ namespace SP_Data
 			// fitted value and also bypasses the clamp above.
 			if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
 			{
-				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.RecznyWBiezacyZoom)
+				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
 					wsp_Skalowania = WspSkalowania;
 			}
 			//wyniki zwracame w tablicy [0]
@@ -1175,11 +1175,11 @@ namespace SP_Data
 
 				// The number of decimals for riser height and tread width is set separately. Any
 				// other enum value falls back to two decimals.
-				if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == enIloscMiejscPoPrzecinku.Zadnego)
+				if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == 0)
 				{
 					convForm1 = "{0:F0}";
 				}
-				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == enIloscMiejscPoPrzecinku.Jednego)
+				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == 1)
 				{
 					convForm1 = "{0:F1}";
 				}
@@ -1188,11 +1188,11 @@ namespace SP_Data
 					convForm1 = "{0:F2}";
 				}
 
-				if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == enIloscMiejscPoPrzecinku.Zadnego)
+				if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == 0)
 				{
 					convForm2 = "{0:F0}";
 				}
-				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == enIloscMiejscPoPrzecinku.Jednego)
+				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == 1)
 				{
 					convForm2 = "{0:F1}";
 				}
@@ -1214,7 +1214,7 @@ namespace SP_Data
 						switch (Opis.Etykieta.PolozenieTekstu)
 						{
 							#region W km. dolnym
-							case GarbeLor.enPolozenieTekstu.WKierunkuDolnegoBoku:
+							case GarbeLor.enPolozenieTekstu.Dowolne:
 								//wyr. do kierunku dolnego boku strony
 								switch (Opis.Etykieta.UkladTekstu)
 								{
@@ -1226,7 +1226,7 @@ namespace SP_Data
 										// Numbers are formatted with the current culture. When a
 										// dot separator is chosen, commas are swapped for dots,
 										// which also affects any comma inside the count.
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 										// The bottom label is anchored inside the first run,
@@ -1238,7 +1238,7 @@ namespace SP_Data
 										//transormacja ukladu wspolrzednych
 										grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											// In the mirrored plan an extra ScaleTransform(-1, 1)
 											// undoes the global mirror, so the text is not printed
@@ -1285,17 +1285,17 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -1338,7 +1338,7 @@ namespace SP_Data
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -1398,14 +1398,14 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
@@ -1468,16 +1468,16 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -1532,7 +1532,7 @@ namespace SP_Data
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -1602,14 +1602,14 @@ namespace SP_Data
 						switch (Opis.Etykieta.PolozenieTekstu)
 						{
 							#region W km. dolnym
-							case GarbeLor.enPolozenieTekstu.WKierunkuDolnegoBoku:
+							case GarbeLor.enPolozenieTekstu.Dowolne:
 								//wyr. do kierunku dolnego boku strony
 								switch (Opis.Etykieta.UkladTekstu)
 								{
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 										// The middle label sits on the landing band, measured
@@ -1619,7 +1619,7 @@ namespace SP_Data
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 
 										//transormacja ukladu wspolrzednych
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
@@ -1657,17 +1657,17 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
@@ -1702,7 +1702,7 @@ namespace SP_Data
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -1757,13 +1757,13 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
@@ -1815,16 +1815,16 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
@@ -1872,7 +1872,7 @@ namespace SP_Data
 										}
 
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -1937,14 +1937,14 @@ namespace SP_Data
 						switch (Opis.Etykieta.PolozenieTekstu)
 						{
 							#region W km. dolnym
-							case GarbeLor.enPolozenieTekstu.WKierunkuDolnegoBoku:
+							case GarbeLor.enPolozenieTekstu.Dowolne:
 								//wyr. do kierunku dolnego boku strony
 								switch (Opis.Etykieta.UkladTekstu)
 								{
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -1957,7 +1957,7 @@ namespace SP_Data
 
 										//transormacja ukladu wspolrzednych
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1999,17 +1999,17 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2051,7 +2051,7 @@ namespace SP_Data
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -2106,7 +2106,7 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -2115,7 +2115,7 @@ namespace SP_Data
 
 
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
@@ -2169,16 +2169,16 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
@@ -2225,7 +2225,7 @@ namespace SP_Data
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)

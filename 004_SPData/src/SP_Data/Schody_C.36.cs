@@ -1102,7 +1102,7 @@ namespace SP_Data
                 switch (Opis.PolozenieWgBiegu)
 				{
 				case (GarbeLor.enPolozenieOpisu.Dolne):
-                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgKrawedzi)
+                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne)
                     {
                         if(Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
@@ -1110,7 +1110,7 @@ namespace SP_Data
                             // separator is replaced with a dot when Kropka is chosen, so other
                             // separators pass through unchanged.
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
@@ -1119,7 +1119,7 @@ namespace SP_Data
 						    // must be restored in the same order, or later labels and callers get
 						    // a shifted frame.
 						    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1157,14 +1157,14 @@ namespace SP_Data
                             // In two-line layout, the count and rise go on the first line and the
                             // going on the second.
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1203,7 +1203,7 @@ namespace SP_Data
 
 							OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn*skala;
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1253,10 +1253,10 @@ namespace SP_Data
                         if(Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1305,13 +1305,13 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1357,7 +1357,7 @@ namespace SP_Data
 
                             OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego*skala;
 
-						    if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol) 
+						    if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo) 
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1405,18 +1405,18 @@ namespace SP_Data
                     }
                     break;
 				case (GarbeLor.enPolozenieOpisu.Srodkowe): 
-                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgKrawedzi)
+                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne)
                     {
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    // In the middle position, text is anchored to corner 1 of the maximum
 						    // outline and is horizontal. The "Góra" option rotates it 180°.
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X+Opis.OdstepDoPktuBazowego*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[1].Y-Opis.OdstepDoKrawWewn*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
 							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
@@ -1445,14 +1445,14 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
 							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
@@ -1480,7 +1480,7 @@ namespace SP_Data
 
 							OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X+Opis.OdstepDoPktuBazowego*skala;
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[1].Y-Opis.OdstepDoKrawWewn*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1530,10 +1530,10 @@ namespace SP_Data
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
                                 doWyswietlenia = doWyswietlenia.Replace(",", ".");
                             OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1565,13 +1565,13 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
                                 napis1 = napis1.Replace(",", ".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
                                 napis = napis.Replace(",", ".");
                             OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1601,7 +1601,7 @@ namespace SP_Data
                             }
 
                             OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
                             {
                                 // The second line uses 0.8 times the gap here, unlike 0.9 in the
                                 // other positions.
@@ -1635,18 +1635,18 @@ namespace SP_Data
                     }
                     break;
 				case (GarbeLor.enPolozenieOpisu.Gorne): 
-                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgKrawedzi)
+                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne)
                     {
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    // In the top position, text is anchored to corner 2 of the maximum
 						    // outline and follows the vertical top run.
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[2].X+Opis.OdstepDoKrawWewn*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
 							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
@@ -1680,14 +1680,14 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[2].X+Opis.OdstepDoKrawWewn*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
 							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
@@ -1720,7 +1720,7 @@ namespace SP_Data
 
 							OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[2].X+Opis.OdstepDoKrawWewn*skala;
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1767,10 +1767,10 @@ namespace SP_Data
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1818,13 +1818,13 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
@@ -1867,7 +1867,7 @@ namespace SP_Data
 							}
 
                             OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {

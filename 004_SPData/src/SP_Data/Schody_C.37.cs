@@ -241,7 +241,7 @@ namespace SP_Data
             skala = skala > MAX_S ? MAX_S : skala;
             // A fixed 1:100 print ignores both the fitting and the clamp, and uses WspSkalowania
             // directly.
-            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.f100)
+            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
             {
                 // Wymuś skalę 1:100;
                 skala = this.WspSkalowania;
@@ -1232,16 +1232,16 @@ namespace SP_Data
                 {
                     case enPolozenieOpisu.Dolne:
 
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Podstawowe)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 // The label format is steps × rise / going, for example
                                 // "12x17.50/28.00". Formatting uses the current culture, so a
                                 // comma separator is swapped for a dot when the dot option is set.
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
@@ -1255,7 +1255,7 @@ namespace SP_Data
                                 // Under the mirror for right-turning stairs, X is flipped again so
                                 // the text is not drawn backwards. The rotation makes the text run
                                 // along the arm.
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1295,19 +1295,19 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1352,7 +1352,7 @@ namespace SP_Data
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1397,17 +1397,17 @@ namespace SP_Data
                         }
                         else if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgLiniiBiegu)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y =  Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1461,19 +1461,19 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1525,7 +1525,7 @@ namespace SP_Data
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1579,12 +1579,12 @@ namespace SP_Data
 
                     case enPolozenieOpisu.Srodkowe:
 
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Podstawowe)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
@@ -1593,7 +1593,7 @@ namespace SP_Data
                                 // gives the reversed reading direction.
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1627,19 +1627,19 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1672,7 +1672,7 @@ namespace SP_Data
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1719,17 +1719,17 @@ namespace SP_Data
                             // outer edge. The label is centred across the turn.
                             float odstPktuBazOdPktuSrodl = (pktyPomTransBiegu[1].Y - pktyPomTransBiegu[5].Y) / 2; // w dół
 
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1779,19 +1779,19 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1838,7 +1838,7 @@ namespace SP_Data
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1890,13 +1890,13 @@ namespace SP_Data
                 break;
 
                 case enPolozenieOpisu.Gorne:
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Podstawowe)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + 
                                     String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
@@ -1905,7 +1905,7 @@ namespace SP_Data
                                 // from that it mirrors the bottom label's rotation rules.
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1944,19 +1944,19 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1994,7 +1994,7 @@ namespace SP_Data
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -2039,18 +2039,18 @@ namespace SP_Data
                         }
                         else if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgLiniiBiegu)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + 
                                     String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -2103,19 +2103,19 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -2164,7 +2164,7 @@ namespace SP_Data
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {

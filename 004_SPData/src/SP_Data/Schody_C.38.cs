@@ -158,7 +158,7 @@ namespace SP_Data
 
       // When printing with a fixed drawing scale, the fitted and zoomed scale is thrown away and
       // the configured WspSkalowania is used instead.
-      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enPrintSkalaTyp.Rysunek)
+      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
       {
         wspSkalBazowa = WspSkalowania;
       }
@@ -1070,7 +1070,7 @@ namespace SP_Data
         switch (Opis.PolozenieWgBiegu)
         {
           case enPolozenieOpisu.Dolne:
-            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgOkna)
+            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
             {
               if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
               {
@@ -1086,7 +1086,7 @@ namespace SP_Data
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
                 g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1138,7 +1138,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1176,7 +1176,7 @@ namespace SP_Data
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1233,7 +1233,7 @@ namespace SP_Data
                 tmpOpisPos.X = 0;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1293,7 +1293,7 @@ namespace SP_Data
 
                 tmpOpisPos.X = 0;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1338,7 +1338,7 @@ namespace SP_Data
 
                 tmpOpisPos.X = 0;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1382,7 +1382,7 @@ namespace SP_Data
             }
             break;
           case enPolozenieOpisu.Srodkowe:
-            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgOkna)
+            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
             {
               if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
               {
@@ -1395,7 +1395,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1440,7 +1440,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1472,7 +1472,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
 
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1527,7 +1527,7 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1580,7 +1580,7 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1620,7 +1620,7 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1662,7 +1662,7 @@ namespace SP_Data
             }
             break;
           case enPolozenieOpisu.Gorne:
-            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgOkna)
+            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
             {
               if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
               {
@@ -1675,7 +1675,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1726,7 +1726,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1764,7 +1764,7 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1816,7 +1816,7 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1873,7 +1873,7 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
@@ -1916,7 +1916,7 @@ namespace SP_Data
 
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {

@@ -17,7 +17,7 @@ namespace SP_Data
         {
             // In edit mode the list is rebuilt only when the preview shows steps or risers and the
             // cached list has been marked invalid. In every other mode it is always rebuilt.
-            if (TrybRysowania == enTrybRysowania.Edycja)
+            if (TrybRysowania == enTrybRysowania.Preview)
             {
                 if (TypPodgladu != enTypPodgladu.Stopnie && TypPodgladu != enTypPodgladu.Podstopnie) return;
                 else if (IsListaStopni_Ext_Valid) return;

@@ -32,7 +32,7 @@ namespace SP_Data
             float szerStopnia = Biegi[0].Stopien.Szerokosc;
             float szerPlusStopnia = Biegi[0].Stopien.SzerokoscPlus;
             float wystepDolnyRamiaka = Policzki.PoliczkiCollection[carcasIndex].WystepDolny;
-            eInfoKierPomiarowRamiakow infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
+            float infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
             float wysPodstRamiaka = Policzki.PoliczkiCollection[carcasIndex].OdstepPionStopKrawGorna;
             float grubRamiaka = Policzki.PoliczkiCollection[carcasIndex].Grubosc;
             float szerBiegu = Biegi[0].Szerokosc;
@@ -92,7 +92,7 @@ namespace SP_Data
             float szerStopnia = Biegi[0].Stopien.Szerokosc;
             float szerPlusStopnia = Biegi[0].Stopien.SzerokoscPlus;
             float wystepDolnyRamiaka = Policzki.PoliczkiCollection[carcasIndex].WystepDolny;
-            eInfoKierPomiarowRamiakow infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
+            float infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
             float wysPodstRamiaka = Policzki.PoliczkiCollection[carcasIndex].OdstepPionStopKrawGorna;
             float grubRamiaka = Policzki.PoliczkiCollection[carcasIndex].Grubosc;
             float szerBiegu = Biegi[0].Szerokosc;
@@ -143,7 +143,7 @@ namespace SP_Data
             float szerStopnia = Biegi[0].Stopien.Szerokosc;
             float szerPlusStopnia = Biegi[0].Stopien.SzerokoscPlus;
             float wystepDolnyRamiaka = Policzki.PoliczkiCollection[carcasIndex].WystepDolny;
-            eInfoKierPomiarowRamiakow infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
+            float infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
             float wysPodstRamiaka = Policzki.PoliczkiCollection[carcasIndex].OdstepPionStopKrawGorna;
             float grubRamiaka = Policzki.PoliczkiCollection[carcasIndex].Grubosc;
             float szerBiegu = Biegi[0].Szerokosc;
@@ -193,7 +193,7 @@ namespace SP_Data
             float szerStopnia = Biegi[0].Stopien.Szerokosc;
             float szerPlusStopnia = Biegi[0].Stopien.SzerokoscPlus;
             float wystepDolnyRamiaka = Policzki.PoliczkiCollection[carcasIndex].WystepDolny;
-            eInfoKierPomiarowRamiakow infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
+            float infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
             float wysPodstRamiaka = Policzki.PoliczkiCollection[carcasIndex].OdstepPionStopKrawGorna;
             float grubRamiaka = Policzki.PoliczkiCollection[carcasIndex].Grubosc;
             float szerBiegu = Biegi[0].Szerokosc;
@@ -241,7 +241,7 @@ namespace SP_Data
             float szerStopnia = Biegi[0].Stopien.Szerokosc;
             float szerPlusStopnia = Biegi[0].Stopien.SzerokoscPlus;
             float wystepDolnyRamiaka = Policzki.PoliczkiCollection[carcasIndex].WystepDolny;
-            eInfoKierPomiarowRamiakow infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
+            float infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
             float wysPodstRamiaka = Policzki.PoliczkiCollection[carcasIndex].OdstepPionStopKrawGorna;
             float grubRamiaka = Policzki.PoliczkiCollection[carcasIndex].Grubosc;
             float szerBiegu = Biegi[0].Szerokosc;
@@ -293,7 +293,7 @@ namespace SP_Data
             float szerStopnia = Biegi[0].Stopien.Szerokosc;
             float szerPlusStopnia = Biegi[0].Stopien.SzerokoscPlus;
             float wystepDolnyRamiaka = Policzki.PoliczkiCollection[carcasIndex].WystepDolny;
-            eInfoKierPomiarowRamiakow infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
+            float infoPodstRamiak = Policzki.PoliczkiCollection[carcasIndex].Info_Podstawa;
             float wysPodstRamiaka = Policzki.PoliczkiCollection[carcasIndex].OdstepPionStopKrawGorna;
             float grubRamiaka = Policzki.PoliczkiCollection[carcasIndex].Grubosc;
             float szerBiegu = Biegi[0].Szerokosc;

@@ -149,7 +149,7 @@ namespace SP_Data
                 {
                     // When a print uses a fixed scale, that setting replaces both the fit and the
                     // clamp.
-                    if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Ustawiona)
+                    if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                         cf = WspSkalowania;
                 }
             }

@@ -136,7 +136,7 @@ namespace SP_Data
             // When printing with a parameter scale, the fixed scale overrides both the fit and the
             // clamp.
             if (TrybRysowania == enTrybRysowania.Print &&
-                UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.WgParam)
+                UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 s = WspSkalowania;
             }
@@ -493,8 +493,8 @@ namespace SP_Data
                     // kept, which gives the upper edge of the stringer.
                     l = new c2dLine(linGrSt[i], linGrSt[i - 1]);
                     l.CreateParallelLines(sz * s, out l_G, out l_D);
-                    l_G.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), out p1, out p2);
-                    l_D.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), out p2, out p1);
+                    l_G.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p1, ref p2);
+                    l_D.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p2, ref p1);
                     if (p1.X >= p2.X)
                         lGrSt.Add(l_G);
                     else
@@ -507,8 +507,8 @@ namespace SP_Data
                     // crosses the top horizontal further left is kept, which gives the lower edge
                     // of the stringer.
                     lGrSt[i].CreateParallelLines(wysokoscPolLoc * s, out l_G1, out l_D1);
-                    l_G1.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), out p1, out p2);
-                    l_D1.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), out p2, out p1);
+                    l_G1.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p1, ref p2);
+                    l_D1.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p2, ref p1);
                     //dopasowanie dolnej i grnej krzywej do siebie
                     if (p1.X <= p2.X)
                         lDolSt.Add(l_G1);
@@ -543,7 +543,7 @@ namespace SP_Data
                 // gives ±90.
                 for (int i = 1; i < lGrSt.Count; i++)
                 {
-                    if (lGrSt[i].IntersectInvinit(lGrSt[i - 1], out p1, out p2) != 0)
+                    if (lGrSt[i].IntersectInvinit(lGrSt[i - 1], ref p1, ref p2) != 0)
                     {
                         ang1 = (180 / (float)System.Math.PI) * (float)System.Math.Atan((lGrSt[i].EndPt.Y - lGrSt[i].StartPt.Y) / (lGrSt[i].EndPt.X - lGrSt[i].StartPt.X));
                         ang2 = (180 / (float)System.Math.PI) * (float)System.Math.Atan((lGrSt[i - 1].EndPt.Y - lGrSt[i - 1].StartPt.Y) / (lGrSt[i - 1].EndPt.X - lGrSt[i - 1].StartPt.X));
@@ -554,7 +554,7 @@ namespace SP_Data
                 }
                 for (int i = 1; i < lDolSt.Count; i++)
                 {
-                    if (lDolSt[i].IntersectInvinit(lDolSt[i - 1], out p1, out p2) != 0)
+                    if (lDolSt[i].IntersectInvinit(lDolSt[i - 1], ref p1, ref p2) != 0)
                     {
                         ang1 = (180 / (float)System.Math.PI) * (float)System.Math.Atan((lDolSt[i].EndPt.Y - lDolSt[i].StartPt.Y) / (lDolSt[i].EndPt.X - lDolSt[i].StartPt.X));
                         ang2 = (180 / (float)System.Math.PI) * (float)System.Math.Atan((lDolSt[i - 1].EndPt.Y - lDolSt[i - 1].StartPt.Y) / (lDolSt[i - 1].EndPt.X - lDolSt[i - 1].StartPt.X));
@@ -598,7 +598,7 @@ namespace SP_Data
                     // For split fragments, points are inserted where both edges cross the vertical
                     // lines at cp and cpSpocz, so each fragment ends exactly on its boundary. The
                     // first point left of a boundary gives the index to insert before.
-                    if (indexFragmPol < (int)enRedPolicz.FullPol)
+                    if (indexFragmPol < 6)
                     {
                         int indReplPt_Liv1 = -1;
                         for (int i = 1; i < liSPs.Count; i++)
@@ -607,7 +607,7 @@ namespace SP_Data
                             {
                                 l = new c2dLine(liSPs[i], liSPs[i - 1]);
                                 l1 = new c2dLine(cp, new PointF(cp.X, cp.Y + 10));
-                                l.IntersectInvinit(l1, out p1, out p2);
+                                l.IntersectInvinit(l1, ref p1, ref p2);
                                 indReplPt_Liv1 = i;
                                 break;
                             }
@@ -621,7 +621,7 @@ namespace SP_Data
                             {
                                 l = new c2dLine(liSPs[i], liSPs[i - 1]);
                                 l1 = new c2dLine(cpSpocz, new PointF(cpSpocz.X, cpSpocz.Y + 10));
-                                l.IntersectInvinit(l1, out p1, out p2);
+                                l.IntersectInvinit(l1, ref p1, ref p2);
                                 indReplPt_Liv1 = i;
                                 break;
                             }
@@ -635,7 +635,7 @@ namespace SP_Data
                             {
                                 l = new c2dLine(liDPs[i], liDPs[i - 1]);
                                 l1 = new c2dLine(cp, new PointF(cp.X, cp.Y + 10));
-                                l.IntersectInvinit(l1, out p1, out p2);
+                                l.IntersectInvinit(l1, ref p1, ref p2);
                                 indReplPt_Liv1 = i;
                                 break;
                             }
@@ -651,7 +651,7 @@ namespace SP_Data
                             {
                                 l = new c2dLine(liDPs[i], liDPs[i - 1]);
                                 l1 = new c2dLine(cpSpocz, new PointF(cpSpocz.X, cpSpocz.Y + 10));
-                                l.IntersectInvinit(l1, out p1, out p2);
+                                l.IntersectInvinit(l1, ref p1, ref p2);
                                 indReplPt_Liv1 = i;
                                 break;
                             }
@@ -667,7 +667,7 @@ namespace SP_Data
                     // PrzedPoczeCompleteWithStopnie keeps the part left of cpSpocz.
                     switch (indexFragmPol)
                     {
-                        case (int)enRedPolicz.FullPol:
+                        case 6:
                             liPolKrawGorna.Clear();
                             foreach (PointF pt in liSPs)
                             {
@@ -708,7 +708,7 @@ namespace SP_Data
                                 liPol_DimPtsDolne.Add(pt);
                             }
                             break;
-                        case (int)enRedPolicz.GornaKraw:
+                        case 0:
                             
                             liPolKrawGorna.Clear();
                             foreach (PointF pt in liSPs)
@@ -740,7 +740,7 @@ namespace SP_Data
                                         p1 = new PointF(liPolKrawGorna[i].X, liPolKrawGorna[i].Y);
                                         p2 = new PointF(liPolKrawGorna[i - 1].X, liPolKrawGorna[i - 1].Y);
                                         l1 = new c2dLine(p1, p2);
-                                        l.IntersectInvinit(l1, out p2, out p1);
+                                        l.IntersectInvinit(l1, ref p2, ref p1);
                                         liPolKrawGorna[i] = p2;
                                     }
                                 }
@@ -777,7 +777,7 @@ namespace SP_Data
                                         p1 = new PointF(liPolKrawDolna[i].X, liPolKrawDolna[i].Y);
                                         p2 = new PointF(liPolKrawDolna[i - 1].X, liPolKrawDolna[i - 1].Y);
                                         l1 = new c2dLine(p1, p2);
-                                        l.IntersectInvinit(l1, out p2, out p1);
+                                        l.IntersectInvinit(l1, ref p2, ref p1);
                                         liPolKrawDolna[i] = p2;
                                     }
                                 }
@@ -807,7 +807,7 @@ namespace SP_Data
                             }
                             //--------------------------------------
                             break;
-                        case (int)enRedPolicz.PrzedPoczeComplete:
+                        case 1:
                             liPolKrawGorna.Clear();
                             foreach (PointF pt in liSPs)
                             {
@@ -833,7 +833,7 @@ namespace SP_Data
                                         p1 = new PointF(liPolKrawGorna[i].X, liPolKrawGorna[i].Y);
                                         p2 = new PointF(liPolKrawGorna[i - 1].X, liPolKrawGorna[i - 1].Y);
                                         l1 = new c2dLine(p1, p2);
-                                        l.IntersectInvinit(l1, out p2, out p1);
+                                        l.IntersectInvinit(l1, ref p2, ref p1);
                                         liPolKrawGorna[i] = p2;
                                     }
                                 }
@@ -869,7 +869,7 @@ namespace SP_Data
                                         p1 = new PointF(liPolKrawDolna[i].X, liPolKrawDolna[i].Y);
                                         p2 = new PointF(liPolKrawDolna[i - 1].X, liPolKrawDolna[i - 1].Y);
                                         l1 = new c2dLine(p1, p2);
-                                        l.IntersectInvinit(l1, out p2, out p1);
+                                        l.IntersectInvinit(l1, ref p2, ref p1);
                                         liPolKrawDolna[i] = p2;
                                     }
                                 }
@@ -914,7 +914,7 @@ namespace SP_Data
                             }
                             //--------------------------------------
                             break;
-                        case (int)enRedPolicz.PrzedPoczeCompleteWithStopnie:
+                        case 2:
                             liPolKrawGorna.Clear();
                             foreach (PointF pt in liSPs)
                             {
@@ -989,8 +989,8 @@ namespace SP_Data
                     RectangleF rZero = RectangleF.Empty;
                     // Fragments that reach the lower-left corner are measured from ptX1Y1New. The
                     // others are measured from the last upper-edge point.
-                    if (indexFragmPol == (int)enRedPolicz.PrzedPoczeCompleteWithStopnie ||
-                        indexFragmPol == (int)enRedPolicz.FullPol)
+                    if (indexFragmPol == 2 ||
+                        indexFragmPol == 6)
                     {
                         pZero = new PointF(ptX1Y1New.X, ptX1Y1New.Y);
                     }

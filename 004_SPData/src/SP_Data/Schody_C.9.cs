@@ -135,7 +135,7 @@ namespace SP_Data
           // fitted scale and ignores the clamp above.
           if (TrybRysowania == enTrybRysowania.Print
               && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali
-              == enTrybSkaliWydruku.LiczbaDzielenia)
+              == enTrybSkaliWydruku.Skala)
             s = WspSkalowania;
           Podglad.WspSkaliPodgladu = s;
           // Fragment output is rebuilt at s = 1, so the coordinates later divided by s stay in

@@ -112,7 +112,7 @@ namespace SP_Data
             s = (s < MIN_S) ? MIN_S : s;					// ogranicznenie min skali
             s = (s > MAX_S) ? MAX_S : s;					// ogranicznenie max skali
             if (TrybRysowania == enTrybRysowania.Print
-                && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enPrnScaleMode.Manual)
+                && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 s = WspSkalowania;
             Podglad.WspSkaliPodgladu = s;
 

@@ -111,7 +111,7 @@ namespace SP_Data
                 ZoomScaling = ZoomScaling < MIN_S ? MIN_S : ZoomScaling;
                 ZoomScaling = ZoomScaling > MAX_S ? MAX_S : ZoomScaling;
                 //wsp. dla ktorych nie wykonywano skalowania wg ustawien danego wydruku (utworzenie pliku pdf itp.)
-                if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == Wydruk.enTrybSkali.Sc100)
+                if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                     ZoomScaling = WspSkalowania;
                 ////wsp. skalowania dla podgladu
                 Podglad.WspSkaliPodgladu = ZoomScaling;

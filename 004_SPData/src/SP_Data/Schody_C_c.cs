@@ -138,7 +138,7 @@ namespace SP_Data
             spaceSModel = spaceSModel > MAX_S ? MAX_S : spaceSModel;
             // In print mode with a fixed scale, the fitted and zoomed value is replaced by
             // WspSkalowania and is not clamped.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == SP_GraphicObjectsLibrary.enTrybSkali.Skala)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 spaceSModel = WspSkalowania;
             }
