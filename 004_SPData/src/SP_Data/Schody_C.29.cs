@@ -25,26 +25,26 @@ namespace SP_Data
             // Positive when half the handrail grip thickness reaches past the left edge beyond the
             // axis offset, for example 4/2 - 1 = 1. A negative result means the grip stays inside
             // the edge and is clamped to zero below.
-            float OdstepAbsPoreczyOdKrawLewej = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Uchwyt.Grubosc / 2 - Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].OdstepOsiOdKrawLewej;
-            float OdstepAbsPoliczkaOdKrawZewn = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Grubosc / 2 - Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].OdstepOsiOdKrawZewn;
+            float OdstepAbsPoreczyOdKrawLewej = Porecze.PoreczeCollection[0].Uchwyt.Grubosc / 2 - Porecze.PoreczeCollection[0].OdstepOsiOdKrawLewej;
+            float OdstepAbsPoliczkaOdKrawZewn = Policzki.PoliczkiCollection[0].Grubosc / 2 - Policzki.PoliczkiCollection[0].OdstepOsiOdKrawZewn;
             // The four branches cover every combination of the two Pokaz flags. A hidden element
             // contributes nothing, and the outward overhang is never negative.
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = (OdstepAbsPoreczyOdKrawLewej > OdstepAbsPoliczkaOdKrawZewn) ? OdstepAbsPoreczyOdKrawLewej : OdstepAbsPoliczkaOdKrawZewn;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = OdstepAbsPoreczyOdKrawLewej;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = OdstepAbsPoliczkaOdKrawZewn;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = 0;
             }
@@ -64,20 +64,20 @@ namespace SP_Data
             // flight. The larger value of the visible railings is used, because either one can set
             // the outer extent.
             float l_WystepPozaPoreczaBok2 = 0;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna > Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna) ?
-                    Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna : Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = (Porecze.PoreczeCollection[0].WystepPozaKrawDolna > Porecze.PoreczeCollection[1].WystepPozaKrawDolna) ?
+                    Porecze.PoreczeCollection[0].WystepPozaKrawDolna : Porecze.PoreczeCollection[1].WystepPozaKrawDolna;
             }
-            else  if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else  if ((Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[0].WystepPozaKrawDolna;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[1].WystepPozaKrawDolna;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
                 l_WystepPozaPoreczaBok2 = 0;
             }
@@ -90,20 +90,20 @@ namespace SP_Data
             // overhangs and the walking-line radius keeps it from shrinking the extent below
             // those.
             float l_PoliczekBok2_Wystajaca = 0;
-            if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            if ((Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny > Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny) ?
-                    Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny : Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = (Policzki.PoliczkiCollection[0].WystepDolny > Policzki.PoliczkiCollection[1].WystepDolny) ?
+                    Policzki.PoliczkiCollection[0].WystepDolny : Policzki.PoliczkiCollection[1].WystepDolny;
             }
-            else if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if ((Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[0].WystepDolny;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[1].WystepDolny;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
                 l_PoliczekBok2_Wystajaca = 0;
             }
@@ -115,40 +115,40 @@ namespace SP_Data
             float lWysLewa = (l_WysLewa > lSpoczWystajace) ? l_WysLewa : lSpoczWystajace;
 
             float l_WystepPozaPoreczaBok1 = 0;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna > Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna) ?
-                    Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna : Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = (Porecze.PoreczeCollection[0].WystepPozaKrawGorna > Porecze.PoreczeCollection[1].WystepPozaKrawGorna) ?
+                    Porecze.PoreczeCollection[0].WystepPozaKrawGorna : Porecze.PoreczeCollection[1].WystepPozaKrawGorna;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[0].WystepPozaKrawGorna;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[1].WystepPozaKrawGorna;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
                 l_WystepPozaPoreczaBok1 = 0;
             }
             l_WystepPozaPoreczaBok1 = (l_WystepPozaPoreczaBok1 > 0) ? l_WystepPozaPoreczaBok1 : 0;
 
             float l_PoliczekBok1_Wystajaca = 0;
-            if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            if ((Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna > Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna) ?
-                    Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna : Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = (Policzki.PoliczkiCollection[0].WystepPozaKrawGorna > Policzki.PoliczkiCollection[1].WystepPozaKrawGorna) ?
+                    Policzki.PoliczkiCollection[0].WystepPozaKrawGorna : Policzki.PoliczkiCollection[1].WystepPozaKrawGorna;
             }
-            else if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if ((Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[0].WystepPozaKrawGorna;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[1].WystepPozaKrawGorna;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
                 l_PoliczekBok1_Wystajaca = 0;
             }
@@ -215,24 +215,24 @@ namespace SP_Data
             float SchodyWymiarX, SchodyWymiarY;
 
             float l_grubPoreczy = 0;
-            float OdstepAbsPoreczyOdKrawLewej = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Uchwyt.Grubosc / 2 - Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].OdstepOsiOdKrawLewej;
-            float OdstepAbsPoliczkaOdKrawZewn = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Grubosc / 2 - Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].OdstepOsiOdKrawZewn;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            float OdstepAbsPoreczyOdKrawLewej = Porecze.PoreczeCollection[0].Uchwyt.Grubosc / 2 - Porecze.PoreczeCollection[0].OdstepOsiOdKrawLewej;
+            float OdstepAbsPoliczkaOdKrawZewn = Policzki.PoliczkiCollection[0].Grubosc / 2 - Policzki.PoliczkiCollection[0].OdstepOsiOdKrawZewn;
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = (OdstepAbsPoreczyOdKrawLewej > OdstepAbsPoliczkaOdKrawZewn) ? OdstepAbsPoreczyOdKrawLewej : OdstepAbsPoliczkaOdKrawZewn;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = OdstepAbsPoreczyOdKrawLewej;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = OdstepAbsPoliczkaOdKrawZewn;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = 0;
             }
@@ -247,45 +247,45 @@ namespace SP_Data
 						    + ((Bieg2D)Biegi[0]).Szerokosc;
 
             float l_WystepPozaPoreczaBok2 = 0;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna > Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna) ?
-                    Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna : Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = (Porecze.PoreczeCollection[0].WystepPozaKrawDolna > Porecze.PoreczeCollection[1].WystepPozaKrawDolna) ?
+                    Porecze.PoreczeCollection[0].WystepPozaKrawDolna : Porecze.PoreczeCollection[1].WystepPozaKrawDolna;
                 l_WystepPozaPoreczaBok2 = (l_WystepPozaPoreczaBok2 > 0) ? l_WystepPozaPoreczaBok2 : 0;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[0].WystepPozaKrawDolna;
                 l_WystepPozaPoreczaBok2 = (l_WystepPozaPoreczaBok2 > 0) ? l_WystepPozaPoreczaBok2 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[1].WystepPozaKrawDolna;
                 l_WystepPozaPoreczaBok2 = (l_WystepPozaPoreczaBok2 > 0) ? l_WystepPozaPoreczaBok2 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
                 l_WystepPozaPoreczaBok2 = 0;
             }
 
             float l_PoliczekBok2_Wystajaca = 0;
-            if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            if ((Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny > Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny) ?
-                    Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny : Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = (Policzki.PoliczkiCollection[0].WystepDolny > Policzki.PoliczkiCollection[1].WystepDolny) ?
+                    Policzki.PoliczkiCollection[0].WystepDolny : Policzki.PoliczkiCollection[1].WystepDolny;
                 l_PoliczekBok2_Wystajaca = (l_PoliczekBok2_Wystajaca > 0) ? l_PoliczekBok2_Wystajaca : 0;
             }
-            else if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if ((Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[0].WystepDolny;
                 l_PoliczekBok2_Wystajaca = (l_PoliczekBok2_Wystajaca > 0) ? l_PoliczekBok2_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[1].WystepDolny;
                 l_PoliczekBok2_Wystajaca = (l_PoliczekBok2_Wystajaca > 0) ? l_PoliczekBok2_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
                 l_PoliczekBok2_Wystajaca = 0;
             }
@@ -295,45 +295,45 @@ namespace SP_Data
             float lWysLewa = (l_WysLewa > lSpoczWystajace) ? l_WysLewa : lSpoczWystajace;
 
             float l_WystepPozaPoreczaBok1 = 0;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna > Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna) ?
-                    Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna : Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = (Porecze.PoreczeCollection[0].WystepPozaKrawGorna > Porecze.PoreczeCollection[1].WystepPozaKrawGorna) ?
+                    Porecze.PoreczeCollection[0].WystepPozaKrawGorna : Porecze.PoreczeCollection[1].WystepPozaKrawGorna;
                 l_WystepPozaPoreczaBok1 = (l_WystepPozaPoreczaBok1 > 0) ? l_WystepPozaPoreczaBok1 : 0;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[0].WystepPozaKrawGorna;
                 l_WystepPozaPoreczaBok1 = (l_WystepPozaPoreczaBok1 > 0) ? l_WystepPozaPoreczaBok1 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[1].WystepPozaKrawGorna;
                 l_WystepPozaPoreczaBok1 = (l_WystepPozaPoreczaBok1 > 0) ? l_WystepPozaPoreczaBok1 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
                 l_WystepPozaPoreczaBok1 = 0;
             }
 
             float l_PoliczekBok1_Wystajaca = 0;
-            if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            if ((Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna > Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna) ?
-                    Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna : Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = (Policzki.PoliczkiCollection[0].WystepPozaKrawGorna > Policzki.PoliczkiCollection[1].WystepPozaKrawGorna) ?
+                    Policzki.PoliczkiCollection[0].WystepPozaKrawGorna : Policzki.PoliczkiCollection[1].WystepPozaKrawGorna;
                 l_PoliczekBok1_Wystajaca = (l_PoliczekBok1_Wystajaca > 0) ? l_PoliczekBok1_Wystajaca : 0;
             }
-            else if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if ((Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[0].WystepPozaKrawGorna;
                 l_PoliczekBok1_Wystajaca = (l_PoliczekBok1_Wystajaca > 0) ? l_PoliczekBok1_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[1].WystepPozaKrawGorna;
                 l_PoliczekBok1_Wystajaca = (l_PoliczekBok1_Wystajaca > 0) ? l_PoliczekBok1_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
                 l_PoliczekBok1_Wystajaca = 0;
             }
@@ -390,24 +390,24 @@ namespace SP_Data
             float SchodyWymiarX, SchodyWymiarY;
 
             float l_grubPoreczy = 0;
-            float OdstepAbsPoreczyOdKrawLewej = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Uchwyt.Grubosc / 2 - Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].OdstepOsiOdKrawLewej;
-            float OdstepAbsPoliczkaOdKrawZewn = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Grubosc / 2 - Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].OdstepOsiOdKrawZewn;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            float OdstepAbsPoreczyOdKrawLewej = Porecze.PoreczeCollection[0].Uchwyt.Grubosc / 2 - Porecze.PoreczeCollection[0].OdstepOsiOdKrawLewej;
+            float OdstepAbsPoliczkaOdKrawZewn = Policzki.PoliczkiCollection[0].Grubosc / 2 - Policzki.PoliczkiCollection[0].OdstepOsiOdKrawZewn;
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = (OdstepAbsPoreczyOdKrawLewej > OdstepAbsPoliczkaOdKrawZewn) ? OdstepAbsPoreczyOdKrawLewej : OdstepAbsPoliczkaOdKrawZewn;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = OdstepAbsPoreczyOdKrawLewej;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = OdstepAbsPoliczkaOdKrawZewn;
                 l_grubPoreczy = (l_grubPoreczy > 0) ? l_grubPoreczy : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[0].Pokaz))
             {
                 l_grubPoreczy = 0;
             }
@@ -420,45 +420,45 @@ namespace SP_Data
                             + ((Zabieg2D)Zabiegi[1]).InfoOdstepDoPunktuZbiegu;
 
             float l_WystepPozaPoreczaBok2 = 0;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna > Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna) ?
-                    Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna : Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = (Porecze.PoreczeCollection[0].WystepPozaKrawDolna > Porecze.PoreczeCollection[1].WystepPozaKrawDolna) ?
+                    Porecze.PoreczeCollection[0].WystepPozaKrawDolna : Porecze.PoreczeCollection[1].WystepPozaKrawDolna;
                 l_WystepPozaPoreczaBok2 = (l_WystepPozaPoreczaBok2 > 0) ? l_WystepPozaPoreczaBok2 : 0;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[0].WystepPozaKrawDolna;
                 l_WystepPozaPoreczaBok2 = (l_WystepPozaPoreczaBok2 > 0) ? l_WystepPozaPoreczaBok2 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawDolna;
+                l_WystepPozaPoreczaBok2 = Porecze.PoreczeCollection[1].WystepPozaKrawDolna;
                 l_WystepPozaPoreczaBok2 = (l_WystepPozaPoreczaBok2 > 0) ? l_WystepPozaPoreczaBok2 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
                 l_WystepPozaPoreczaBok2 = 0;
             }
 
             float l_PoliczekBok2_Wystajaca = 0;
-            if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            if ((Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny > Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny) ?
-                    Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny : Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = (Policzki.PoliczkiCollection[0].WystepDolny > Policzki.PoliczkiCollection[1].WystepDolny) ?
+                    Policzki.PoliczkiCollection[0].WystepDolny : Policzki.PoliczkiCollection[1].WystepDolny;
                 l_PoliczekBok2_Wystajaca = (l_PoliczekBok2_Wystajaca > 0) ? l_PoliczekBok2_Wystajaca : 0;
             }
-            else if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if ((Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[0].WystepDolny;
                 l_PoliczekBok2_Wystajaca = (l_PoliczekBok2_Wystajaca > 0) ? l_PoliczekBok2_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepDolny;
+                l_PoliczekBok2_Wystajaca = Policzki.PoliczkiCollection[1].WystepDolny;
                 l_PoliczekBok2_Wystajaca = (l_PoliczekBok2_Wystajaca > 0) ? l_PoliczekBok2_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
                 l_PoliczekBok2_Wystajaca = 0;
             }
@@ -468,45 +468,45 @@ namespace SP_Data
             float lWysLewa = (l_WysLewa > lSpoczWystajace) ? l_WysLewa : lSpoczWystajace;
 
             float l_WystepPozaPoreczaBok1 = 0;
-            if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            if ((Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna > Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna) ?
-                    Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna : Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = (Porecze.PoreczeCollection[0].WystepPozaKrawGorna > Porecze.PoreczeCollection[1].WystepPozaKrawGorna) ?
+                    Porecze.PoreczeCollection[0].WystepPozaKrawGorna : Porecze.PoreczeCollection[1].WystepPozaKrawGorna;
                 l_WystepPozaPoreczaBok1 = (l_WystepPozaPoreczaBok1 > 0) ? l_WystepPozaPoreczaBok1 : 0;
             }
-            else if ((Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if ((Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[0].WystepPozaKrawGorna;
                 l_WystepPozaPoreczaBok1 = (l_WystepPozaPoreczaBok1 > 0) ? l_WystepPozaPoreczaBok1 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && (Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && (Porecze.PoreczeCollection[1].Pokaz))
             {
-                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].WystepPozaKrawGorna;
+                l_WystepPozaPoreczaBok1 = Porecze.PoreczeCollection[1].WystepPozaKrawGorna;
                 l_WystepPozaPoreczaBok1 = (l_WystepPozaPoreczaBok1 > 0) ? l_WystepPozaPoreczaBok1 : 0;
             }
-            else if (!(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Lewa].Pokaz) && !(Porecze.PoreczeCollection[(int)Porecze.PoreczEnum.Prawa].Pokaz))
+            else if (!(Porecze.PoreczeCollection[0].Pokaz) && !(Porecze.PoreczeCollection[1].Pokaz))
             {
                 l_WystepPozaPoreczaBok1 = 0;
             }
 
             float l_PoliczekBok1_Wystajaca = 0;
-            if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            if ((Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna > Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna) ?
-                    Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna : Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = (Policzki.PoliczkiCollection[0].WystepPozaKrawGorna > Policzki.PoliczkiCollection[1].WystepPozaKrawGorna) ?
+                    Policzki.PoliczkiCollection[0].WystepPozaKrawGorna : Policzki.PoliczkiCollection[1].WystepPozaKrawGorna;
                 l_PoliczekBok1_Wystajaca = (l_PoliczekBok1_Wystajaca > 0) ? l_PoliczekBok1_Wystajaca : 0;
             }
-            else if ((Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if ((Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[0].WystepPozaKrawGorna;
                 l_PoliczekBok1_Wystajaca = (l_PoliczekBok1_Wystajaca > 0) ? l_PoliczekBok1_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && (Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && (Policzki.PoliczkiCollection[1].Pokaz))
             {
-                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].WystepPozaKrawGorna;
+                l_PoliczekBok1_Wystajaca = Policzki.PoliczkiCollection[1].WystepPozaKrawGorna;
                 l_PoliczekBok1_Wystajaca = (l_PoliczekBok1_Wystajaca > 0) ? l_PoliczekBok1_Wystajaca : 0;
             }
-            else if (!(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Lewy].Pokaz) && !(Policzki.PoliczkiCollection[(int)Policzki.PoliczekEnum.Prawy].Pokaz))
+            else if (!(Policzki.PoliczkiCollection[0].Pokaz) && !(Policzki.PoliczkiCollection[1].Pokaz))
             {
                 l_PoliczekBok1_Wystajaca = 0;
             }

@@ -780,7 +780,7 @@ namespace SP_Data
 
                         break;
 
-                    case (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.DolnyDolny:
+                    case 0:
                         liPolKrawGorna.Clear();
                         foreach (System.Drawing.PointF pt in tmpBrokenLinePts)
                             if (pt.X >= ptZabDolny.X)
@@ -857,7 +857,7 @@ namespace SP_Data
                                 liPolPodstopnie.Add(r);
 
                         break;
-                    case (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.DolnyGorny:
+                    case 1:
                         liPolKrawGorna.Clear();
                         foreach (System.Drawing.PointF pt in tmpBrokenLinePts)
                             if (pt.X >= ptZabGorny.X && pt.X <= ptZabDolny.X)
@@ -945,7 +945,7 @@ namespace SP_Data
                             if ((r.X >= ptZabGorny.X && r.X < ptZabDolny.X) || (r.X + r.Width > ptZabGorny.X && (r.X + r.Width <= ptZabDolny.X)))
                                 liPolPodstopnie.Add(r);
                         break;
-                    case (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.Gorny:
+                    case 2:
                         liPolKrawGorna.Clear();
                         foreach (System.Drawing.PointF pt in tmpBrokenLinePts)
                             if (pt.X <= ptZabGorny.X)
@@ -1007,7 +1007,7 @@ namespace SP_Data
                 // Whole and upper pieces are moved so pt_ins becomes (0,0). The other fragments
                 // are moved by the last vertex of their upper edge. Dividing by spaceSModel (1
                 // here) then gives model units.
-                if (indexFragmPol == (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.Gorny || indexFragmPol == 6)
+                if (indexFragmPol == 2 || indexFragmPol == 6)
                 {
                     move2zeroPt = new System.Drawing.PointF(pt_ins.X, pt_ins.Y);
                 }
