@@ -912,13 +912,13 @@ namespace SP_Data
                             for (int i = 1; i < workPts_dolne1.Count; i++)
                             {
                                 BBox = new RectangleF(workPts_dolne1[i].X, workPts_dolne1[i].Y, Math.Abs(workPts_dolne1[i - 1].X - workPts_dolne1[i].X), Math.Abs(workPts_dolne1[i - 1].Y - workPts_dolne1[i].Y));
-                                clw.RysujWgBBox2(workPts_dolne1[i], workPts_dolne1[i - 1], zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+                                clw.RysujWgBBox2(workPts_dolne1[i], workPts_dolne1[i - 1], zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
                             }
 
                             for (int i = 1; i < workPts_gorne2.Count; i++)
                             {
                                 BBox = new RectangleF(workPts_gorne2[i].X, workPts_gorne2[i].Y, Math.Abs(workPts_gorne2[i - 1].X - workPts_gorne2[i].X), Math.Abs(workPts_gorne2[i - 1].Y - workPts_gorne2[i].Y));
-                                clw.RysujWgBBox2(workPts_gorne2[i], workPts_gorne2[i - 1], zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                                clw.RysujWgBBox2(workPts_gorne2[i], workPts_gorne2[i - 1], zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                             }
 
                             BBox = new RectangleF(ptZaczepienia.X, ptZaczepienia.Y, zm_1 * zm_scl, zm_2 * zm_scl);
@@ -927,11 +927,11 @@ namespace SP_Data
                             // Overall chain along the bottom: the third flight, then between the
                             // landings, then from the first landing to the right corner, and
                             // finally one total.
-                            clw.RysujWgBBox2(workPts_gorne2[workPts_gorne2.Count - 1], ptSpocz_2, zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                            clw.RysujWgBBox2(ptSpocz_2, ptSpocz, zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                            clw.RysujWgBBox2(ptSpocz, _workPts[0], zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                            clw.RysujWgBBox2(workPts_gorne2[workPts_gorne2.Count - 1], ptSpocz_2, zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                            clw.RysujWgBBox2(ptSpocz_2, ptSpocz, zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                            clw.RysujWgBBox2(ptSpocz, _workPts[0], zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                             clw.RysujWgBBox2(workPts_gorne2[workPts_gorne2.Count - 1], _workPts[0], zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
-                            clw.RysujWgBBox2(_workPts[0], new PointF(ptZaczepienia.X, ptZaczepienia.Y), zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+                            clw.RysujWgBBox2(_workPts[0], new PointF(ptZaczepienia.X, ptZaczepienia.Y), zm_scl, BBox, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
                         }
 
                         // In curve mode each edge is a single cardinal spline through its corners,

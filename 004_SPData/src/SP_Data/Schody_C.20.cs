@@ -859,13 +859,13 @@ namespace SP_Data
                 for (int j = 1; j < liDimGorne.Count; j++)
                 {
                     bIBBDimLines = new RectangleF(liDimGorne[j].X, liDimGorne[j].Y, Math.Abs(liDimGorne[j - 1].X - liDimGorne[j].X), Math.Abs(liDimGorne[j - 1].Y - liDimGorne[j].Y));
-                    liniaWym.RysujWgBBox2(liDimGorne[j], liDimGorne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+                    liniaWym.RysujWgBBox2(liDimGorne[j], liDimGorne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
                 }
 
                 for (int j = 1; j < liDimDolne.Count; j++)
                 {
                     bIBBDimLines = new RectangleF(liDimDolne[j].X, liDimDolne[j].Y, Math.Abs(liDimDolne[j - 1].X - liDimDolne[j].X), Math.Abs(liDimDolne[j - 1].Y - liDimDolne[j].Y));
-                    liniaWym.RysujWgBBox2(liDimDolne[j], liDimDolne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    liniaWym.RysujWgBBox2(liDimDolne[j], liDimDolne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                 }
 
                 bIBBDimLines = new RectangleF(pt_Start_rys.X, pt_Start_rys.Y, wTotal_resel * scaleX, hTotal_resel * scaleY);
@@ -874,11 +874,11 @@ namespace SP_Data
                 // Bottom dimensions run in a chain: the last lower point, the second joint, the
                 // first joint, and then the bottom-right corner, followed by the overall length
                 // and the left height.
-                liniaWym.RysujWgBBox2(liDimDolne[liDimDolne.Count - 1], new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                liniaWym.RysujWgBBox2(new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                liniaWym.RysujWgBBox2(new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), liPt_Rys1[0], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                liniaWym.RysujWgBBox2(liDimDolne[liDimDolne.Count - 1], new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                liniaWym.RysujWgBBox2(new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                liniaWym.RysujWgBBox2(new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), liPt_Rys1[0], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                 liniaWym.RysujWgBBox2(liDimDolne[liDimDolne.Count - 1], liPt_Rys1[0], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
-                liniaWym.RysujWgBBox2(liPt_Rys1[0], new PointF(pt_Start_rys.X, pt_Start_rys.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+                liniaWym.RysujWgBBox2(liPt_Rys1[0], new PointF(pt_Start_rys.X, pt_Start_rys.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
 
                 // Curved mode draws smooth splines through the edge vertices with their own
                 // tensions; otherwise a polyline is drawn.

@@ -247,12 +247,12 @@ namespace SP_Data
 						// Each box spans two neighbouring points. Abs keeps the width and height
 						// non-negative whichever way the points run.
 						bboxDim = new RectangleF(liCopyGorne[i].X, liCopyGorne[i].Y, Math.Abs(liCopyGorne[i - 1].X - liCopyGorne[i].X), Math.Abs(liCopyGorne[i - 1].Y - liCopyGorne[i].Y));
-						lw.RysujWgBBox2(liCopyGorne[i], liCopyGorne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+						lw.RysujWgBBox2(liCopyGorne[i], liCopyGorne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
 					}
 					for (int i = 1; i < liCopyDolne.Count; i++)
 					{
 						bboxDim = new RectangleF(liCopyDolne[i].X, liCopyDolne[i].Y, Math.Abs(liCopyDolne[i - 1].X - liCopyDolne[i].X), Math.Abs(liCopyDolne[i - 1].Y - liCopyDolne[i].Y));
-						lw.RysujWgBBox2(liCopyDolne[i], liCopyDolne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(liCopyDolne[i], liCopyDolne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 					}
 					bboxDim = new RectangleF(pInsertion.X, pInsertion.Y, wspSkalSzer * wsppodglad, wspSkalWys * wsppodglad);
 					lw.IloscMiejscPoPrzecinku = 2;
@@ -269,7 +269,7 @@ namespace SP_Data
 						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
 						lw.RysujWgBBox2(liPol_KrawPionowa[0], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
 						lw.RysujWgBBox2(liCopyDolne[liCopyDolne.Count - 1], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
-						lw.RysujWgBBox2(liKrawPionowa[liKrawPionowa.Count - 1], new PointF(pInsertion.X, pInsertion.Y), wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+						lw.RysujWgBBox2(liKrawPionowa[liKrawPionowa.Count - 1], new PointF(pInsertion.X, pInsertion.Y), wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
 
 						lw.RysujWgBBox2(pkpciagu2, pkpciagu1, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
 
@@ -373,11 +373,11 @@ namespace SP_Data
 					for (int i = 0; i < liRysKrawZew.Count; i++)
 					{
 						if (i == 0)
-							lw.RysujMiareKata(liRysKrawZew[liRysKrawZew.Count - 1], liRysKrawZew[i], liRysKrawZew[i + 1]);
+							lw.RysujMiareKata(liRysKrawZew[liRysKrawZew.Count - 1], liRysKrawZew[i], liRysKrawZew[i + 1], false);
 						else if (i == liRysKrawZew.Count - 1)
-							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[0]);
+							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[0], false);
 						else
-							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[i + 1]);
+							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[i + 1], false);
 					}
 					liPolKrawDolna.Reverse();
 				}

@@ -1226,7 +1226,7 @@ namespace SP_Data
 										// Numbers are formatted with the current culture. When a
 										// dot separator is chosen, commas are swapped for dots,
 										// which also affects any comma inside the count.
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 										// The bottom label is anchored inside the first run,
@@ -1285,11 +1285,11 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wsp_Skalowania;
@@ -1398,7 +1398,7 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -1468,11 +1468,11 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
@@ -1609,7 +1609,7 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 										// The middle label sits on the landing band, measured
@@ -1657,11 +1657,11 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
@@ -1757,7 +1757,7 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -1815,11 +1815,11 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
@@ -1944,7 +1944,7 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -1999,11 +1999,11 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wsp_Skalowania;
@@ -2106,7 +2106,7 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -2169,11 +2169,11 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;

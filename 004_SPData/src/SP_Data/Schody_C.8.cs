@@ -1112,14 +1112,14 @@ namespace SP_Data
                     for (int i = 1; i < polSt.Count; i++)
                     {
                         r = new RectangleF(polSt[i].X, polSt[i].Y, (float)Math.Abs(polSt[i - 1].X - polSt[i].X), (float)Math.Abs(polSt[i - 1].Y - polSt[i].Y));
-                        liniaWymiarowa.RysujWgBBox2(polSt[i], polSt[i - 1], s, r, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+                        liniaWymiarowa.RysujWgBBox2(polSt[i], polSt[i - 1], s, r, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
                     }
 
                     //krawedz dolna policzka    
                     for (int i = 1; i < polStPrawa.Count; i++)
                     {
                         r = new RectangleF(polStPrawa[i].X, polStPrawa[i].Y, (float)Math.Abs(polStPrawa[i - 1].X - polStPrawa[i].X), (float)Math.Abs(polStPrawa[i - 1].Y - polStPrawa[i].Y));
-                        liniaWymiarowa.RysujWgBBox2(polStPrawa[i], polStPrawa[i - 1], s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                        liniaWymiarowa.RysujWgBBox2(polStPrawa[i], polStPrawa[i - 1], s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                     }
 
                     //-------- Wspolny LiniaWymiarowa----------
@@ -1129,12 +1129,12 @@ namespace SP_Data
                     // Overall horizontal dimensions: from the end of the lower outline to the
                     // landing line, from the landing line to the winder line, and from the winder
                     // line to the start corner. The total rise is drawn with the extra argument 1.
-                    liniaWymiarowa.RysujWgBBox2(polStPrawa[polStPrawa.Count - 1], cpSpocz, s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                    liniaWymiarowa.RysujWgBBox2(cpSpocz, cp, s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                    liniaWymiarowa.RysujWgBBox2(cp, GRList_Prawa[0], s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    liniaWymiarowa.RysujWgBBox2(polStPrawa[polStPrawa.Count - 1], cpSpocz, s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                    liniaWymiarowa.RysujWgBBox2(cpSpocz, cp, s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                    liniaWymiarowa.RysujWgBBox2(cp, GRList_Prawa[0], s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                     //wysokosc schodow
                     liniaWymiarowa.RysujWgBBox2(polStPrawa[polStPrawa.Count - 1], GRList_Prawa[0], s, r, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
-                    liniaWymiarowa.RysujWgBBox2(GRList_Prawa[0], new PointF(ptX1Y1New.X, ptX1Y1New.Y), s, r, cLiniaWymiarowa.enKrawedzRysunku.lewa);                
+                    liniaWymiarowa.RysujWgBBox2(GRList_Prawa[0], new PointF(ptX1Y1New.X, ptX1Y1New.Y), s, r, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);                
 
                     // In curved mode the edges are drawn as cardinal splines through the corner
                     // points, which need at least two points. In the other mode they are drawn as
