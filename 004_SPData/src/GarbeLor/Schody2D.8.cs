@@ -2,7 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
+
+using RaldeRio.Cad2d;
 
 namespace GarbeLor
 {
@@ -12,6 +15,355 @@ namespace GarbeLor
 	/// </summary>
 	public abstract partial class Schody2D : ISerializable
 	{
+		#region --- zdarzenia ---
+
+		// i, j - delegaty zdarzeń ValueChanged i PropsChanged
+		private EventHandler i;
+		private PropsEventHandler j;
+
+		/// <summary>
+		/// Zmiana danych schodów (przeliczenie i odświeżenie podglądu).
+		/// </summary>
+		public event EventHandler ValueChanged
+		{
+			add { i += value; }
+			remove { i -= value; }
+		}
+
+		/// <summary>
+		/// Zmiana właściwości schodów i ich elementów - przekazywana walidatorom.
+		/// </summary>
+		public event PropsEventHandler PropsChanged
+		{
+			add { j += value; }
+			remove { j -= value; }
+		}
+
+		public virtual void OnValueChanged(EventArgs e)
+		{
+			if (i != null)
+				i(this, e);
+		}
+
+		protected virtual void OnPropsChanged(object sender, PropsEventArgs e)
+		{
+			if (j != null)
+				j(sender, e);
+		}
+
+		protected PropsEventArgs myPropsEventArgs = new PropsEventArgs();
+
+		// walidacja danych schodów
+		protected Validator dataValidator = new Validator();
+
+		#endregion
+
+		#region --- konstruktory ---
+
+		protected Schody2D()
+		{
+			PodlaczZdarzenia();
+			UstawWartDomyslne();
+		}
+
+		protected Schody2D(cSchodySzablon szablon)
+		{
+			PodlaczZdarzenia();
+			UstawWartDomyslne(szablon);
+		}
+
+		/// <summary>
+		/// Odtwarza schody z tablicy utworzonej przez UtworzHashTablezDanymiObiektu.
+		/// </summary>
+		protected Schody2D(Hashtable ht)
+		{
+			PodlaczZdarzenia();
+
+			m_TypSchodow = (enTypSchodow)Convert.ToInt32(ht["this.TypSchodow"]);
+
+			Biegi.Add(new Bieg2D(Convert.ToSingle(ht["((Bieg2D)this.Biegi[0]).Szerokosc"]),
+				Convert.ToInt32(ht["((Bieg2D)this.Biegi[0]).LiczbaStopni"]),
+				new Stopien2D(Convert.ToSingle(ht["((Bieg2D)this.Biegi[0]).Stopien.Wysokosc"]), Convert.ToSingle(ht["((Bieg2D)this.Biegi[0]).Stopien.Szerokosc"]))));
+			((Bieg2D)Biegi[0]).BlokadaKalkulatora = (enBlokadaKalkulatora)Convert.ToInt32(ht["((Bieg2D)this.Biegi[0]).BlokadaKalkulatora"]);
+			((Bieg2D)Biegi[Biegi.Count - 1]).ValueChanged += new EventHandler(Bieg2D_OnValueChanged);
+			((Bieg2D)Biegi[Biegi.Count - 1]).LiczbaStopniChanged += new EventHandler(Bieg2D_OnLiczbaStopniChanged);
+
+			Porecze.JednWystep = Convert.ToBoolean(ht["Porecze.JednWystep"]);
+			Porecze.UkryjLinie = Convert.ToBoolean(ht["Porecze.UkryjLinie"]);
+			string[] krawPoreczy = { "OdstepOsiOdKrawLewej", "OdstepOsiOdKrawPrawej" };
+			for (int x = 0; x < 2; x++)
+			{
+				string p = "((Porecz2D)this.Porecze.PoreczeCollection[" + x.ToString() + "]).";
+				Porecze.PoreczeCollection.Insert(x, new Porecz2D(Convert.ToBoolean(ht[p + "Pokaz"]), x,
+					Convert.ToSingle(ht[p + krawPoreczy[x]]), Convert.ToSingle(ht[p + "WystepPozaKrawGorna"]),
+					Convert.ToSingle(ht[p + "WystepPozaKrawDolna"]), (enTypLBiegu)Convert.ToInt32(ht[p + "SposobRysowania"]),
+					new Uchwyt2D(Convert.ToSingle(ht[p + "Uchwyt.Grubosc"]), (enTypUchwytuPoreczy)Convert.ToInt32(ht[p + "Uchwyt.TypUchwytu"]))));
+				Porecze.PoreczeCollection[x].ValueChanged += new EventHandler(data_OnValueChanged);
+				Porecze.PoreczeCollection[x].PropsChanged += new PropsEventHandler(data_OnPropsChanged);
+			}
+
+			Policzki.JednWystep = Convert.ToBoolean(ht["Policzki.JednWystep"]);
+			for (int x = 0; x < 2; x++)
+			{
+				string p = "((Policzek2D)this.Policzki.PoliczkiCollection[" + x.ToString() + "]).";
+				Policzki.PoliczkiCollection.Insert(x, new Policzek2D());
+				Policzki.PoliczkiCollection[x].Pokaz = Convert.ToBoolean(ht[p + "Pokaz"]);
+				Policzki.PoliczkiCollection[x].Grubosc = Convert.ToSingle(ht[p + "Szerokosc"]);
+				if (x == 0)
+					Policzki.PoliczkiCollection[x].OdstepOsiOdKrawZewn = Convert.ToSingle(ht[p + "OdstepOsiOdKrawLewej"]);
+				else
+					Policzki.PoliczkiCollection[x].OdstepOsiOdKrawWewn = Convert.ToSingle(ht[p + "OdstepOsiOdKrawPrawej"]);
+				Policzki.PoliczkiCollection[x].WystepPozaKrawGorna = Convert.ToSingle(ht[p + "WystepPozaKrawGorna"]);
+				Policzki.PoliczkiCollection[x].WystepDolny = Convert.ToSingle(ht[p + "WystepPozaKrawDolna"]);
+				Policzki.PoliczkiCollection[x].SposobRysowania = (enTypLBiegu)Convert.ToInt32(ht[p + "SposobRysowania"]);
+				Policzki.PoliczkiCollection[x].ValueChanged += new EventHandler(data_OnValueChanged);
+			}
+
+			LiniaBiegu = new LiniaBiegu2D(Convert.ToBoolean(ht["this.LiniaBiegu.Pokaz"]),
+				(enTypLBiegu)Convert.ToInt32(ht["this.LiniaBiegu.SposobRysowania"]),
+				new GrotStrzalki2D((enGrotStrzalki)Convert.ToInt32(ht["this.LiniaBiegu.GrotStrzalki.Typ"]),
+					Convert.ToSingle(ht["this.LiniaBiegu.GrotStrzalki.Szerokosc"]), Convert.ToSingle(ht["this.LiniaBiegu.GrotStrzalki.Wysokosc"]),
+					Convert.ToBoolean(ht["this.LiniaBiegu.GrotStrzalki.Wypelnienie"]), Convert.ToInt32(ht["this.LiniaBiegu.GrotStrzalki.KolorWypelnienia"])),
+				new PunktZaczepienia2D(Convert.ToSingle(ht["this.LiniaBiegu.PunktZaczepienia.Promien"]),
+					Convert.ToBoolean(ht["this.LiniaBiegu.PunktZaczepienia.Wypelnienie"]), Convert.ToInt32(ht["this.LiniaBiegu.PunktZaczepienia.KolorWypelnienia"])))
+			{
+				SymetrycznieWgBiegu = Convert.ToBoolean(ht["this.LiniaBiegu.SymetrycznieWgBiegu"]),
+				OdstepOdKrawZewn = Convert.ToSingle(ht["this.LiniaBiegu.OdstepOdKrawLewej"]),
+				OdstepOdKrawWewn = Convert.ToSingle(ht["this.LiniaBiegu.OdstepOdKrawPrawej"])
+			};
+			LiniaBiegu.ValueChanged += new EventHandler(LiniaBiegu2D_OnValueChanged);
+
+			LiniePrzekroju = new LiniePrzekroju2D(Convert.ToBoolean(ht["this.LiniePrzekroju.Pokaz"]),
+				(enTypPrzekroju)Convert.ToInt32(ht["this.LiniePrzekroju.Typ"]), Convert.ToSingle(ht["this.LiniePrzekroju.PoziomPrzekroju"]),
+				Convert.ToSingle(ht["this.LiniePrzekroju.KatLiniiWrzucie"]), Convert.ToSingle(ht["this.LiniePrzekroju.OdstepMiedzyLiniami"]),
+				Convert.ToSingle(ht["this.LiniePrzekroju.WystepPozaKrawBoczna"]))
+			{
+				OdstepPktuBazowego = Convert.ToSingle(ht["this.LiniePrzekroju.OdstepPktuBazowego"]),
+				PolozenieWgBiegu = (enPolozenieLPrzekr)Convert.ToInt32(ht["this.LiniePrzekroju.PolozenieWgBiegu"]),
+				TypLiniiPrzerywanej = Convert.ToString(ht["this.LiniePrzekroju.TypLiniiPrzerywanej"])
+			};
+			LiniePrzekroju.ValueChanged += new EventHandler(LiniePrzekroju2D_OnValueChanged);
+
+			CurveTension_KrawDolnaPol = 0.1f;
+			CurveTension_KrawGornaPol = 0.1f;
+			Podglad.ValueChanged += new EventHandler(Podglad2D_OnValueChanged);
+			AktualizujDane();
+		}
+
+		/// <summary>
+		/// Podłączenie walidatora i obsługi zdarzeń wspólne dla wszystkich konstruktorów
+		/// (tak jak w konstruktorze deserializacji).
+		/// </summary>
+		private void PodlaczZdarzenia()
+		{
+			dataValidator.Data = this;
+			ValueChanged += OnValueChanged;
+			Policzki.PropsChanged += data_OnPropsChanged;
+			Zabieg2D.PropsChanged += data_OnPropsChanged;
+			Bieg2D.PropsChanged += data_OnPropsChanged;
+			Spocznik2D.PropsChanged += data_OnPropsChanged;
+			UstawieniaWydruku = new cUstawieniaWydruku(this);
+		}
+
+		#endregion
+
+		#region --- dane schodów ---
+
+		protected enTypSchodow m_TypSchodow;
+		public enTypSchodow TypSchodow
+		{
+			get { return m_TypSchodow; }
+			set
+			{
+				if (m_TypSchodow != value)
+				{
+					m_TypSchodow = value;
+					if (!Validator.IsValidating)
+					{
+						myPropsEventArgs.PropertyName = "TypSchodow";
+						OnPropsChanged(this, myPropsEventArgs);
+					}
+				}
+			}
+		}
+
+		protected enKierunekBiegu m_KierunekBiegu = enKierunekBiegu.Prawoskretne;
+		public enKierunekBiegu KierunekBiegu
+		{
+			get { return m_KierunekBiegu; }
+			set
+			{
+				if (m_KierunekBiegu != value)
+				{
+					m_KierunekBiegu = value;
+					if (!Validator.IsValidating)
+					{
+						myPropsEventArgs.PropertyName = "KierunekBiegu";
+						OnPropsChanged(this, myPropsEventArgs);
+					}
+				}
+			}
+		}
+
+		protected string m_Name = string.Empty;
+		public string Name
+		{
+			get { return m_Name; }
+			set { m_Name = value; }
+		}
+
+		// projekt, do którego należą schody, i otwór w stropie wspólny dla projektu
+		public cStairProject myStairProject;
+		public cOtworWstropie OS;
+
+		protected List<Bieg2D> m_Biegi = new List<Bieg2D>();
+		public List<Bieg2D> Biegi
+		{
+			get { return m_Biegi; }
+		}
+
+		protected List<Zabieg2D> m_Zabiegi = new List<Zabieg2D>();
+		public List<Zabieg2D> Zabiegi
+		{
+			get { return m_Zabiegi; }
+		}
+
+		protected List<Spocznik2D> m_Spoczniki = new List<Spocznik2D>();
+		public List<Spocznik2D> Spoczniki
+		{
+			get { return m_Spoczniki; }
+		}
+
+		protected Policzki m_Policzki = new Policzki();
+		public Policzki Policzki
+		{
+			get { return m_Policzki; }
+		}
+
+		protected Porecze m_Porecze = new Porecze();
+		public Porecze Porecze
+		{
+			get { return m_Porecze; }
+		}
+
+		public LiniaBiegu2D LiniaBiegu;
+		public LiniePrzekroju2D LiniePrzekroju;
+
+		protected Opis2D m_Opis = new Opis2D();
+		public Opis2D Opis
+		{
+			get { return m_Opis; }
+			set
+			{
+				m_Opis = value;
+				m_Opis.ValueChanged += new EventHandler(Opis2D_OnValueChanged);
+			}
+		}
+
+		protected UstawieniaPodglad2D m_Podglad = new UstawieniaPodglad2D();
+		public UstawieniaPodglad2D Podglad
+		{
+			get { return m_Podglad; }
+		}
+
+		public cUstawieniaWydruku UstawieniaWydruku;
+
+		public float CurveTension_KrawDolnaPol;
+		public float CurveTension_KrawGornaPol;
+		public enTrybRysowaniaKrawPoliczkow TrybRysKrawPoliczkow = enTrybRysowaniaKrawPoliczkow.Krzywoliniowo;
+
+		// wartości wyliczane w AktualizujDane
+		protected float m_Wysokosc;
+		protected int m_LiczbaStopni;
+		protected float m_Dlugosc;
+		protected float m_SzerWswietle_Porecze;
+		protected float m_PolePowierzchni;
+
+		public float Wysokosc
+		{
+			get { return m_Wysokosc; }
+		}
+		public int LiczbaStopni
+		{
+			get { return m_LiczbaStopni; }
+		}
+		public float Dlugosc
+		{
+			get { return m_Dlugosc; }
+		}
+		public float SzerWswietle_Porecze
+		{
+			get { return m_SzerWswietle_Porecze; }
+		}
+		public float PolePowierzchni
+		{
+			get { return m_PolePowierzchni; }
+			set { m_PolePowierzchni = value; }
+		}
+
+		// indeks poręczy, której dotyczy walidacja
+		public int SelectedPorecz;
+
+		#endregion
+
+		#region --- podgląd i wydruk ---
+
+		public enTrybRysowania TrybRysowania = enTrybRysowania.Preview;
+		public enTypPodgladu TypPodgladu = enTypPodgladu.Rzut;
+		public int PreviewFormToolbarHeight;
+		public float ZoomFactor = 1.0f;
+		public PointF PanOrigin = new PointF(0f, 0f);
+		public float WspSkalowania = 1.0f;
+		protected GraphicsState gsOrigin;
+		protected GraphicsState gsPanOrigin;
+		// odstęp kolejnych linii wymiarowych
+		protected int baseDimLineOffset = cLiniaWymiarowa.OdstepLiniiWym;
+
+		public bool PoliczekAdvView;
+		public bool PoliczekAdvView_PreviewBcp;
+		public bool PoliczekAdvView_PrintBcp;
+
+		// wybrane elementy w podglądzie
+		public int SelIndexStopnia;
+		public int SelIndexPodstopnia;
+		public int SelIndexPoliczka;
+		// wybrane elementy w wydruku
+		public int SelIndexStopnia_Print;
+		public int SelIndexPodstopnia_Print;
+		public int SelIndexPoliczka_Print;
+		public int SelIndexFragmPoliczka_Print;
+		public int SelIndexArkuszaRzutu_Print;
+
+		// listy elementów: _Disp - do wyświetlenia, _Ext - opis rozszerzony "nr#nazwa#kod#indeks"
+		public List<string> ListaStopni_Disp = new List<string>();
+		public List<string> ListaStopni_Ext = new List<string>();
+		public List<string> ListaStopni_Ext_Print = new List<string>();
+		public List<string> ListaPodstopni_Disp = new List<string>();
+		public List<string> ListaPodstopni_Ext = new List<string>();
+		public List<string> ListaPoliczkow_Disp = new List<string>();
+		public List<string> ListaPoliczkow_Ext = new List<string>();
+		public List<string> ListaPoliczkow_Ext_Print = new List<string>();
+		public List<string> ListaArkuszyRzutu = new List<string>();
+		public List<string> ListaArkuszyRzutu_Print = new List<string>();
+		public List<cWydrukXL> ListaStopniXL_Print = new List<cWydrukXL>();
+		public List<cWydrukXL> ListaPoliczkowXL_Print = new List<cWydrukXL>();
+		public cWydrukXL RzutXL;
+		public bool IsListaStopni_Ext_Valid;
+		public bool IsListaStopni_Ext_Changed;
+
+		// punkty i prostokąty elementów rysowanego fragmentu (policzka)
+		public List<PointF> liPolKrawGorna = new List<PointF>();
+		public List<PointF> liPolKrawDolna = new List<PointF>();
+		public List<PointF> liPolKrawAll = new List<PointF>();
+		public List<PointF> liPol_KrawPionowa = new List<PointF>();
+		public List<PointF> liPol_DimPtsGorne = new List<PointF>();
+		public List<PointF> liPol_DimPtsDolne = new List<PointF>();
+		public List<RectangleF> liPolStopnie = new List<RectangleF>();
+		public List<RectangleF> liPolPodstopnie = new List<RectangleF>();
+		public List<string> liPola = new List<string>();
+
+		#endregion
+
 		public abstract void AktualizujPolePowierzchni();
 		public abstract void AktualizujListeStopni();
 		public abstract bool DopasujDoOtworuWstropie();

@@ -87,7 +87,7 @@ namespace GarbeLor
 			// index 0 must exist before the step detail block below indexes Biegi[0].
 			Name = info.GetString("this.Name");
 
-			((ArrayList) Biegi).Add(new Bieg2D(info.GetSingle("((Bieg2D)this.Biegi[0]).Szerokosc"),
+			Biegi.Add(new Bieg2D(info.GetSingle("((Bieg2D)this.Biegi[0]).Szerokosc"),
 				info.GetInt32("((Bieg2D)this.Biegi[0]).LiczbaStopni"),
 				new Stopien2D(info.GetSingle("((Bieg2D)this.Biegi[0]).Stopien.Wysokosc"), info.GetSingle("((Bieg2D)this.Biegi[0]).Stopien.Szerokosc"))));
 

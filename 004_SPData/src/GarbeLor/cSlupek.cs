@@ -2,8 +2,13 @@ using System;
 
 namespace GarbeLor
 {
+	/// <summary>
+	/// Słupek (przy spoczniku/zabiegu schodów C) o przekroju kwadratowym.
+	/// </summary>
 	[Serializable]
 	public class cSlupek
 	{
+		// bok przekroju słupka
+		public float Bok;
 	}
 }
