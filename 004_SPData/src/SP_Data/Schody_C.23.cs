@@ -29,10 +29,10 @@ namespace SP_Data
             int ls_za1 = ((Spocznik2D)Spoczniki[index_zab]).LiczbaStopniZa;
             int ls_za2 = ((Spocznik2D)Spoczniki[index_sopo]).LiczbaStopniZa;
 
-            int szDodat_zab_pr = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaPrzed;
-            int szDodat_zab_za = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaZa;
-            int szDodat_spo_pr = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaPrzed;
-            int szDodat_spo_za = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaZa;
+            float szDodat_zab_pr = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaPrzed;
+            float szDodat_zab_za = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaZa;
+            float szDodat_spo_pr = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaPrzed;
+            float szDodat_spo_za = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaZa;
 
             #endregion
 

@@ -265,9 +265,9 @@ namespace SP_Data
 					{
 						// This needs at least two points in liPol_KrawPionowa and at least one in
 						// liCopyDolne.
-						lw.RysujWgBBox2(liCopyDolne[liCopyDolne.Count - 1], liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[0], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(liCopyDolne[liCopyDolne.Count - 1], liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[0], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 						lw.RysujWgBBox2(liCopyDolne[liCopyDolne.Count - 1], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 						lw.RysujWgBBox2(liKrawPionowa[liKrawPionowa.Count - 1], new PointF(pInsertion.X, pInsertion.Y), wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
 
@@ -280,9 +280,9 @@ namespace SP_Data
 					}
 					else
 					{
-						lw.RysujWgBBox2(pkpciagu1, liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[0], pkpciagu2, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(pkpciagu1, liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[0], pkpciagu2, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 						lw.RysujWgBBox2(pkpciagu1, pkpciagu2, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 
 						lw.RysujWgBBox2(pkpciagu2, pkpciagu1, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
@@ -309,22 +309,22 @@ namespace SP_Data
 					// Trailing numbers passed to RysujWgBBox2 select further dimension rows for
 					// overall sizes.
 					for (int i = 0; i < liPolKrawDolna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 					lw.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], liPolKrawDolna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[0], liKrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], liKrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 2);
 					for (int i = 0; i < liPolKrawGorna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
 					lw.RysujWgBBox2(pInsertion, liPolKrawGorna[liPolKrawGorna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 1);
 					lw.RysujWgBBox2(liPolKrawGorna[liPolKrawGorna.Count - 1], liPolKrawGorna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 1);
 					lw.RysujWgBBox2(pInsertion, liPolKrawGorna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 2);
 					for (int i = 0; i < liPolKrawDolna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
 					lw.RysujWgBBox2(liPolKrawDolna[0], liPolKrawDolna[liPolKrawDolna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], pInsertion, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[0], pInsertion, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 2);
 					for (int i = 0; i < liPolKrawGorna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa);
+						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 0);
 					lw.RysujWgBBox2(liKrawPionowa[0], liPolKrawGorna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 1);
 					lw.RysujWgBBox2(liPolKrawGorna[0], liPolKrawGorna[liPolKrawGorna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 1);
 					lw.RysujWgBBox2(liKrawPionowa[0], liPolKrawGorna[liPolKrawGorna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 2);

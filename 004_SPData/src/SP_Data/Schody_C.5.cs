@@ -562,7 +562,7 @@ namespace SP_Data
 			float StopSzer = ((Bieg2D)Biegi[0]).Stopien.Szerokosc;
 			float StopSzerPlus = ((Bieg2D)Biegi[0]).Stopien.SzerokoscPlus;
 			float PoliczekWystepDol = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].WystepDolny;
-			Point PoliczekPodstawa = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].Info_Podstawa;
+			float PoliczekPodstawa = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].Info_Podstawa;
 			float PoliczekOdstepPionStopKrawGorna = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].OdstepPionStopKrawGorna;
 			float PoliczekGrubosc = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].Grubosc;
 			float BiegSzer = ((Bieg2D)Biegi[0]).Szerokosc;
@@ -612,7 +612,7 @@ namespace SP_Data
 			float StopSzer = ((Bieg2D)Biegi[0]).Stopien.Szerokosc;
 			float StopSzerPlus = ((Bieg2D)Biegi[0]).Stopien.SzerokoscPlus;
 			float PoliczekWystepDol = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].WystepDolny;
-			Point PoliczekPodstawa = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].Info_Podstawa;
+			float PoliczekPodstawa = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].Info_Podstawa;
 			float PoliczekOdstepPionStopKrawGorna = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].OdstepPionStopKrawGorna;
 			float PoliczekGrubosc = Policzki.PoliczkiCollection[(int)indexPoliczekZewn].Grubosc;
 			float BiegSzer = ((Bieg2D)Biegi[0]).Szerokosc;

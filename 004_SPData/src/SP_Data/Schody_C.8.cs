@@ -492,7 +492,7 @@ namespace SP_Data
                     // Whichever of the two parallels crosses the top horizontal further right is
                     // kept, which gives the upper edge of the stringer.
                     l = new c2dLine(linGrSt[i], linGrSt[i - 1]);
-                    l.CreateParallelLines(sz * s, out l_G, out l_D);
+                    l.CreateParallelLines(sz * s, ref l_G, ref l_D);
                     l_G.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p1, ref p2);
                     l_D.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p2, ref p1);
                     if (p1.X >= p2.X)
@@ -506,7 +506,7 @@ namespace SP_Data
                     // The stringer height is offset from each upper line. Whichever parallel
                     // crosses the top horizontal further left is kept, which gives the lower edge
                     // of the stringer.
-                    lGrSt[i].CreateParallelLines(wysokoscPolLoc * s, out l_G1, out l_D1);
+                    lGrSt[i].CreateParallelLines(wysokoscPolLoc * s, ref l_G1, ref l_D1);
                     l_G1.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p1, ref p2);
                     l_D1.IntersectInvinit(new c2dLine(GRList_Prawa[0], new PointF(GRList_Prawa[0].X + 10, GRList_Prawa[0].Y)), ref p2, ref p1);
                     //dopasowanie dolnej i grnej krzywej do siebie

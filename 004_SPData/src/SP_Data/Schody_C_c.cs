@@ -62,7 +62,7 @@ namespace SP_Data
             float pp_szer = ((Bieg2D)Biegi[0]).Stopien.SzerokoscPlus;
                             
             float pol_wystep_dol = Policzki.PoliczkiCollection[indexPolZewn].WystepDolny;
-            System.Drawing.PointF pol_podstawa = Policzki.PoliczkiCollection[indexPolZewn].Info_Podstawa;
+            float pol_podstawa = Policzki.PoliczkiCollection[indexPolZewn].Info_Podstawa;
             float pol_odstep = Policzki.PoliczkiCollection[indexPolZewn].OdstepPionStopKrawGorna;
             float pol_wys_pion = Policzki.PoliczkiCollection[indexPolZewn].WysokoscPion;
             float pol_wys = Policzki.PoliczkiCollection[indexPolZewn].Wysokosc;
