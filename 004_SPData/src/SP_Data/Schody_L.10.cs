@@ -32,11 +32,11 @@ namespace SP_Data {
             // final return, so the outer stringer is built mirrored. The early return after the
             // size check leaves m_KierunekBiegu flipped, because the restore happens only at the
             // end.
-            m_KierunekBiegu = _kb == enKierunekBiegu.kbLewy ? enKierunekBiegu.kbPrawy : enKierunekBiegu.kbLewy;
+            m_KierunekBiegu = _kb == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
 
             // This reads the flipped direction. Mirroring about x = w makes all later geometry,
             // which is built right to left, come out correctly for either hand.
-            if (KierunekBiegu == enKierunekBiegu.kbLewy) {
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne) {
                 g.TranslateTransform(w, 0);
                 g.ScaleTransform(-1, 1);
             }
@@ -639,7 +639,7 @@ namespace SP_Data {
                 // The coordinate system and the mirror are set up again, because the clip and
                 // transforms set earlier are replaced before the dimensions are drawn.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.kbLewy) {
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);
                 }

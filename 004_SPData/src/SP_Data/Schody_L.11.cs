@@ -28,8 +28,8 @@ namespace SP_Data
             // The run direction is saved here because m_KierunekBiegu is flipped for this drawing.
             // Both return paths put it back, so an exception between them leaves it flipped.
             enKierunekBiegu kierunekBiegu = base.KierunekBiegu;
-            this.m_KierunekBiegu = (base.KierunekBiegu == enKierunekBiegu.Normalny) ? enKierunekBiegu.OdwrotnyPomiarowy : enKierunekBiegu.Normalny;
-            if (base.KierunekBiegu == enKierunekBiegu.Normalny)
+            this.m_KierunekBiegu = (base.KierunekBiegu == enKierunekBiegu.Lewoskretne) ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
+            if (base.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // For the normal direction the canvas is mirrored around the drawing width, so the
                 // outer stringer is drawn as seen from the other side.
@@ -622,7 +622,7 @@ namespace SP_Data
                 // The coordinate system and the mirror are set again before the dimensions, so
                 // they use the same transform as the geometry.
                 base.UstawUkladWspolrz(c, g);
-                if (base.KierunekBiegu == enKierunekBiegu.Normalny)
+                if (base.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform((float)width, 0f);
                     g.ScaleTransform(-1f, 1f);

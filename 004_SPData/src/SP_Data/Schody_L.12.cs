@@ -29,11 +29,11 @@ namespace SP_Data
             // restored near the end. Any early return added between here and the restore would
             // leave m_KierunekBiegu flipped for later callers.
             GarbeLor.enKierunekBiegu krBiegu = KierunekBiegu;
-            m_KierunekBiegu = KierunekBiegu == GarbeLor.enKierunekBiegu.LewarekaW_Dol_PrawarekaW_Gore ? GarbeLor.enKierunekBiegu.PrawarekaW_Dol_LewarekaW_Gore : GarbeLor.enKierunekBiegu.LewarekaW_Dol_PrawarekaW_Gore;
+            m_KierunekBiegu = KierunekBiegu == GarbeLor.enKierunekBiegu.Prawoskretne ? GarbeLor.enKierunekBiegu.Lewoskretne : GarbeLor.enKierunekBiegu.Prawoskretne;
             // A right-hand run is mirrored about the vertical centre: translate by the width, then
             // scale X by -1. This order matters, because scaling first would move the image off
             // the left edge.
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.PrawarekaW_Dol_LewarekaW_Gore)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(w, 0);
                 g.ScaleTransform(-1f, 1f);
@@ -238,7 +238,7 @@ namespace SP_Data
                 // line object is created. cLiniaWymiarowa takes g with whatever transform it has
                 // at that moment.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == GarbeLor.enKierunekBiegu.PrawarekaW_Dol_LewarekaW_Gore)
+                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1f, 1f);
@@ -302,7 +302,7 @@ namespace SP_Data
             {
                 rGab = new RectangleF(topLeftCornerOfDrawing.X, topLeftCornerOfDrawing.Y, wym_RzBud_Dl_Brutto * skala, wym_RzBud_Wys_Brutto * skala);
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == GarbeLor.enKierunekBiegu.PrawarekaW_Dol_LewarekaW_Gore)
+                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1f, 1f);
@@ -531,7 +531,7 @@ namespace SP_Data
             m_KierunekBiegu = krBiegu;
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.PrawarekaW_Dol_LewarekaW_Gore)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(w, 0);
                 g.ScaleTransform(-1f, 1f);

@@ -38,12 +38,12 @@ namespace SP_Data
             // just before the final return. Everything below that reads KierunekBiegu sees the
             // swapped value, including the mirror test and the dimension helper.
             m_KierunekBiegu =
-                KierunekBiegu == enKierunekBiegu.Prawy
-                    ? enKierunekBiegu.Lewy
-                    : enKierunekBiegu.Prawy;
+                KierunekBiegu == enKierunekBiegu.Lewoskretne
+                    ? enKierunekBiegu.Prawoskretne
+                    : enKierunekBiegu.Lewoskretne;
             // Mirrors the drawing horizontally about the usable width, so one set of coordinates
             // serves both directions.
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(cw, 0);
                 g.ScaleTransform(-1, 1);
@@ -842,7 +842,7 @@ namespace SP_Data
                 // The coordinate system is set up again and mirrored exactly as at the start,
                 // using the still swapped direction, before the dimensions are drawn.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(cw, 0);
                     g.ScaleTransform(-1, 1);

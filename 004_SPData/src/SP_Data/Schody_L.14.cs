@@ -42,13 +42,13 @@ namespace SP_Data
             // from the opposite side. The original value is kept in _enKierunekBiegu and written
             // back before returning, so later drawing sees the caller's direction again.
             m_KierunekBiegu =
-                KierunekBiegu != enKierunekBiegu.Lewy
-                 ? enKierunekBiegu.Lewy
-                    : enKierunekBiegu.Prawy;
+                KierunekBiegu != enKierunekBiegu.Lewoskretne
+                 ? enKierunekBiegu.Lewoskretne
+                    : enKierunekBiegu.Prawoskretne;
 
             // This mirrors the picture about the usable width (x becomes _rozmiarX0 - x). The same
             // transform is set again before dimensioning and again before returning.
-            if (KierunekBiegu == enKierunekBiegu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(_rozmiarX0, 0);
                 g.ScaleTransform(-1, 1);
@@ -247,7 +247,7 @@ namespace SP_Data
                 // This re-establishes the same base, and mirrored when needed, coordinate system
                 // before any dimension line is drawn.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(_rozmiarX0, 0);
                     g.ScaleTransform(-1, 1);
@@ -314,7 +314,7 @@ namespace SP_Data
             {
                 RectangleF v_BBoxKonturu = new RectangleF(basePoint.X, basePoint.Y, spacja * s, h * s);
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(_rozmiarX0, 0);
                     g.ScaleTransform(-1, 1);
@@ -612,7 +612,7 @@ namespace SP_Data
             // The caller gets back the same coordinate system that was set at the start, mirrored
             // for a left run.
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == enKierunekBiegu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(_rozmiarX0, 0);
                 g.ScaleTransform(-1, 1);

@@ -33,7 +33,7 @@ using GarbeLor;
             UstawUkladWspolrz(c, g);
             // A right-hand flight is drawn as the mirror image of the left-hand one. Everything
             // that follows is computed for the left-hand layout and flipped here.
-            if (KierunekBiegu == enKierunekSchodow.Prawe)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Translating by the width first and then scaling X by -1 maps x to r - x, so the
                 // mirrored drawing stays inside the same rectangle.
@@ -1031,7 +1031,7 @@ using GarbeLor;
                                 g.TranslateTransform(pointf.X, pointf.Y);
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(-90f);
@@ -1043,7 +1043,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(90f);
@@ -1060,7 +1060,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1082,7 +1082,7 @@ using GarbeLor;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pointf.X, pointf.Y);
                                         g.ScaleTransform(-1f, 1f);
@@ -1096,7 +1096,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pointf.X, pointf.Y);
                                         g.ScaleTransform(-1f, 1f);
@@ -1112,7 +1112,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1121,7 +1121,7 @@ using GarbeLor;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // The second row is offset by the line spacing in font
                                         // units. Its sign flips with the direction and rotation,
@@ -1140,7 +1140,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = pointf.X + Opis.Etykieta.OdstepMiedzyWierszami * wielkoscczcionki;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1158,7 +1158,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1182,7 +1182,7 @@ using GarbeLor;
                                     // rotated along the first leg.
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[1].X + (arrPktGeomSched[2].X - arrPktGeomSched[1].X) / 2.0f;
                                             pointf.Y = arrPktGeomSched[1].Y - ((LiniaBiegu.OdstepOdKrawWewn) / 2.0f) * skala;
@@ -1198,7 +1198,7 @@ using GarbeLor;
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[0].X - (LiniaBiegu.OdstepOdKrawWewn / 2.0f) * skala;
                                             pointf.Y = arrPktGeomSched[0].Y - (arrPktGeomSched[0].Y - arrPktGeomSched[1].Y) / 2.0f;
@@ -1217,7 +1217,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1235,7 +1235,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1258,7 +1258,7 @@ using GarbeLor;
                                 {
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[1].X + (arrPktGeomSched[2].X - arrPktGeomSched[1].X) / 2.0f;
                                             pointf.Y = arrPktGeomSched[1].Y - (arrPktGeomSched[1].Y - arrPktGeomSched[6].Y) / 2.0f - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
@@ -1274,7 +1274,7 @@ using GarbeLor;
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * paaa;
                                             pointf.Y = arrPktGeomSched[0].Y - (arrPktGeomSched[0].Y - arrPktGeomSched[1].Y) / 2.0f;
@@ -1293,7 +1293,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1314,7 +1314,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1324,7 +1324,7 @@ using GarbeLor;
                                 {
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[1].X + (arrPktGeomSched[2].X - arrPktGeomSched[1].X) / 2.0f;
                                             pointf.Y = arrPktGeomSched[1].Y - (arrPktGeomSched[1].Y - arrPktGeomSched[6].Y) / 2.0f + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.9f * paaa;
@@ -1340,7 +1340,7 @@ using GarbeLor;
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.9f * paaa;
                                             pointf.Y = arrPktGeomSched[0].Y - (arrPktGeomSched[0].Y - arrPktGeomSched[1].Y) / 2.0f;
@@ -1359,7 +1359,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.9f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1378,7 +1378,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1402,7 +1402,7 @@ using GarbeLor;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                     }
@@ -1410,7 +1410,7 @@ using GarbeLor;
                                 else
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(180f);
@@ -1424,7 +1424,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1447,7 +1447,7 @@ using GarbeLor;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                     }
@@ -1455,7 +1455,7 @@ using GarbeLor;
                                 else
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(180f);
@@ -1469,7 +1469,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1478,7 +1478,7 @@ using GarbeLor;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = pointf.Y + Opis.Etykieta.OdstepMiedzyWierszami * wielkoscczcionki;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1492,7 +1492,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = pointf.Y - Opis.Etykieta.OdstepMiedzyWierszami * wielkoscczcionki;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1510,7 +1510,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1529,7 +1529,7 @@ using GarbeLor;
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1543,7 +1543,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1562,7 +1562,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1583,7 +1583,7 @@ using GarbeLor;
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1597,7 +1597,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1616,7 +1616,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1624,7 +1624,7 @@ using GarbeLor;
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.8f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1638,7 +1638,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.8f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1657,7 +1657,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);

@@ -83,7 +83,7 @@ namespace SP_Data
             // A right-turning stair is drawn as its left-turning mirror image: shift by the usable
             // width, then flip X. Everything below is computed in left-turn coordinates, and every
             // later reset of the transform must repeat this pair.
-            if (this.KierunekBiegu == enKierunekBiegu.Prawo)
+            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(sz, 0);
                 g.ScaleTransform(-1, 1);
@@ -421,7 +421,7 @@ namespace SP_Data
                     // Under the mirrored transform the text is flipped back so it reads normally.
                     // Far alignment keeps it on the same side of the anchor as in the left-turn
                     // case. Once set, this alignment stays for all later labels.
-                    if (this.KierunekBiegu == enKierunekBiegu.Prawo)
+                    if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                         FormatWypisania.Alignment = StringAlignment.Far;
@@ -465,7 +465,7 @@ namespace SP_Data
                     // offset.
                     this.UstawUkladWspolrz(c, g);
 
-                    if (this.KierunekBiegu == enKierunekBiegu.Prawo)
+                    if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(sz, 0);
                         g.ScaleTransform(-1, 1);
@@ -593,7 +593,7 @@ namespace SP_Data
                     }
                     // Wypisanie numeracji
                     g.TranslateTransform(PunktPodpisStopnia.X, PunktPodpisStopnia.Y);
-                    if (this.KierunekBiegu == enKierunekBiegu.Prawo)
+                    if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.ScaleTransform(-1, 1);
                     }
@@ -602,7 +602,7 @@ namespace SP_Data
                         // Steps of the second flight run along X, so "normal" text is turned by 90
                         // degrees, with the sign depending on the mirror.
                         case (enObrotTekstuOpisu.Normalnie):
-                            if (this.KierunekBiegu == enKierunekBiegu.Prawo)
+                            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                             {
                                 g.RotateTransform(-90);
 
@@ -644,7 +644,7 @@ namespace SP_Data
 
                     this.UstawUkladWspolrz(c, g);
 
-                    if (this.KierunekBiegu == enKierunekBiegu.Prawo)
+                    if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(sz, 0);
                         g.ScaleTransform(-1, 1);

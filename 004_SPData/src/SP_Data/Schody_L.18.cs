@@ -48,7 +48,7 @@ public partial class Schody_L : Schody2D, ISerializable
 		// For LewyDolny the whole drawing is mirrored horizontally: shift by the area width, then
 		// scale X by -1. Every later UstawUkladWspolrz call resets this, so the same two
 		// transforms are re-applied right after each reset.
-		if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+		if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 		{
 			g.TranslateTransform(szerokoscObszaru, 0f);
 			g.ScaleTransform(-1f, 1f);
@@ -260,7 +260,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// The label is drawn at the local origin after translating to pktOpisu, so the
 				// rotation below turns it about its anchor.
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 					// Once the run is mirrored, the alignment stays Far for every later label,
@@ -293,7 +293,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// Resets the coordinate system after each label, so its translate and rotate do
 				// not pile up into the next one.
 				UstawUkladWspolrz(c, g);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);
@@ -391,7 +391,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				}
 
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 					stringFormat.Alignment = StringAlignment.Far;
@@ -402,7 +402,7 @@ public partial class Schody_L : Schody2D, ISerializable
 					case enObrotTekstuOpisu.Normalnie:
 						// "Normalnie" here still turns the text by 90°, so the numbers follow the
 						// second flight. The sign flips when the drawing is mirrored.
-						if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+						if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 						{
 							g.RotateTransform(-90f);
 						}
@@ -430,7 +430,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				opis = ((!Opis.NumeracjaStopni.PokazKotyWys) ? numer : (numer + " +" + kotaWys + ""));
 				g.DrawString(opis, czcionka, solidBrush, new PointF(0f, 0f), stringFormat);
 				UstawUkladWspolrz(c, g);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);
@@ -595,7 +595,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				}
 
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 				}
@@ -604,7 +604,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// 57.2957… converts radians to degrees. Example: roznicaY 30, run width 90 gives
 				// atan(1/3) ≈ 18.43°, so the label lies along the winder edge.
 				float katObrotu = (float)(Math.Atan(roznicaY / szerBiegu) * 57.29577951308232);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.RotateTransform(0f - katObrotu);
 				}
@@ -623,7 +623,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// hold a state saved on this Graphics.
 				g.Restore(gsPanOrigin);
 				gsPanOrigin = g.Save();
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);
@@ -655,7 +655,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				}
 
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 				}
@@ -664,7 +664,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// On the second leg the edge runs mostly along Y, so the ratio is inverted
 				// compared with the first half.
 				float katObrotu = (float)(Math.Atan(szerBiegu / roznicaX) * 57.29577951308232);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.RotateTransform(0f - katObrotu);
 				}
@@ -681,7 +681,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				UstawUkladWspolrz(c, g);
 				g.Restore(gsPanOrigin);
 				gsPanOrigin = g.Save();
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);

@@ -119,7 +119,7 @@ namespace SP_Data
 							{
 								case enObrotTekstuOpisu.Normalnie:
 
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 180;
 									}
@@ -130,7 +130,7 @@ namespace SP_Data
 
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 0;
 									}
@@ -188,7 +188,7 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 180;
 									}
@@ -198,7 +198,7 @@ namespace SP_Data
 									}
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 0;
 									}
@@ -257,13 +257,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -316,13 +316,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -374,13 +374,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -449,13 +449,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -518,13 +518,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -543,7 +543,7 @@ namespace SP_Data
 			}
 			// Mirroring has to come after all text rotations are set, because those rotations
 			// already account for the flip.
-			if( KierunekBiegu == enKierunekBiegu.doPrawej )
+			if( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 			{
 				//	jeśli bieg w prawo, to odbijam podgląd symetrycznie względem OY
 				foreach(  cad.c2dObject	cgeo3 in arrGeometryBuff )

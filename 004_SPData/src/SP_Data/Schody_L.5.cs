@@ -35,7 +35,7 @@ namespace SP_Data
                 h_ = c.Height - PreviewFormToolbarHeight - 2;
             }
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == enKierunekBiegu.doLewej)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // A left-turning flight is drawn as a mirror image, so every X below is laid out
                 // as for a right-turning one.
@@ -915,7 +915,7 @@ namespace SP_Data
                 // mirrored again for a left-turning flight.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu.doLewej)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w_, 0);      //przenosze uklad (punkt 0,0) o szerokosc rysunku
                     g.ScaleTransform(-1, 1);            //i odbijam go w poziomie.

@@ -41,7 +41,7 @@ namespace SP_Data
             UstawUkladWspolrz(c, g);
             // For a left-hand flight the whole picture is mirrored about the vertical centre, so
             // all geometry below is computed once, as for a right-hand flight.
-            if (KierunekBiegu == enKierunekBiegu.lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(nWidth, 0);
                 g.ScaleTransform(-1, 1);
@@ -796,7 +796,7 @@ namespace SP_Data
                 // The coordinate system and left-hand mirroring are set again here because the
                 // dimension lines are drawn with freshly prepared transforms.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(nWidth, 0);
                     g.ScaleTransform(-1, 1);

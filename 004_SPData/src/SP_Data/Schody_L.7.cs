@@ -44,7 +44,7 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // For right-hand runs the drawing is mirrored around the vertical axis, so one
                 // layout serves both directions.
@@ -314,7 +314,7 @@ namespace SP_Data
                 // The coordinate system is set again before dimensioning, in case it was changed
                 // after the first set-up. This also repeats the mirror used for right-hand runs.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(dW, 0);
                     g.ScaleTransform(-1, 1);
@@ -399,7 +399,7 @@ namespace SP_Data
                 rect = new RectangleF(lewyDolnyRog.X, lewyDolnyRog.Y, dobPolWR * s, dobPol * s);
 
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(dW, 0);
                     g.ScaleTransform(-1, 1);

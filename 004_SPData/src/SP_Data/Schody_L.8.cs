@@ -22,7 +22,7 @@ namespace SP_Data
 
             // Mirrors the drawing horizontally so that flights running top to bottom are drawn
             // from the same geometry.
-            if (KierunekBiegu == GarbeLor.enKierBiegu.GoraDol)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(wymw, 0);
                 g.ScaleTransform(-1, 1);
@@ -649,7 +649,7 @@ namespace SP_Data
                     // The coordinate system and mirroring are set up again before the dimension
                     // lines are drawn.
                     UstawUkladWspolrz(c, g);
-                    if (KierunekBiegu == GarbeLor.enKierBiegu.GoraDol)
+                    if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(wymw, 0);
                         g.ScaleTransform(-1, 1);

@@ -81,7 +81,7 @@ namespace SP_Data
             // For a run going left and down, the drawing is mirrored about the vertical centre of
             // the window. This has to be applied again after every UstawUkladWspolrz call, so the
             // dimensions are mirrored along with the board.
-            if (KierunekBiegu == enKierunekBiegu_wWidokuZGory.wLewoWdol)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szerOkienka, 0);
                 g.ScaleTransform(-1, 1);
@@ -322,7 +322,7 @@ namespace SP_Data
                 // the dimension class works in the same frame as the board.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu_wWidokuZGory.wLewoWdol)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szerOkienka, 0);
                     g.ScaleTransform(-1, 1);
@@ -492,7 +492,7 @@ namespace SP_Data
 
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu_wWidokuZGory.wLewoWdol)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szerOkienka, 0);
                     g.ScaleTransform(-1, 1);

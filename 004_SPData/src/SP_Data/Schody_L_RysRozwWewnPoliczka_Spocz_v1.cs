@@ -40,7 +40,7 @@ namespace SP_Data
             UstawUkladWspolrz(ClientRectangle, grx);
             // For a right-hand flight the picture is mirrored about the vertical axis: translate
             // by width, then flip X. All later coordinates are written as for a left-hand flight.
-            if (KierunekBiegu == enKierunekBiegu.W_prawo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 grx.TranslateTransform(width, 0);
                 grx.ScaleTransform(-1, 1);
@@ -844,7 +844,7 @@ namespace SP_Data
                     // The coordinate frame is set up again, with the mirror, before dimensioning,
                     // because the drawing calls above may have changed it.
                     UstawUkladWspolrz(ClientRectangle, grx);
-                    if (KierunekBiegu == enKierunekBiegu.W_prawo)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         grx.TranslateTransform(width, 0);
                         grx.ScaleTransform(-1, 1); //3/4h

@@ -31,11 +31,11 @@ namespace SP_Data
             // The run direction is flipped for the duration of this method because the outer face
             // is seen from the opposite side. It is restored only at the final return, so the
             // early return after the shelf check leaves m_KierunekBiegu flipped.
-            this.m_KierunekBiegu = (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy) ? GarbeLor.enKierunekBiegu.Lewy : GarbeLor.enKierunekBiegu.Prawy;
+            this.m_KierunekBiegu = (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Prawoskretne) ? GarbeLor.enKierunekBiegu.Lewoskretne : GarbeLor.enKierunekBiegu.Prawoskretne;
 
             // This test reads the already flipped direction, so a right-hand stair is mirrored
             // here.
-            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewy)
+            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szerokosc, 0);
                 g.ScaleTransform(-1, 1);
@@ -925,7 +925,7 @@ namespace SP_Data
                 // The transform is reset and the mirror reapplied because SetClip and the drawing
                 // above share the same Graphics state.
                 UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewy)
+                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szerokosc, 0);
                     g.ScaleTransform(-1, 1);

@@ -38,7 +38,7 @@ namespace SP_Data
             UstawUkladWspolrz(recDrawingRectangle, g);
 
             //Jeżeli kierunek biegu jest w lewo to odbijam rysunek w poziomie
-            if (KierunekBiegu == enKierunekBiegu.left)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Translate first, then scale by -1. Together they map x to width - x, which
                 // mirrors the drawing about the middle of the area. In the other order the drawing
@@ -1404,7 +1404,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // In a left-running view the whole view is already
                                         // mirrored. Scaling by -1 again keeps the text readable.
@@ -1422,7 +1422,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1F);
                                         g.RotateTransform(90);
@@ -1440,7 +1440,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1469,7 +1469,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
                                         g.ScaleTransform(-1, 1F);
@@ -1483,7 +1483,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
                                         g.ScaleTransform(-1, 1F);
@@ -1503,7 +1503,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1514,7 +1514,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                        // The second line is moved by OdstepMiedzyWierszami font
                                        // sizes. The direction depends on the rotation and the
@@ -1533,7 +1533,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.X = ptMaxNarozKlawiat.X + Opis.Etykieta.OdstepMiedzyWierszami * em2;
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
@@ -1555,7 +1555,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1583,7 +1583,7 @@ namespace SP_Data
                                     // measured by steps. On a tie it goes on the upper leg.
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             // Centred along the upper leg, half the walking-line
                                             // offset in from the inner edge.
@@ -1603,7 +1603,7 @@ namespace SP_Data
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             // On the lower leg the label is rotated to run along
                                             // the leg and centred between points 0 and 1.
@@ -1626,7 +1626,7 @@ namespace SP_Data
                                 }
                                 else  //UKŁAD SKOŚNY
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // With slanted text the anchor sits on the walking line,
                                         // OdstepTekstuOdLiniiBiegu off it. The 1.1 × fStrLevel
@@ -1654,7 +1654,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1682,7 +1682,7 @@ namespace SP_Data
                                 {
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[1].X + (arrShapeKeyPoints[2].X - arrShapeKeyPoints[1].X) / 2;
                                             // The first line sits above the walking line: half the
@@ -1702,7 +1702,7 @@ namespace SP_Data
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 1.1F * fStrLevel;
                                             ptMaxNarozKlawiat.Y = arrShapeKeyPoints[0].Y - (arrShapeKeyPoints[0].Y - arrShapeKeyPoints[1].Y) / 2;
@@ -1723,7 +1723,7 @@ namespace SP_Data
                                 }
                                 else  //UKŁAD SKOŚNY
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 1.1F * fStrLevel;
 
@@ -1751,7 +1751,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1763,7 +1763,7 @@ namespace SP_Data
                                 {
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[1].X + (arrShapeKeyPoints[2].X - arrShapeKeyPoints[1].X) / 2;
                                             // The second line is placed on the other side of the
@@ -1784,7 +1784,7 @@ namespace SP_Data
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 0.9F * fStrLevel;
                                             ptMaxNarozKlawiat.Y = arrShapeKeyPoints[0].Y - (arrShapeKeyPoints[0].Y - arrShapeKeyPoints[1].Y) / 2;
@@ -1805,7 +1805,7 @@ namespace SP_Data
                                 }
                                 else  //UKŁAD SKOŚNY
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 0.9F * fStrLevel;
 
@@ -1834,7 +1834,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1867,14 +1867,14 @@ namespace SP_Data
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         g.ScaleTransform(-1, 1F);
                                 }
                                 else
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1F);
                                         // The flipped setting turns the text 180° instead of 90°
@@ -1894,7 +1894,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1922,14 +1922,14 @@ namespace SP_Data
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         g.ScaleTransform(-1, 1F);
                                 }
                                 else
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1F);
                                         g.RotateTransform(180);
@@ -1947,7 +1947,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1958,7 +1958,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // In the horizontal layout the second line moves down in Y
                                         // by the line spacing, or up when the text is turned 180°.
@@ -1974,7 +1974,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = ptMaxNarozKlawiat.Y - Opis.Etykieta.OdstepMiedzyWierszami * em2;
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
@@ -1996,7 +1996,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2018,7 +2018,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // Along the walking line of the upper leg, the label sits
                                         // OdstepTekstuOdLiniiBiegu above the line, corrected by
@@ -2037,7 +2037,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 1.1F * fStrLevel;
 
@@ -2065,7 +2065,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2091,7 +2091,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 1.1F * fStrLevel;
 
@@ -2107,7 +2107,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 1.1F * fStrLevel;
 
@@ -2134,7 +2134,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2144,7 +2144,7 @@ namespace SP_Data
 
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // The second line goes to the other side of the walking
                                         // line. The correction is 0.8 × fStrLevel here, where the
@@ -2163,7 +2163,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 0.8F * fStrLevel;
 
@@ -2190,7 +2190,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
