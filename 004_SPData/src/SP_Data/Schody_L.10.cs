@@ -117,7 +117,7 @@ namespace SP_Data {
             WspSkal = WspSkal < MIN_S ? MIN_S : WspSkal;
             WspSkal = WspSkal > MAX_S ? MAX_S : WspSkal;
             // Printing with no scaling uses the fixed WspSkalowania in place of the fit factor.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Bez_skalowania) {
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala) {
                 WspSkal = WspSkalowania;
             }
             Podglad.WspSkaliPodgladu = WspSkal;

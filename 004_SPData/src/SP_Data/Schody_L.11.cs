@@ -87,7 +87,7 @@ namespace SP_Data
             // WspSkalowania then replaces it without those limits.
             skala = (skala < Schody2D.MIN_S) ? Schody2D.MIN_S : skala;
             skala = (skala > Schody2D.MAX_S) ? Schody2D.MAX_S : skala;
-            if ((this.TrybRysowania == enTrybRysowania.Print) && (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.AutoSkalowania))
+            if ((this.TrybRysowania == enTrybRysowania.Print) && (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
             {
                 skala = this.WspSkalowania;
             }

@@ -89,7 +89,7 @@ namespace SP_Data
             skala = skala * (float)ZoomFactor;
             skala = (skala < GarbeLor.Schody2D.MIN_S) ? GarbeLor.Schody2D.MIN_S : skala;
             skala = (skala > GarbeLor.Schody2D.MAX_S) ? GarbeLor.Schody2D.MAX_S : skala;
-            if ((TrybRysowania == GarbeLor.enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkalowaniaWydruku.Wlasny))
+            if ((TrybRysowania == GarbeLor.enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala))
                 skala = WspSkalowania;
             Podglad.WspSkaliPodgladu = skala;
 

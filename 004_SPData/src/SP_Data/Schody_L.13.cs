@@ -156,7 +156,7 @@ namespace SP_Data
             // and takes WspSkalowania as it is.
             if (TrybRysowania == enTrybRysowania.Print
                 && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali ==
-                enTrybSkali.ZWykorzRozmPap)
+                enTrybSkaliWydruku.Skala)
                 s = WspSkalowania;
 
             // The preview scale is published before fragment mode forces s to 1, so the preview

@@ -96,7 +96,7 @@ namespace SP_Data
             // A fixed print scale replaces the fitted and clamped value completely, so MIN_S and
             // MAX_S do not apply to it.
             if (TrybRysowania == enTrybRysowania.Print)
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Indywidualna)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                     s = WspSkalowania;
             // The scale and the insertion point are published so that other code works with the
             // same scale and origin.

@@ -250,7 +250,7 @@ using GarbeLor;
             {
                 // In print mode with scale set to match the screen, the stored screen scale
                 // replaces the computed one. This overrides even the clamp above.
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.WgEkranu)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     skala = base.WspSkalowania;
                 }
@@ -1012,12 +1012,12 @@ using GarbeLor;
                 switch (polozenieOpisu)
                 {
                     case enPolozenieOpisu.Dolne:
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Wolne)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     // The number is formatted with the current culture. When a dot
                                     // separator is chosen, commas are swapped for dots.
@@ -1029,7 +1029,7 @@ using GarbeLor;
                                 // to its anchor. The extra X flip undoes the mirror applied to
                                 // right-hand flights, so the text is not reversed.
                                 g.TranslateTransform(pointf.X, pointf.Y);
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1069,18 +1069,18 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1119,7 +1119,7 @@ using GarbeLor;
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1170,12 +1170,12 @@ using GarbeLor;
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok = s_dok.Replace(",", ".");
                                 }
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     // Along the walking line, the label goes on the longer leg:
                                     // the second leg when it has at least as many steps, otherwise
@@ -1244,17 +1244,17 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
@@ -1320,7 +1320,7 @@ using GarbeLor;
                                     g.ScaleTransform(-1f, 1f);
                                 }
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
@@ -1388,18 +1388,18 @@ using GarbeLor;
                         break;
 
                     case enPolozenieOpisu.Srodkowe:
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Wolne)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok = s_dok.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1433,18 +1433,18 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = (String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
@@ -1476,7 +1476,7 @@ using GarbeLor;
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1522,12 +1522,12 @@ using GarbeLor;
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok = s_dok.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1571,17 +1571,17 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = (String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1622,7 +1622,7 @@ using GarbeLor;
                                     g.ScaleTransform(-1f, 1f);
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {

@@ -790,7 +790,7 @@ namespace SP_Data
                     KeyPointsLB[2].X = arrKeyPoints[2].X;
                     KeyPointsLB[2].Y = KeyPointsLB[1].Y;
                 }
-                else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                 {
                     // A closed head needs room for its height, so the line stops that much short
                     // of point 2.
@@ -823,7 +823,7 @@ namespace SP_Data
                     this.Podglad.arrKeyPoints_LiniaBiegu[i].Y = KeyPointsLB[i].Y;
                 }
 
-                if (LiniaBiegu.SposobRysowania == enTypLBiegu.DoScianyPoslPoczPrzed)
+                if (LiniaBiegu.SposobRysowania == enTypLBiegu.PrzezCalaDlugosc)
                 {
                     GraphicsPath GPgrot = new System.Drawing.Drawing2D.GraphicsPath();
                     GraphicsPath GPkrzyz = new System.Drawing.Drawing2D.GraphicsPath();
@@ -839,7 +839,7 @@ namespace SP_Data
                         GPgrot.AddLine(KeyPointsLB[2], GMtego);
                         GPgrot.AddLine(KeyPointsLB[2], DMtego);
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         PointF DoKM1 = new PointF(0, 0);
                         PointF DoKM2 = new PointF(0, 0);
@@ -961,7 +961,7 @@ namespace SP_Data
                             }
                         }
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         if (LiniePrzekroju.Pokaz == true)
                         {
@@ -1085,7 +1085,7 @@ namespace SP_Data
                         KeyPointsLB2[1].Y = KeyPointsLB[1].Y + ((Spocznik2D)this.Spoczniki[0]).SzerDodatkowaPrzed * s +
                                             (((Bieg2D)this.Biegi[0]).Szerokosc * s - LiniaBiegu.OdstepOdKrawZewn * s);
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         KeyPointsLB2[1].Y = KeyPointsLB[1].Y + ((Spocznik2D)this.Spoczniki[0]).SzerDodatkowaPrzed * s +
                                         (((Bieg2D)this.Biegi[0]).Szerokosc * s - LiniaBiegu.OdstepOdKrawZewn * s) +
@@ -1102,7 +1102,7 @@ namespace SP_Data
                     {
                         KeyPointsLB2[3].X = arrKeyPoints[2].X;
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         KeyPointsLB2[3].X = arrKeyPoints[2].X - LiniaBiegu.GrotStrzalki.Wysokosc * s;
                     }
@@ -1127,7 +1127,7 @@ namespace SP_Data
                         GPgrot.AddLine(KeyPointsLB2[1], GMtego);
                         GPgrot.AddLine(KeyPointsLB2[1], DMtego);
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         GMtego.X = KeyPointsLB2[1].X - LiniaBiegu.GrotStrzalki.Szerokosc / 2 * s;
                         GMtego.Y = KeyPointsLB2[1].Y;
@@ -1192,7 +1192,7 @@ namespace SP_Data
                         GPgrot.AddLine(KeyPointsLB2[3], GMtego);
                         GPgrot.AddLine(KeyPointsLB2[3], DMtego);
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         GMtego.X = KeyPointsLB2[3].X;
                         GMtego.Y = KeyPointsLB2[3].Y - LiniaBiegu.GrotStrzalki.Szerokosc / 2 * s;
@@ -1301,7 +1301,7 @@ namespace SP_Data
                             }
                         }
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Zamkniety)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         if (LiniePrzekroju.Pokaz == true)
                         {

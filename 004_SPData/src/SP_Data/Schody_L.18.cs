@@ -782,7 +782,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				ptsLiniaBiegu[2].X = arrKeyPoints[2].X;
 				ptsLiniaBiegu[2].Y = ptsLiniaBiegu[1].Y;
 			}
-			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 			{
 				// A triangular head ends the shaft Wysokosc earlier, so the tip of the triangle
 				// lands where a two-line head would.
@@ -855,7 +855,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				c2dLine = new c2dLine(p, ptPocz, ptKon);
 				c2dGeometry.Add(c2dLine);
 			}
-			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 			{
 				PointF[] ptsGrot = new PointF[3];
 				ptPocz = new PointF(Podglad.arrKeyPoints_LiniaBiegu[2].X + LiniaBiegu.GrotStrzalki.Wysokosc * s, Podglad.arrKeyPoints_LiniaBiegu[2].Y);
@@ -925,7 +925,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X - LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -951,7 +951,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine = new c2dLine(p, ptStart, ptEnd);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -978,7 +978,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1010,7 +1010,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection2);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1036,7 +1036,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine = new c2dLine(p, ptStart, ptEnd);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1063,7 +1063,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection2);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1103,7 +1103,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(katLinii, ptIsection);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X - LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1133,7 +1133,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(90f + katLinii, ptIsection);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1166,7 +1166,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(katLinii, ptIsection2);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1194,7 +1194,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(90f + katLinii, ptIsection2);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1231,7 +1231,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(katLinii - 270f, ptIsection);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1259,7 +1259,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(180f - (360f - katLinii), ptIsection);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1292,7 +1292,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(katLinii - 270f, ptIsection2);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1320,7 +1320,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(180f - (360f - katLinii), ptIsection2);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);

@@ -613,7 +613,7 @@ namespace SP_Data
 
         public override void AktualizujListeStopni()
         {
-            if (TrybRysowania == enTrybRysowania.Normal)
+            if (TrybRysowania == enTrybRysowania.Preview)
             {
                 // In normal drawing mode the lists are rebuilt only for step or riser previews,
                 // and only when they are stale.

@@ -116,7 +116,7 @@ namespace SP_Data
             // extreme zoom.
             s = s < Schody2D.MIN_S ? Schody2D.MIN_S : s;
             s = s > Schody2D.MAX_S ? Schody2D.MAX_S : s;
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Kopiuj_Skale)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 // In print mode with the copy-scale setting, the scale computed for this control
                 // is replaced by the shared WspSkalowania factor.

@@ -122,7 +122,7 @@ namespace SP_Data
             // fitted one; the manual print scale below then overrides both.
             scrSize = scrSize < MIN_S ? MIN_S : scrSize;
             scrSize = scrSize > MAX_S ? MAX_S : scrSize;
-            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.RecznySkalaListw))
+            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
                 scrSize = WspSkalowania;
 
             // The preview receives the display scale before it is replaced by 1 for panel output.

@@ -119,7 +119,7 @@ namespace SP_Data
             // A manual print scale replaces the computed one completely, so the board may not fit
             // the page.
             if ((TrybRysowania == enTrybRysowania.Print) &&
-                (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkalowania.Recznie))
+                (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
             {
                 s = WspSkalowania;
             }

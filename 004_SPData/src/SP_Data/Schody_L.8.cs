@@ -99,7 +99,7 @@ namespace SP_Data
             s = s > GarbeLor.Schody2D.MAX_S ? GarbeLor.Schody2D.MAX_S : s;
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
             {
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.UserScale)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
                     s = WspSkalowania;
             }
             Podglad.WspSkaliPodgladu = s;

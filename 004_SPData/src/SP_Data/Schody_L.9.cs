@@ -150,7 +150,7 @@ namespace SP_Data
 
             // A manual print scale replaces the fitted and clamped value entirely, so MIN_S and
             // MAX_S do not limit it.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enWydruk_Skalowanie.SkalaRecznie)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 skalaStatic = WspSkalowania;
             }

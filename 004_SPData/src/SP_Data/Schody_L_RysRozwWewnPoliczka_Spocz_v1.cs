@@ -158,7 +158,7 @@ namespace SP_Data
 
             // When printing with a fixed scale factor, the fitted scale is replaced by
             // WspSkalowania and the MIN_S/MAX_S limits no longer apply.
-            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkalowania.Skala_wsp))
+            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
             {
                 s = WspSkalowania;
             }

@@ -410,7 +410,7 @@ namespace SP_Data
 
             // In preview mode the view type decides what is drawn. In print mode the type of the
             // selected printout decides instead.
-            if (TrybRysowania == enTrybRysowania.Podglad)
+            if (TrybRysowania == enTrybRysowania.Preview)
             {
                 switch (TypPodgladu)
                 {

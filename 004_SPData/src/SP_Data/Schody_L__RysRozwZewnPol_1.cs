@@ -118,7 +118,7 @@ namespace SP_Data
 
             // In print mode with fixed-scale printing, the print scale factor replaces the fit and
             // zoom result entirely, including the MIN_S/MAX_S limits.
-            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && (int)this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == (int)GarbeLor.Wydruki.enTrybSkali.WgWspSkali)    // dla drukownika dodatkowo należy sprawdzić, czy skalowanie jest wg współczynnika skali
+            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && (int)this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == (int)GarbeLor.enTrybSkaliWydruku.Skala)    // dla drukownika dodatkowo należy sprawdzić, czy skalowanie jest wg współczynnika skali
                 s = this.WspSkalowania;
 
             // The preview scale is published before s is forced to 1, so fragment extraction does

@@ -313,7 +313,7 @@ namespace SP_Data
             //Gdyby to był wydruk wówczas nadpiszę skalę odpowiednia wartością wyznaczoną
             //w oknie dialogowym: DialogPageSetup.
             if (TrybRysowania == enTrybRysowania.Print &&
-                UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.NaPodstAreaPrintu)
+                UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
             {
                 // A print using the area-based scale mode takes WspSkalowania as is, bypassing
                 // zoom and the clamp.
@@ -1377,7 +1377,7 @@ namespace SP_Data
                     case enPolozenieOpisu.Dolne:
 
                         //Ułożenie powyżej i poniżej.
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgProstejOSx)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
@@ -1385,7 +1385,7 @@ namespace SP_Data
                                 // and 28 with F1 and F0 give "12x17.5/28".
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     // The number format comes from the current culture. Replacing
                                     // commas forces a dot when Kropka is chosen.
@@ -1402,7 +1402,7 @@ namespace SP_Data
                                 // not about the area origin.
                                 g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1452,14 +1452,14 @@ namespace SP_Data
                                 // is the tread depth alone.
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
@@ -1467,7 +1467,7 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1512,7 +1512,7 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -1568,7 +1568,7 @@ namespace SP_Data
                             {
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
@@ -1577,7 +1577,7 @@ namespace SP_Data
                                 // defined value if no branch sets it.
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     // Along the walking line, the label goes on the longer leg,
                                     // measured by steps. On a tie it goes on the upper leg.
@@ -1664,21 +1664,21 @@ namespace SP_Data
                             {
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
 
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
@@ -1759,7 +1759,7 @@ namespace SP_Data
 
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
@@ -1847,13 +1847,13 @@ namespace SP_Data
                     case enPolozenieOpisu.Srodkowe:
 
                         //Ułożenie powyżej i poniżej.
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgProstejOSx)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
@@ -1863,7 +1863,7 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
@@ -1904,13 +1904,13 @@ namespace SP_Data
                             {
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
@@ -1918,7 +1918,7 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
@@ -1956,7 +1956,7 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -2009,14 +2009,14 @@ namespace SP_Data
                             {
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -2075,21 +2075,21 @@ namespace SP_Data
                             {
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
 
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
@@ -2142,7 +2142,7 @@ namespace SP_Data
 
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
