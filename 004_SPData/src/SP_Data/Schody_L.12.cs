@@ -85,7 +85,7 @@ namespace SP_Data
             // overrides all of this, including the clamp.
             float skala1 = (w - wym_RzWyk_Dl) / wym_RzBud_Dl_Brutto;
             float skala2 = (h - wym_RzWyk_Wys) / wym_RzBud_Wys_Brutto;
-            skala = (skala1 < skala2) ? skala1 : skala2;
+            float skala = (skala1 < skala2) ? skala1 : skala2;
             skala = skala * (float)ZoomFactor;
             skala = (skala < GarbeLor.Schody2D.MIN_S) ? GarbeLor.Schody2D.MIN_S : skala;
             skala = (skala > GarbeLor.Schody2D.MAX_S) ? GarbeLor.Schody2D.MAX_S : skala;

@@ -884,8 +884,8 @@ public partial class Schody_L : Schody2D, ISerializable
 			}
 			if (LiniePrzekroju.Pokaz)
 			{
-				ptStart = new PointF(LiniePrzekroju.arrKeyPoints[0].X, LiniePrzekroju.arrKeyPoints[0].Y);
-				ptEnd = new PointF(LiniePrzekroju.arrKeyPoints[1].X, LiniePrzekroju.arrKeyPoints[1].Y);
+				PointF ptStart = new PointF(LiniePrzekroju.arrKeyPoints[0].X, LiniePrzekroju.arrKeyPoints[0].Y);
+				PointF ptEnd = new PointF(LiniePrzekroju.arrKeyPoints[1].X, LiniePrzekroju.arrKeyPoints[1].Y);
 				c2dLine = new c2dLine(ptStart, ptEnd);
 				c2dLine liniaPrzekroju = c2dLine;
 				PointF ptIsection = new PointF(0f, 0f);

@@ -18,6 +18,11 @@ namespace SP_Data
 {
 	public partial class Schody_L : Schody2D, ISerializable
 	{
+		//	robocze obiekty geometrii podglądu
+		private cad.c2dLine		c2dLine;
+		private cad.c2dText		c2dText;
+		private cad.c2dSolid	c2dSolid;
+
 		#region Nieopublikowane metody publiczne
 		/// <summary>
 		/// Builds the plan-view preview into c2dPrevGeometry: the outline first, then step edges

@@ -254,7 +254,7 @@ namespace SP_Data
             Single szerOst_SzerStopnia = ((Bieg2D)Biegi[0]).Stopien.SzerokoscPlus;
 
             Single wystepPoliczkaDolny = Policzki.PoliczkiCollection[indexBieg].WystepDolny;
-            StopnienieBiegu infoPodstBiegu = Policzki.PoliczkiCollection[indexBieg].Info_Podstawa;
+            Single infoPodstBiegu = Policzki.PoliczkiCollection[indexBieg].Info_Podstawa;
             Single odstepPionowyStopienia = Policzki.PoliczkiCollection[indexBieg].OdstepPionStopKrawGorna;
             Single gruboscPoliczka = Policzki.PoliczkiCollection[indexBieg].Grubosc;
             Single szerokoscBiegu = ((Bieg2D)Biegi[0]).Szerokosc;

@@ -1013,5 +1013,15 @@ namespace SP_Data
             return liSizePol;
         }             // schody typu L
 
+        /// <summary>
+        /// Dopisuje punkt do listy, jeśli jeszcze go w niej nie ma (pierwszy i ostatni punkt
+        /// odcinka złożonego z jednego stopnia to ten sam punkt).
+        /// </summary>
+        private void AddPtToList(PointF pt, List<PointF> liPts)
+        {
+            if (!liPts.Contains(pt))
+                liPts.Add(pt);
+        }
+
     }
 }
