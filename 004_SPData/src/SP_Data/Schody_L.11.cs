@@ -319,7 +319,7 @@ namespace SP_Data
             float roznicaKata = 0f;
             for (int m = 1; m < liLinieGorne.Count; m++)
             {
-                if (liLinieGorne[m].IntersectInvinit(liLinieGorne[m - 1], ref pt1, ref pt2) != enIntesect_Type.NoIntesection)
+                if (liLinieGorne[m].IntersectInvinit(liLinieGorne[m - 1], ref pt1, ref pt2) != 0)
                 {
                     // A corner is kept only where two neighbouring lines differ by more than 1
                     // degree, so nearly straight joints do not add points. 57.2957… converts
@@ -336,7 +336,7 @@ namespace SP_Data
             }
             for (int n = 1; n < liLinieDolne.Count; n++)
             {
-                if (liLinieDolne[n].IntersectInvinit(liLinieDolne[n - 1], ref pt1, ref pt2) != enIntesect_Type.NoIntesection)
+                if (liLinieDolne[n].IntersectInvinit(liLinieDolne[n - 1], ref pt1, ref pt2) != 0)
                 {
                     katA = (float)(57.29577951308232 * Math.Atan((double)((liLinieDolne[n].EndPt.Y - liLinieDolne[n].StartPt.Y) / (liLinieDolne[n].EndPt.X - liLinieDolne[n].StartPt.X))));
                     katB = (float)(57.29577951308232 * Math.Atan((double)((liLinieDolne[n - 1].EndPt.Y - liLinieDolne[n - 1].StartPt.Y) / (liLinieDolne[n - 1].EndPt.X - liLinieDolne[n - 1].StartPt.X))));

@@ -526,7 +526,7 @@ namespace SP_Data
                 // For either half, both edges get an extra vertex where they cross the vertical
                 // through the convergence point, so each half ends exactly on the split line. The
                 // first vertex left of that line marks where it goes in.
-                if (indexFragmPol < (int)enKrawedziePolRozwiniecia.center)
+                if (indexFragmPol < 4)
                 {
                     var indexWstaw = -1;
                     for (var i = 1; i < rawPoints_DggKrawGorna.Count; i++)
@@ -573,7 +573,7 @@ namespace SP_Data
 
                 switch (indexFragmPol)
                 {
-                    case (int)enKrawedziePolRozwiniecia.center:
+                    case 4:
                         #region Cale rozwiniecie
                         liPolKrawGorna.Clear();
                         foreach (var punkt in rawPoints_DggKrawGorna)
@@ -609,7 +609,7 @@ namespace SP_Data
                         }
                         #endregion
                         break;
-                    case (int)enKrawedziePolRozwiniecia.left:
+                    case 0:
                         #region Lewa polowa
 
                         #region Odsianie punktów krawędzi górnej
@@ -716,7 +716,7 @@ namespace SP_Data
                         #endregion
                         #endregion
                         break;
-                    case (int)enKrawedziePolRozwiniecia.right:
+                    case 1:
                         #region Prawa polowa
 
                         #region Odsianie punktów krawędzi górnej
@@ -821,7 +821,7 @@ namespace SP_Data
                 // The whole stringer and the right half are measured from the top-left corner. The
                 // left half is measured from its own last upper point, which is the split vertex
                 // moved out by one thickness.
-                if (indexFragmPol == (int)enKrawedziePolRozwiniecia.right || indexFragmPol == (int)enKrawedziePolRozwiniecia.center)
+                if (indexFragmPol == 1 || indexFragmPol == 4)
                 {
                     ptStart = new PointF(pt.X, pt.Y);
                 }

@@ -482,7 +482,7 @@ namespace SP_Data
             // extra vertices.
             for (int iX = 1; iX < liLin_l1.Count; iX++)
             {
-                if (liLin_l1[iX].IntersectInvinit(liLin_l1[iX - 1], ref PtSearch, ref PtPointrpS2) != enSystemGeometryrycznyAutoCadowskiIntersectings.Zaden)
+                if (liLin_l1[iX].IntersectInvinit(liLin_l1[iX - 1], ref PtSearch, ref PtPointrpS2) != 0)
                 {
                     a2 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l1[iX].EndPt.Y - liLin_l1[iX].StartPt.Y) / (liLin_l1[iX].EndPt.X - liLin_l1[iX].StartPt.X));
                     a3 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l1[iX - 1].EndPt.Y - liLin_l1[iX - 1].StartPt.Y) / (liLin_l1[iX - 1].EndPt.X - liLin_l1[iX - 1].StartPt.X));
@@ -496,7 +496,7 @@ namespace SP_Data
 
             for (int iX = 1; iX < liLin_l2.Count; iX++)
             {
-                if (liLin_l2[iX].IntersectInvinit(liLin_l2[iX - 1], ref PtSearch, ref PtPointrpS2) != enSystemGeometryrycznyAutoCadowskiIntersectings.Zaden)
+                if (liLin_l2[iX].IntersectInvinit(liLin_l2[iX - 1], ref PtSearch, ref PtPointrpS2) != 0)
                 {
                     a2 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l2[iX].EndPt.Y - liLin_l2[iX].StartPt.Y) / (liLin_l2[iX].EndPt.X - liLin_l2[iX].StartPt.X));
                     a3 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l2[iX - 1].EndPt.Y - liLin_l2[iX - 1].StartPt.Y) / (liLin_l2[iX - 1].EndPt.X - liLin_l2[iX - 1].StartPt.X));
