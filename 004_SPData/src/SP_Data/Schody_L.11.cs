@@ -31,7 +31,7 @@ namespace SP_Data
             this.m_KierunekBiegu = (base.KierunekBiegu == enKierunekBiegu.Lewoskretne) ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
             if (base.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
-                // For the normal direction the canvas is mirrored around the drawing width, so the
+                // For a right-turning stair (swapped to Lewoskretne) the canvas is mirrored around the drawing width, so the
                 // outer stringer is drawn as seen from the other side.
                 g.TranslateTransform((float)width, 0f);
                 g.ScaleTransform(-1f, 1f);

@@ -31,8 +31,8 @@ using GarbeLor;
             // The coordinate system must be set before the mirror below is applied, because the
             // mirror is appended to whatever transform is current.
             UstawUkladWspolrz(c, g);
-            // A right-hand flight is drawn as the mirror image of the left-hand one. Everything
-            // that follows is computed for the left-hand layout and flipped here.
+            // A left-hand flight is drawn as the mirror image of the right-hand one. Everything
+            // that follows is computed for the right-hand layout and flipped here.
             if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Translating by the width first and then scaling X by -1 maps x to r - x, so the
@@ -1027,7 +1027,7 @@ using GarbeLor;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
                                 // The label is drawn at the origin after translating and rotating
                                 // to its anchor. The extra X flip undoes the mirror applied to
-                                // right-hand flights, so the text is not reversed.
+                                // left-hand flights, so the text is not reversed.
                                 g.TranslateTransform(pointf.X, pointf.Y);
                                 if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {

@@ -80,8 +80,8 @@ namespace SP_Data
             //	Przestawienie układu wspólrzednych rysowania z lewego dolnego na lewy górny
             this.UstawUkladWspolrz(c, g);
 
-            // A right-turning stair is drawn as its left-turning mirror image: shift by the usable
-            // width, then flip X. Everything below is computed in left-turn coordinates, and every
+            // A left-turning stair is drawn as its right-turning mirror image: shift by the usable
+            // width, then flip X. Everything below is computed in right-turn coordinates, and every
             // later reset of the transform must repeat this pair.
             if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
@@ -419,7 +419,7 @@ namespace SP_Data
                     // Wypisanie numeracji
                     g.TranslateTransform(PunktPodpisStopnia.X, PunktPodpisStopnia.Y);
                     // Under the mirrored transform the text is flipped back so it reads normally.
-                    // Far alignment keeps it on the same side of the anchor as in the left-turn
+                    // Far alignment keeps it on the same side of the anchor as in the right-turn
                     // case. Once set, this alignment stays for all later labels.
                     if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {

@@ -45,7 +45,7 @@ public partial class Schody_L : Schody2D, ISerializable
 		}
 		RectangleF BBox = GetBBox(Podglad.arrKeyPoints_MaxObrysWymiar);
 		UstawUkladWspolrz(c, g);
-		// For LewyDolny the whole drawing is mirrored horizontally: shift by the area width, then
+		// For a left-turning stair the whole drawing is mirrored horizontally: shift by the area width, then
 		// scale X by -1. Every later UstawUkladWspolrz call resets this, so the same two
 		// transforms are re-applied right after each reset.
 		if (KierunekBiegu == enKierunekBiegu.Lewoskretne)

@@ -26,7 +26,7 @@ namespace SP_Data
 		#region Nieopublikowane metody publiczne
 		/// <summary>
 		/// Builds the plan-view preview into c2dPrevGeometry: the outline first, then step edges
-		/// and optional step numbers, mirrored for right-turning flights. Key points are stored
+		/// and optional step numbers, mirrored for left-turning flights. Key points are stored
 		/// multiplied by WspSkaliPodgladu and with Y pointing the other way, so every point is
 		/// divided by wspWys and has its Y negated.
 		/// </summary>
@@ -117,7 +117,7 @@ namespace SP_Data
 							{
 								c2dText.Kursywa			= true;
 							}
-							// Normalnie and DoGoryNogami swap 0 and 180 degrees for doPrawej,
+							// Normalnie and DoGoryNogami swap 0 and 180 degrees for Lewoskretne,
 							// because the whole preview is mirrored later for that direction. Lewo
 							// and Prawo do not depend on direction.
 							switch (Opis.NumeracjaStopni.ObrotTekstu) 

@@ -46,7 +46,7 @@ namespace SP_Data
 
             if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
-                // For right-hand runs the drawing is mirrored around the vertical axis, so one
+                // For left-hand runs the drawing is mirrored around the vertical axis, so one
                 // layout serves both directions.
                 g.TranslateTransform(dW, 0);
                 g.ScaleTransform(-1, 1);
@@ -312,7 +312,7 @@ namespace SP_Data
                 rect = new RectangleF(lewyDolnyRog.X, lewyDolnyRog.Y, dobPolWR * s, dobPol * s);
 
                 // The coordinate system is set again before dimensioning, in case it was changed
-                // after the first set-up. This also repeats the mirror used for right-hand runs.
+                // after the first set-up. This also repeats the mirror used for left-hand runs.
                 UstawUkladWspolrz(c, g);
                 if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {

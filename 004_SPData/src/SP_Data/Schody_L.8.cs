@@ -20,7 +20,7 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
 
-            // Mirrors the drawing horizontally so that flights running top to bottom are drawn
+            // Mirrors the drawing horizontally so that left-turning flights are drawn
             // from the same geometry.
             if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {

@@ -38,8 +38,8 @@ namespace SP_Data
 
             //ustawienie ukladu wspolrzednych
             UstawUkladWspolrz(ClientRectangle, grx);
-            // For a right-hand flight the picture is mirrored about the vertical axis: translate
-            // by width, then flip X. All later coordinates are written as for a left-hand flight.
+            // For a left-hand flight the picture is mirrored about the vertical axis: translate
+            // by width, then flip X. All later coordinates are written as for a right-hand flight.
             if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 grx.TranslateTransform(width, 0);
