@@ -9,7 +9,7 @@ using System.Runtime.Serialization;
 
 namespace SP_Data
 {
-	public partial class Schody_U : Schody2D, ISerializable
+	public partial class Schody_U
 	{
 		//---------------------------------------------
 
@@ -79,7 +79,7 @@ namespace SP_Data
 
 			UstawUkladWspolrz(c, g);
 
-			if (KierunekBiegu == enKierunekBiegu.W_Lewo)
+			if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(w, 0);
 				g.ScaleTransform(-1, 1);
@@ -133,7 +133,7 @@ namespace SP_Data
 			if (TrybRysowania == enTrybRysowania.Print)
 			{
 				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali
-				    == UkladWydruku.enTrybSkali.Stala)
+				    == enTrybSkaliWydruku.Skala)
 				{
 					s = WspSkalowania;
 				}
@@ -190,7 +190,7 @@ namespace SP_Data
 			// first setup. The mirror offset uses c.Width - 2, which equals w.
 			UstawUkladWspolrz(c, g);
 
-			if (KierunekBiegu == enKierunekBiegu.W_Lewo)
+			if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(c.Width - 2, 0);
 				g.ScaleTransform(-1, 1);
@@ -333,7 +333,7 @@ namespace SP_Data
 
 			UstawUkladWspolrz(c, g);
 
-			if (KierunekBiegu == enKierunekBiegu.W_Lewo)
+			if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(w, 0);
 				g.ScaleTransform(-1, 1);

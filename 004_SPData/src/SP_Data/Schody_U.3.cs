@@ -13,7 +13,7 @@ using GarbeLor;
 
 namespace SP_Data
 {
-    public partial class Schody_U : Schody2D, ISerializable
+    public partial class Schody_U
     {
         #region POLICZEK WEWN REDUKCJA
 
@@ -61,7 +61,7 @@ namespace SP_Data
             //tłumaczenie i skalowanie układu współrzędnych
             UstawUkladWspolrz(r, g);
 
-            if (KierunekBiegu == enKierunekBiegu.strzalkaWPrzeciwnymKierunku)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(RWk, 0);
                 g.ScaleTransform(-1, 1);
@@ -129,7 +129,7 @@ namespace SP_Data
             // scale taken from the settings, the clamp is overridden by WspSkalowania.
             odstep_img = (odstep_img < MIN_S) ? MIN_S : odstep_img;
             odstep_img = (odstep_img > MAX_S) ? MAX_S : odstep_img;
-            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.wgUstawien))
+            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
             {
                 odstep_img = WspSkalowania;
             }
@@ -306,7 +306,7 @@ namespace SP_Data
                 // space as the stringer geometry.
                 UstawUkladWspolrz(r, g);
 
-                if (KierunekBiegu == enKierunekBiegu.strzalkaWPrzeciwnymKierunku)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(RWk, 0);
                     g.ScaleTransform(-1, 1);
@@ -420,7 +420,7 @@ namespace SP_Data
 
                 UstawUkladWspolrz(r, g);
 
-                if (KierunekBiegu == enKierunekBiegu.strzalkaWPrzeciwnymKierunku)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(RWk, 0);
                     g.ScaleTransform(-1, 1);

@@ -7,7 +7,7 @@ using GarbeLor;
 
 namespace SP_Data
 {
-    public partial class Schody_U : GarbeLor.Schody2D, ISerializable
+    public partial class Schody_U
     {
         //policzone
         //record ==1 
@@ -31,12 +31,12 @@ namespace SP_Data
             // with the opposite hand. Every exit path must restore it from kierBieg, as the early
             // return and the final lines do. A new return added anywhere in between would leave
             // the object with the wrong direction.
-            this.m_KierunekBiegu = (KierunekBiegu != GarbeLor.enKierunekBiegu.lw ? GarbeLor.enKierunekBiegu.lw : GarbeLor.enKierunekBiegu.pw);
+            this.m_KierunekBiegu = (KierunekBiegu != GarbeLor.enKierunekBiegu.Lewoskretne ? GarbeLor.enKierunekBiegu.Lewoskretne : GarbeLor.enKierunekBiegu.Prawoskretne);
 
             // This test reads the swapped value. The mirror is therefore applied when the stored
             // direction was not lw before the call. It reflects the whole drawing about the
             // vertical line at half the usable width.
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.lw)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform((float)(bh), 0);
                 g.ScaleTransform(-1f, 1f);
@@ -128,7 +128,7 @@ namespace SP_Data
 
             // An automatic print scale replaces the fitted value after the clamp, so it is not
             // limited by MIN_S or MAX_S.
-            if (TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkalowania.Automatyczne)
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
                 sx = WspSkalowania;
 
             // The preview scale is published before the export case resets sx. The preview
@@ -984,7 +984,7 @@ namespace SP_Data
                 ////////////////////////
                 //prostokat ramki
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == GarbeLor.enKierunekBiegu.lw)
+                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform((float)(bh), 0);
                     g.ScaleTransform(-1f, 1f);

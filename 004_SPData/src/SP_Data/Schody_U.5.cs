@@ -11,7 +11,7 @@ namespace SP_Data
     /// <summary>
     ///     Класс описывает лестницы U образной формы
     /// </summary>
-    public partial class Schody_U : Schody2D, ISerializable
+    public partial class Schody_U
     {
         #region METODY
 
@@ -35,10 +35,10 @@ namespace SP_Data
             // The run direction is swapped to its opposite for the length of this method and
             // restored just before the final return. Any new early return must restore
             // m_KierunekBiegu too, or the swapped direction stays on the object.
-            m_KierunekBiegu = KierunekBiegu != enKierunekBiegu.dol_lewo ? enKierunekBiegu.dol_lewo : enKierunekBiegu.dol_prawo;
+            m_KierunekBiegu = KierunekBiegu != enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Lewoskretne : enKierunekBiegu.Prawoskretne;
             // This test reads the already swapped direction, so the mirror is applied when the
             // stored direction was not dol_lewo.
-            if (KierunekBiegu == enKierunekBiegu.dol_lewo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(w, 0);
                 g.ScaleTransform(-1, 1);
@@ -121,7 +121,7 @@ namespace SP_Data
 
             // In automatic print scale mode the fitted and clamped value is discarded, so
             // printouts use the fixed scaling factor even outside MIN_S and MAX_S.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == UstawieniaWydrukuPoz.enTrybSkali.AutomatycznyDlaPojedynczychWydrkow)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 S = WspSkalowania;
             }
@@ -898,7 +898,7 @@ namespace SP_Data
                 // The coordinate system and the mirror are set again because the earlier transform
                 // may no longer apply at this point. The test again reads the swapped direction.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.dol_lewo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);

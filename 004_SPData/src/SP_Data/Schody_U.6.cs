@@ -8,7 +8,7 @@ using meldeFen;
 
 namespace SP_Data
 {
-    public partial class Schody_U : Schody2D, ISerializable
+    public partial class Schody_U
     {
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace SP_Data
             // Because the flag was just inverted, this mirrors the drawing for the run that was
             // originally right-hand: the x axis is flipped about the usable width, so later
             // coordinates are laid out as if for the other side.
-            if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(senderWidth, 0);
                 g.ScaleTransform(-1, 1);
@@ -101,7 +101,7 @@ namespace SP_Data
             s = s > Schody2D.MAX_S ? Schody2D.MAX_S : s;                       
 
             if (TrybRysowania == enTrybRysowania.Print)
-                if ((int)this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == (int)enTrybSkali.Zalecana)
+                if ((int)this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == (int)enTrybSkaliWydruku.Skala)
                     s = WspSkalowania;
 
             Podglad.WspSkaliPodgladu = s;
@@ -228,7 +228,7 @@ namespace SP_Data
                 //wymiarowanie Policzek
                 rectF = new RectangleF(Startpoint.X, Startpoint.Y, szer_CalkowitaRzutu * s, wys_CalkowitaRzutu * s);
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(senderWidth, 0);
                     g.ScaleTransform(-1, 1);
@@ -295,7 +295,7 @@ namespace SP_Data
                 //skoncz rysowanie wymiarow
                 rectF = new RectangleF(Startpoint.X, Startpoint.Y, szer_CalkowitaRzutu * s, wys_CalkowitaRzutu * s);
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(senderWidth, 0);
                     g.ScaleTransform(-1, 1);
@@ -472,7 +472,7 @@ namespace SP_Data
             // The coordinate system is set up again with the restored direction, so later drawing
             // on g uses the usual orientation.
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == enKierunekBiegu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(senderWidth, 0);
                 g.ScaleTransform(-1, 1);

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 
 namespace SP_Data
 {
-    public partial class Schody_U : GarbeLor.Schody2D, ISerializable
+    public partial class Schody_U
     {
         #region RysujPodgladRzut
 
@@ -231,7 +231,7 @@ namespace SP_Data
             #endregion
 
             // If no case draws anything, an empty two-element size array is returned.
-            if (TrybRysowania == GarbeLor.enTrybRysowania.Normalny)
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Preview)
             {
                 switch (TypPodgladu)
                 {

@@ -11,7 +11,7 @@ namespace SP_Data
     /// U-shaped stair with a single landing. Biegi[0], Spoczniki[0], the two stringers and the two
     /// handrails are read by index, so each collection must hold at least that many entries.
     /// </summary>
-    public partial class Schody_U : GarbeLor.Schody2D, System.Runtime.Serialization.ISerializable
+    public partial class Schody_U
     {
         #region RzutKonstrukcja
 
@@ -45,7 +45,7 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == enKierunek.Lewo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // The translate must come before the mirror, so each x becomes mOffsetX - x. With
                 // c.Width 802, mOffsetX is 800 and a point at x = 100 lands at x = 700. Every
@@ -84,7 +84,7 @@ namespace SP_Data
             // transform, so it has to stay here.
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == enKierunek.Lewo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(mOffsetX, 0);
                 g.ScaleTransform(-1, 1);
@@ -435,7 +435,7 @@ namespace SP_Data
                     // piling up over the rows.
                     g.TranslateTransform(punktrzad.X, punktrzad.Y);
 
-                    if (KierunekBiegu == enKierunek.Lewo)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         // A second mirror here cancels the mirror of the left-hand flight, so the
                         // digits do not come out reversed. Alignment changes to Far to keep the
@@ -483,7 +483,7 @@ namespace SP_Data
                     //Przywrocenie stanu sprzed tranformacji:
                     UstawUkladWspolrz(c, g);
 
-                    if (KierunekBiegu == enKierunek.Lewo)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(mOffsetX, 0);
                         g.ScaleTransform(-1, 1);
@@ -639,7 +639,7 @@ namespace SP_Data
                     g.TranslateTransform(punktrzad.X, punktrzad.Y);
 
                     //Lewe ukl. wsp.
-                    if (KierunekBiegu == enKierunek.Lewo)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         // This mirror cancels the left-hand flip as in the first flight. Here the
                         // alignment changes to Near/Near instead.
@@ -688,7 +688,7 @@ namespace SP_Data
                     //Przywrocenie stanu sprzed transformacji:
                     UstawUkladWspolrz(c, g);
 
-                    if (KierunekBiegu == enKierunek.Lewo)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(mOffsetX, 0);
                         g.ScaleTransform(-1, 1);
@@ -836,7 +836,7 @@ namespace SP_Data
                     pktyLiniiBiegu[3].X = arrKeyPoints[4].X - LiniaBiegu.OdstepOdKrawZewn * s;
                     pktyLiniiBiegu[3].Y = arrKeyPoints[4].Y;
                 }
-                else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                 {
                     pktyLiniiBiegu[3].X = arrKeyPoints[4].X - LiniaBiegu.OdstepOdKrawZewn * s;
                     // With a filled arrowhead the line stops one head height short, so the tip of
@@ -860,7 +860,7 @@ namespace SP_Data
 
                 // Uproszczone draws the walking line as one polyline. UwzgledniajSpoczniki breaks
                 // it at the landing and draws only the two flight legs.
-                if (LiniaBiegu.SposobRysowania == enTypLBiegu.Uproszczone)
+                if (LiniaBiegu.SposobRysowania == enTypLBiegu.PrzezCalaDlugosc)
                 {
                     GraphicsPath sLiniaBieguStrzalka = new GraphicsPath();
                     GraphicsPath sLiniaBieguStrzalka2 = new GraphicsPath();
@@ -878,7 +878,7 @@ namespace SP_Data
                         sLiniaBieguStrzalka.AddLine(pktyLiniiBiegu[3], pktStrzPL);
                         sLiniaBieguStrzalka.AddLine(pktyLiniiBiegu[3], pktStrzPP);
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         PointF pktStrzPL = new PointF(0f, 0f);
                         PointF pktStrzPP = new PointF(0f, 0f);
@@ -991,7 +991,7 @@ namespace SP_Data
                             }
                         }
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         if (LiniePrzekroju.Pokaz)
                         {
@@ -1088,7 +1088,7 @@ namespace SP_Data
                         // further, to leave room for the head.
                         pktyLiniiBieguWSpocznikach[1].Y = pktyLiniiBiegu[1].Y + (((Spocznik2D)Spoczniki[0]).Szerokosc / 2 * s) + ((Spocznik2D)Spoczniki[0]).SzerDodatkowaPrzed * s;
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         // The head height is added here because the filled head below is drawn
                         // back toward smaller Y from this end point.
@@ -1102,7 +1102,7 @@ namespace SP_Data
                     {
                         pktyLiniiBieguWSpocznikach[5].Y = arrKeyPoints[3].Y;
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         // With a Grot head, the second leg stops one head height before point 3
                         // and the head covers the rest.
@@ -1123,7 +1123,7 @@ namespace SP_Data
                         sLiniaBieguStrzalka2.AddLine(pktyLiniiBieguWSpocznikach[1], pktStrzPL);
                         sLiniaBieguStrzalka2.AddLine(pktyLiniiBieguWSpocznikach[1], pktStrzPP);
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         pktStrzPL.X = pktyLiniiBieguWSpocznikach[1].X - LiniaBiegu.GrotStrzalki.Szerokosc / 2 * s;
                         pktStrzPL.Y = pktyLiniiBieguWSpocznikach[1].Y;
@@ -1182,7 +1182,7 @@ namespace SP_Data
                         sLiniaBieguStrzalka2.AddLine(pktyLiniiBieguWSpocznikach[5], pktStrzPL);
                         sLiniaBieguStrzalka2.AddLine(pktyLiniiBieguWSpocznikach[5], pktStrzPP);
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         pktStrzPL.X = pktyLiniiBieguWSpocznikach[5].X + LiniaBiegu.GrotStrzalki.Szerokosc / 2 * s;
                         pktStrzPL.Y = pktyLiniiBieguWSpocznikach[5].Y;
@@ -1264,7 +1264,7 @@ namespace SP_Data
                             }
                         }
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Grot)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         if (LiniePrzekroju.Pokaz)
                         {

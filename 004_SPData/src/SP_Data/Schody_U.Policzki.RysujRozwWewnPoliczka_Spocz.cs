@@ -12,7 +12,6 @@ using GarbeLor;
 namespace SP_Data
 {
     public partial class Schody_U
-     : Schody2D, ISerializable
     {
         /// <summary>
         /// Draws the unfolded inner stringer at the landing, or, when indexFragmPol is not -1, only
@@ -43,7 +42,7 @@ namespace SP_Data
             // For stairs running right and up the X axis is mirrored around the usable width, so
             // every X computed below grows leftward on screen for that direction.
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == enKierunekSchodow.WNP)			//dla schodów biegnących w kierunku "w prawo - w górę" odwraca układ współ.
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)			//dla schodów biegnących w kierunku "w prawo - w górę" odwraca układ współ.
             {
                 g.TranslateTransform(i_c_Width, 0);
                 g.ScaleTransform(-1, 1);
@@ -142,7 +141,7 @@ namespace SP_Data
             // Automatic fit-to-page printing replaces the computed scale with WspSkalowania, which
             // also overrides the zoom and the clamp.
             if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali ==
-                Print.enPrintTrybSkali.Automatycznie_dopasujDoWydruku)
+                enTrybSkaliWydruku.Skala)
             {
                 LOC_s = WspSkalowania;
             }
@@ -994,7 +993,7 @@ namespace SP_Data
                 // The coordinate system is set again, because the clip and transform set above may
                 // have been changed since.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekSchodow.WNP)			//dla schodów biegnących w kierunku "w prawo - w górę" odwraca układ współ.
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)			//dla schodów biegnących w kierunku "w prawo - w górę" odwraca układ współ.
                 {
                     g.TranslateTransform(i_c_Width, 0);
                     g.ScaleTransform(-1, 1);

@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 
 namespace SP_Data
 {
-    public partial class Schody_U : GarbeLor.Schody2D, System.Runtime.Serialization.ISerializable
+    public partial class Schody_U
     {
         /// <summary>
         /// Rysuje rzut schodów U ze spocznikiem; zwraca wymiary całkowite i marginesy.
@@ -103,7 +103,7 @@ namespace SP_Data
             // A fixed print scale overrides the fitted and clamped scale entirely, so a printed
             // drawing may overflow the page.
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print
-                && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.Stala)
+                && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
             {
                 skala = WspSkalowania;
             }
@@ -647,11 +647,11 @@ namespace SP_Data
                 wierszSzer = wierszSzer.Replace(",", ".");
             }
 
-            bool lewy = KierunekBiegu == GarbeLor.enKierunekBiegu.Lewy;
-            bool obrotStandardowy = Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Normalny;
+            bool lewy = KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne;
+            bool obrotStandardowy = Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Normalnie;
             bool jedenWiersz = Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz;
             bool dwaWiersze = Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze;
-            bool wgKrawedzi = Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgKrawedzi;
+            bool wgKrawedzi = Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne;
             bool wgLiniiBiegu = Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgLiniiBiegu;
             float odstepWierszy = Opis.Etykieta.OdstepMiedzyWierszami * wysCzcionki;
             float odstepTekstu = Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala;
@@ -905,7 +905,7 @@ namespace SP_Data
         private void UstawUkladRzutu_U(Rectangle c, Graphics g, int szerObszaru)
         {
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewy)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 // For a left-hand flight, the whole plan is mirrored about the area's vertical
                 // centre, so the geometry code handles only one orientation.
@@ -923,7 +923,7 @@ namespace SP_Data
             // left-hand flight it is mirrored again, so the letters read correctly and do not
             // appear reversed.
             g.TranslateTransform(punkt.X, punkt.Y);
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewy)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.ScaleTransform(-1f, 1f);
             }

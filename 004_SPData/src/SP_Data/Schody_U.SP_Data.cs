@@ -10,7 +10,7 @@ using GarbeLor;
 
 namespace SP_Data
 {
-  public partial class Schody_U : GarbeLor.Schody2D, ISerializable
+  public partial class Schody_U
   {
     /// <summary>
     /// Draws the unfolded inner stringer of the landing flight: treads, optional risers, upper and
@@ -30,7 +30,7 @@ namespace SP_Data
       // For a right-hand flight the drawing is mirrored about a vertical axis so the same
       // left-hand geometry can be used. The same transform is applied again before the dimensions,
       // because UstawUkladWspolrz is called a second time there.
-      if (KierunekBiegu == enKierunekBiegu.Prawo)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(_cW, 0);
         g.ScaleTransform(-1, 1);
@@ -53,7 +53,7 @@ namespace SP_Data
       float szerPodstopnia = ((GarbeLor.Bieg2D)Biegi[0]).Stopien.SzerokoscPlus;
 
       float _wystZew = Policzki.PoliczkiCollection[indexBiegu].WystepDolny;
-      GarbeLor.Policzek.cInformacjePomocnicze infoPodstawa = Policzki.PoliczkiCollection[indexBiegu].Info_Podstawa;
+      float infoPodstawa = Policzki.PoliczkiCollection[indexBiegu].Info_Podstawa;
       float poczWys = Policzki.PoliczkiCollection[indexBiegu].OdstepPionStopKrawGorna;
       float wysPion = Policzki.PoliczkiCollection[indexBiegu].WysokoscPion;
       float wysPoliczka = Policzki.PoliczkiCollection[indexBiegu].Wysokosc;
@@ -91,7 +91,7 @@ namespace SP_Data
       // 800×600 after margins with a 4000×2000 drawing gives min(0.2, 0.3) = 0.2.
       float s1 = (_cW - removeW) / sw; float s2 = (_cH - removeH) / sh; _s = s1 < s2 ? s1 : s2; _s *= (float)ZoomFactor; _s = _s < GarbeLor.Schody2D.MIN_S ? GarbeLor.Schody2D.MIN_S : _s; _s = _s > GarbeLor.Schody2D.MAX_S ? GarbeLor.Schody2D.MAX_S : _s;    // s -> współczynnik skali
       // Printing at an exact scale overrides the fitted scale.
-      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.InnsPos.TrybSkali.zDokladnoscia) _s = WspSkalowania;
+      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala) _s = WspSkalowania;
       Podglad.WspSkaliPodgladu = _s;
 
       // With a section index, everything is computed at scale 1 so that the outline lists can be
@@ -306,7 +306,7 @@ namespace SP_Data
         float deltaAngle = 0;
         for (int i = 1; i < liLines1.Count; i++)
         {
-          if (liLines1[i].IntersectInvinit(liLines1[i - 1], ref p1, ref p2) != enLinesIntersecPos.not)
+          if (liLines1[i].IntersectInvinit(liLines1[i - 1], ref p1, ref p2) != 0)
           {
             angle1 = 180 / (float)Math.PI * (float)Math.Atan((liLines1[i].EndPt.Y - liLines1[i].StartPt.Y) / (liLines1[i].EndPt.X - liLines1[i].StartPt.X));
             angle2 = 180 / (float)Math.PI * (float)Math.Atan((liLines1[i - 1].EndPt.Y - liLines1[i - 1].StartPt.Y) / (liLines1[i - 1].EndPt.X - liLines1[i - 1].StartPt.X));
@@ -320,7 +320,7 @@ namespace SP_Data
 
         for (int i = 1; i < liLines2.Count; i++)
         {
-          if (liLines2[i].IntersectInvinit(liLines2[i - 1], ref p1, ref p2) != enLinesIntersecPos.not)
+          if (liLines2[i].IntersectInvinit(liLines2[i - 1], ref p1, ref p2) != 0)
           {
             angle1 = 180 / (float)Math.PI * (float)Math.Atan((liLines2[i].EndPt.Y - liLines2[i].StartPt.Y) / (liLines2[i].EndPt.X - liLines2[i].StartPt.X));
             angle2 = 180 / (float)Math.PI * (float)Math.Atan((liLines2[i - 1].EndPt.Y - liLines2[i - 1].StartPt.Y) / (liLines2[i - 1].EndPt.X - liLines2[i - 1].StartPt.X));
@@ -393,7 +393,7 @@ namespace SP_Data
         // = 0 gives ±90, which still works for the vertical closing lines.
         for (int i = 1; i < liLines1.Count; i++)
         {
-          if (liLines1[i].IntersectInvinit(liLines1[i - 1], ref p1, ref p2) != enLinesIntersecPos.not)
+          if (liLines1[i].IntersectInvinit(liLines1[i - 1], ref p1, ref p2) != 0)
           {
             angle1 = 180 / (float)Math.PI * (float)Math.Atan((liLines1[i].EndPt.Y - liLines1[i].StartPt.Y) / (liLines1[i].EndPt.X - liLines1[i].StartPt.X));
             angle2 = 180 / (float)Math.PI * (float)Math.Atan((liLines1[i - 1].EndPt.Y - liLines1[i - 1].StartPt.Y) / (liLines1[i - 1].EndPt.X - liLines1[i - 1].StartPt.X));
@@ -406,7 +406,7 @@ namespace SP_Data
 
         for (int i = 1; i < liLines2.Count; i++)
         {
-          if (liLines2[i].IntersectInvinit(liLines2[i - 1], ref p1, ref p2) != enLinesIntersecPos.not)
+          if (liLines2[i].IntersectInvinit(liLines2[i - 1], ref p1, ref p2) != 0)
           {
             angle1 = 180 / (float)Math.PI * (float)Math.Atan((liLines2[i].EndPt.Y - liLines2[i].StartPt.Y) / (liLines2[i].EndPt.X - liLines2[i].StartPt.X));
             angle2 = 180 / (float)Math.PI * (float)Math.Atan((liLines2[i - 1].EndPt.Y - liLines2[i - 1].StartPt.Y) / (liLines2[i - 1].EndPt.X - liLines2[i - 1].StartPt.X));
@@ -658,7 +658,7 @@ namespace SP_Data
 
         UstawUkladWspolrz(c, g);
 
-        if (KierunekBiegu == enKierunekBiegu.Prawo)
+        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
         {
           g.TranslateTransform(_cW, 0);
           g.ScaleTransform(-1, 1);

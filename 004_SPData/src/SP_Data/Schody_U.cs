@@ -604,7 +604,7 @@ namespace SP_Data
         /// </summary>
         public override void AktualizujListeStopni()
         {
-            if (this.TrybRysowania == enTrybRysowania.Podglad)
+            if (this.TrybRysowania == enTrybRysowania.Preview)
             {
                 if (this.TypPodgladu != enTypPodgladu.Stopnie &&
                     this.TypPodgladu != enTypPodgladu.Podstopnie)
