@@ -257,7 +257,7 @@ namespace SP_Data
 
 			// A fixed-scale printout ignores the fitted and clamped value.
 			if ((TrybRysowania == enTrybRysowania.Print) &&
-				(UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.StalaSkala))
+				(UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
 			{
 				zoom = WspSkalowania;
 			}
@@ -1053,7 +1053,7 @@ namespace SP_Data
 
 				if (polozenieWgBiegu == enPolozenieOpisu.Dolne)
 				{
-					if(Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgObrzezaRys)
+					if(Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
 					{
 						if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
 						{
@@ -1073,7 +1073,7 @@ namespace SP_Data
 							// Translate and rotate act on the whole Graphics, so every DrawString
 							// below must be followed by UstawUkladWspolrz.
 							g.TranslateTransform(ptTranslate.X, ptTranslate.Y);
-							if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.GodzZegarem)
+							if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
 								g.RotateTransform(-90.0f);
 							else
 								g.RotateTransform(90.0f);
@@ -1100,7 +1100,7 @@ namespace SP_Data
 							ptTranslate.Y = obrysMax[0].Y - Opis.OdstepDoPktuBazowego * zoom;
 
 							//------ ustalam wstaw tekstu
-							if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.GodzZegarem)
+							if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
 							{
 								g.TranslateTransform(ptTranslate.X, ptTranslate.Y);
 								g.RotateTransform(-90.0f);
@@ -1117,7 +1117,7 @@ namespace SP_Data
 							ptTranslate.X = obrysMax[0].X - Opis.OdstepDoKrawWewn * zoom;
 							ptTranslate.Y = obrysMax[0].Y - Opis.OdstepDoPktuBazowego * zoom;
 
-							if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.GodzZegarem)
+							if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
 							{
 								// The second line is moved sideways by the line spacing times the
 								// plotted font height; the direction depends on the rotation, so
@@ -1150,7 +1150,7 @@ namespace SP_Data
 							//----- pozycja tekstu  ---
 							ptTranslate.Y = obrysMax[0].Y - Opis.OdstepDoPktuBazowego * zoom;
 
-							if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.GodzZegarem)
+							if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
 							{
 								ptTranslate.X = obrys[0].X - LiniaBiegu.OdstepOdKrawWewn / 2.0f * zoom;
 								ptTranslate.Y = obrys[0].Y - (obrys[0].Y - obrys[6].Y) / 2.0f;
@@ -1184,7 +1184,7 @@ namespace SP_Data
 
 							ptTranslate.Y = obrysMax[0].Y - Opis.OdstepDoPktuBazowego * zoom;
 
-							if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.GodzZegarem)
+							if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
 							{
 								ptTranslate.X = obrys[0].X - LiniaBiegu.OdstepOdKrawWewn * zoom - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * zoom + (1.1f * yOffset_4LowerText);
 								ptTranslate.Y = obrys[0].Y - (obrys[0].Y - obrys[6].Y) / 2.0f;
@@ -1207,7 +1207,7 @@ namespace SP_Data
 
 							ptTranslate.Y = obrysMax[0].Y - Opis.OdstepDoPktuBazowego * zoom;	// drugi wiersz
 
-							if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.GodzZegarem)
+							if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
 							{
 								ptTranslate.X = obrys[0].X - LiniaBiegu.OdstepOdKrawWewn * zoom + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * zoom - (0.9f * yOffset_4LowerText);
 								ptTranslate.Y = obrys[0].Y - (obrys[0].Y - obrys[6].Y) / 2.0f;

@@ -451,7 +451,7 @@ namespace SP_Data
                     arrKeyPointsLB[1].X = arrKeyPointsLB[0].X;
                     arrKeyPointsLB[1].Y = arrKeyPoints[6].Y;
                 }
-                else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                 {
                     arrKeyPointsLB[1].X = arrKeyPointsLB[0].X;
                     // A filled arrowhead needs the line to stop by the head height short of the
@@ -483,7 +483,7 @@ namespace SP_Data
 
                 // A straight flight with no landing always uses the single-line drawing, whether
                 // the mode is whole flight or with landings.
-                if (LiniaBiegu.SposobRysowania == enTypLBiegu.CatyBiegJakBezSpoczn
+                if (LiniaBiegu.SposobRysowania == enTypLBiegu.PrzezCalaDlugosc
                     ||
                     LiniaBiegu.SposobRysowania == enTypLBiegu.UwzgledniajSpoczniki &&
                     TypSchodow == enTypSchodow.I_BezSpocznika)
@@ -506,7 +506,7 @@ namespace SP_Data
                         gpLB.AddLine(arrKeyPointsLB[1], ptGrot1);
                         gpLB.AddLine(arrKeyPointsLB[1], ptGrot2);
                     } //if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.DwieLinie)
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         PointF ptGrot1 = new PointF(0f, 0f);
                         PointF ptGrot2 = new PointF(0f, 0f);
@@ -523,7 +523,7 @@ namespace SP_Data
 
                         if (LiniaBiegu.GrotStrzalki.Wypelnienie) g.FillPath(
                             new SolidBrush(Podglad.KolorUzytk.LiniaBiegu), gpLB);
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
 
                     GraphicsPath gpLB2 = new GraphicsPath();
                     Pen penLB = new Pen(Podglad.KolorUzytk.LiniaBiegu);
@@ -561,7 +561,7 @@ namespace SP_Data
                             gpLB2.AddLines(arrKeyPointsLB);
                             g.DrawPath(penLB, gpLB2);
                         } //if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.DwieLinie)
-                        else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                        else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                         {
                             PointF ptGrot1 = new PointF(0f, 0f);
                             PointF ptGrot2 = new PointF(0f, 0f);
@@ -592,7 +592,7 @@ namespace SP_Data
                             gpLB2.Reset();
                             gpLB2.AddLine(arrKeyPointsLB[0].X, ptGrot1.Y, arrKeyPointsLB[1].X, arrKeyPointsLB[1].Y);
                             g.DrawPath(penLB, gpLB2);
-                        } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
+                        } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
                     } //if(LiniePrzekroju.Pokaz)
                     else
                     {
@@ -638,7 +638,7 @@ namespace SP_Data
                         arrKeyPointsLB1[1].Y = arrKeyPointsLB[0].Y -
                                                (((Spocznik2D) Spoczniki[0]).LiczbaStopniPrzed - 1)*((Bieg2D) Biegi[0]).Stopien.Szerokosc*s;
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         arrKeyPointsLB1[1].Y = arrKeyPointsLB[0].Y -
                                                (((Spocznik2D) Spoczniki[0]).LiczbaStopniPrzed - 1)*((Bieg2D) Biegi[0]).Stopien.Szerokosc*s +
@@ -655,7 +655,7 @@ namespace SP_Data
                     {
                         arrKeyPointsLB1[3].Y = arrKeyPointsLB[1].Y;
                     }
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         arrKeyPointsLB1[3].Y = arrKeyPointsLB[1].Y;
                     }
@@ -674,7 +674,7 @@ namespace SP_Data
                         gpLB1.AddLine(arrKeyPointsLB1[1], ptGrot1);
                         gpLB1.AddLine(arrKeyPointsLB1[1], ptGrot2);
                     } //if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.DwieLinie)
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         ptGrot1.X = arrKeyPointsLB[1].X - LiniaBiegu.GrotStrzalki.Szerokosc/2f*s;
                         ptGrot1.Y = arrKeyPointsLB1[1].Y;
@@ -695,7 +695,7 @@ namespace SP_Data
                             // under it are hidden and it shows as an outline.
                             g.FillPath(new SolidBrush(Podglad.KolorUzytk.Tlo), gpLB1);
                         }
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
 
                     gpLB.AddLine(arrKeyPointsLB1[0], arrKeyPointsLB1[1]);
                     Pen penLB = new Pen(Podglad.KolorUzytk.LiniaBiegu);
@@ -731,7 +731,7 @@ namespace SP_Data
                         gpLB1.AddLine(arrKeyPointsLB[1], ptGrot1);
                         gpLB1.AddLine(arrKeyPointsLB[1], ptGrot2);
                     } //if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.DwieLinie)
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         ptGrot1.X = arrKeyPointsLB[1].X - LiniaBiegu.GrotStrzalki.Szerokosc/2f*s;
                         ptGrot1.Y = arrKeyPointsLB1[3].Y;
@@ -749,7 +749,7 @@ namespace SP_Data
                         {
                             g.FillPath(new SolidBrush(Podglad.KolorUzytk.Tlo), gpLB1);
                         }
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
 
                     gpLB.AddLine(arrKeyPointsLB1[2], arrKeyPointsLB1[3]);
                     penLB = new Pen(Podglad.KolorUzytk.LiniaBiegu);
@@ -793,7 +793,7 @@ namespace SP_Data
                             }
                         }
                     } //if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.DwieLinie)
-                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Normalny)
+                    else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
                     {
                         if (LiniePrzekroju.Pokaz)
                         {
@@ -824,7 +824,7 @@ namespace SP_Data
                                 }
                             } //if(LiniePrzekroju.PolozenieWgBiegu == meldeFen.enPolozenieLPrzekr.Dolne)
                         }
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
 
                     if (LiniePrzekroju.Pokaz)
                     {

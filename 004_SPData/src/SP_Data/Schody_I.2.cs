@@ -92,7 +92,7 @@ namespace SP_Data
 			// When printing with a fixed scale, the fitted scale is replaced by WspSkalowania.
 			// Centering below then uses this scale, so the drawing may not fit the area.
 			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print//sprw. czy nie jest aktywny tryb skali wydruku - RYSOWANIE NA CZĘŚĆ PAPIERU
-				 && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali != GarbeLor.enTrybSkali_wyd.Dopasuj)
+				 && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali != GarbeLor.enTrybSkaliWydruku.DopasujDoStrony)
 				k = this.WspSkalowania;
 
 			// The preview stores the scale actually used so other code can map between the screen
@@ -512,7 +512,7 @@ namespace SP_Data
 			k = k > GarbeLor.Schody2D.MAX_S ? GarbeLor.Schody2D.MAX_S : k;
 
 			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print//sprw. czy nie jest aktywny tryb skali wydruku - RYSOWANIE NA CZĘŚĆ PAPIERU
-				 && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali != GarbeLor.enTrybSkali_wyd.Dopasuj)
+				 && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali != GarbeLor.enTrybSkaliWydruku.DopasujDoStrony)
 				k = this.WspSkalowania;
 
 			this.Podglad.WspSkaliPodgladu = k;

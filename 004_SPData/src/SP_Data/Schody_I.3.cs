@@ -25,7 +25,7 @@ namespace SP_Data
             // Mirroring is applied after the coordinate setup, so a left-hand flight is the
             // right-hand drawing flipped about the vertical centre line of the drawing area.
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == GarbeLor.enKierunekSchodow.DoLewej)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform((float)WinGraph_Width, 0.0F);
                 g.ScaleTransform(-1.0F, 1.0F);
@@ -85,7 +85,7 @@ namespace SP_Data
             S = S > GarbeLor.Schody2D.MAX_S ? GarbeLor.Schody2D.MAX_S : S;
             // skalowanie, wydruki, tryb rysowania skala narzucona
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enSkalaWydruku.OkTypowa)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
                     S = WspSkalowania;
             // The preview keeps this scale and the insertion point below, so other code can map
             // screen points back to drawing units.
@@ -245,7 +245,7 @@ namespace SP_Data
             // The transform is rebuilt before the dimension lines are drawn, so the dimensions use
             // the same mirroring as the outline, whatever UstawUkladWspolrz leaves behind.
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == GarbeLor.enKierunekSchodow.DoLewej)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform((float)WinGraph_Width, 0.0F);
                 g.ScaleTransform(-1.0F, 1.0F);
@@ -308,7 +308,7 @@ namespace SP_Data
 
             // Preview and print choose the drawing independently. An unknown view type, or a
             // summary print, falls through and returns the empty size pair.
-            if (TrybRysowania == GarbeLor.enTrybRysowania.Podglad)
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Preview)
                 switch (TypPodgladu)
                 {
                     case GarbeLor.enTypPodgladu.Rzut:
@@ -522,12 +522,12 @@ namespace SP_Data
         {
             // In preview the lists are rebuilt only for the step and riser views, and only when
             // they are marked invalid. Print always rebuilds them.
-            if (TrybRysowania == GarbeLor.enTrybRysowania.Podglad &&
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Preview &&
                 (TypPodgladu != GarbeLor.enTypPodgladu.Stopnie &&
                 TypPodgladu != GarbeLor.enTypPodgladu.Podstopnie))
                 return;
 
-            if (TrybRysowania == GarbeLor.enTrybRysowania.Podglad &&
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Preview &&
                 ( IsListaStopni_Ext_Valid == true))
                 return;
 

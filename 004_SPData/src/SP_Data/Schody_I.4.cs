@@ -48,10 +48,10 @@ namespace SP_Data
                 // copy, so every later read of KierunekBiegu sees the flipped value. It is
                 // restored only at the normal end of the method; the early return when the board
                 // is too narrow leaves it flipped.
-                this.m_KierunekBiegu= KierunekBiegu == enKierunekBiegu.WPrawo ? enKierunekBiegu.WLewo : enKierunekBiegu.WPrawo;
+                this.m_KierunekBiegu= KierunekBiegu == enKierunekBiegu.Prawoskretne ? enKierunekBiegu.Lewoskretne : enKierunekBiegu.Prawoskretne;
             }
             // jeżeli kierunek jest w lewo to odbicie lustrzane
-            if (KierunekBiegu == enKierunekBiegu.WLewo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Mirrors the drawing across the available width for a left-hand run, so all the
                 // coordinates below can always be computed as for a right-hand run.
@@ -150,7 +150,7 @@ namespace SP_Data
             // fixed factor replaces it afterwards, so the clamp does not apply there.
             scale2 = scale2 < MIN_S ? MIN_S : scale2;
             scale2 = scale2 > MAX_S ? MAX_S : scale2;
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == SP_UstawieniaWydruku.enTrybSkali.Manual1)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 scale2 = WspSkalowania;
             }
@@ -505,7 +505,7 @@ namespace SP_Data
                         //ustaw układ współrzędnych
                         UstawUkladWspolrz(c, g);
 
-                        if (KierunekBiegu == enKierunekBiegu.WLewo)
+                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                         {
                             g.TranslateTransform(wWys2dKontrWynik, 0);
                             g.ScaleTransform(-1, 1);

@@ -32,8 +32,8 @@ namespace SP_Data
             // the opposite stringer. The original value is put back before the normal return.
             enKierunekBiegu oldKierunekBiegu = KierunekBiegu;
             if (indexFragmPol == 1 || indexFragmPol == 3)
-                m_KierunekBiegu = oldKierunekBiegu == enKierunekBiegu.L ? enKierunekBiegu.P : enKierunekBiegu.L;
-            if (KierunekBiegu == enKierunekBiegu.L)
+                m_KierunekBiegu = oldKierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Left-running stairs are mirrored about the vertical centre of the area, so every
                 // X below is written for a right-running stair.
@@ -44,9 +44,9 @@ namespace SP_Data
             // Pieces 0 and 2 take their stringer parameters from the left stringer, and every
             // other value takes them from the right one.
             if (indexFragmPol == 0 || indexFragmPol == 2)
-                idxPoliczkaP = (int)enStanowiskoPoliczka.Lewe;
+                idxPoliczkaP = 1;
             else
-                idxPoliczkaP = (int)enStanowiskoPoliczka.Prawe;
+                idxPoliczkaP = 0;
 
             // Only the first landing is used, so the stair is treated as one flight before it and
             // one after it.
@@ -118,7 +118,7 @@ namespace SP_Data
             // In print mode with automatic scale, the fitted and zoomed value is replaced by the
             // shared print factor.
             if (TrybRysowania == enTrybRysowania.Print)
-                if (UstawieniaWydruku.Wydruki[(int)UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Auto)
+                if (UstawieniaWydruku.Wydruki[(int)UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                     s = WspSkalowania;
 
             // The preview keeps the scale before it is forced to 1, so the preview shows the
@@ -620,7 +620,7 @@ namespace SP_Data
                 // The coordinate system is set up again and the mirror is reapplied for the
                 // dimension lines and outline.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.L)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);
@@ -639,14 +639,14 @@ namespace SP_Data
                     lenX = Math.Abs(liKrawGorna[i - 1].X - liKrawGorna[i].X);
                     lenY = Math.Abs(liKrawGorna[i - 1].Y - liKrawGorna[i].Y);
                     rect = new RectangleF(liKrawGorna[i].X, liKrawGorna[i].Y, lenX, lenY);
-                    wym.RysujWgBBox2(liKrawGorna[i], liKrawGorna[i - 1], s, rect, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+                    wym.RysujWgBBox2(liKrawGorna[i], liKrawGorna[i - 1], s, rect, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
                 }
                 for (int i = 1; i < liKrawDolna1.Count; i++)
                 {
                     lenX = Math.Abs(liKrawDolna1[i - 1].X - liKrawDolna1[i].X);
                     lenY = Math.Abs(liKrawDolna1[i - 1].Y - liKrawDolna1[i].Y);
                     rect = new RectangleF(liKrawDolna1[i].X, liKrawDolna1[i].Y, lenX, lenY);
-                    wym.RysujWgBBox2(liKrawDolna1[i], liKrawDolna1[i - 1], s, rect, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    wym.RysujWgBBox2(liKrawDolna1[i], liKrawDolna1[i - 1], s, rect, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                 }
 
                 rect = new RectangleF(punkt.X, punkt.Y, w0 * s, h0 * s);
@@ -654,8 +654,8 @@ namespace SP_Data
 
                 // Overall dimensions are drawn along the bottom edge to the bottom-right corner
                 // and along the left edge from that corner to the top-left corner.
-                wym.RysujWgBBox2(liKrawDolna1[liKrawDolna1.Count - 1], maxPt, s, rect, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                wym.RysujWgBBox2(maxPt, new PointF(punkt.X, punkt.Y), s, rect, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+                wym.RysujWgBBox2(liKrawDolna1[liKrawDolna1.Count - 1], maxPt, s, rect, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                wym.RysujWgBBox2(maxPt, new PointF(punkt.X, punkt.Y), s, rect, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
                 if (TrybRysKrawPoliczkow == enTrybRysowaniaKrawPoliczkow.Krzywoliniowo)
                 {
                     // A curve needs at least two points. With fewer, no edge is drawn.

@@ -35,13 +35,13 @@ namespace SP_Data
             {
                 // Fragments 1 and 3 are laid out mirrored, so the flight direction is swapped for
                 // the duration of the call and put back from kB_Orginal at the end.
-                if (kB_Orginal != enKierunekBiegu.W_Lewo)
-                    m_KierunekBiegu = (enKierunekBiegu.W_Lewo);
+                if (kB_Orginal != enKierunekBiegu.Lewoskretne)
+                    m_KierunekBiegu = (enKierunekBiegu.Lewoskretne);
                 else
-                    m_KierunekBiegu = (enKierunekBiegu.W_Prawo);
+                    m_KierunekBiegu = (enKierunekBiegu.Prawoskretne);
             }
 
-            if (KierunekBiegu == enKierunekBiegu.W_Lewo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Mirrors the drawing about the vertical line at wMax, so a left-hand flight is
                 // built with the same right-to-left step walk as a right-hand one.
@@ -113,7 +113,7 @@ namespace SP_Data
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
             {
                 // Fixed-scale printing replaces the fitted, zoomed and clamped value entirely.
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Stala)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                     s = WspSkalowania;
             }
 
@@ -335,13 +335,13 @@ namespace SP_Data
                             {
                                 // A vertical line has an infinite slope, which Atan maps to 90°.
                                 // The angles therefore stay within ±90° and never fail.
-                                kat1 = 180 / VAR_PI * (float)Math.Atan(
+                                kat1 = 180 / (float)Math.PI * (float)Math.Atan(
                                     (verLinesGorna[i].EndPt.Y -
                                      verLinesGorna[i].StartPt.Y)
                                     / (verLinesGorna[i].EndPt.X -
                                         verLinesGorna[i].StartPt.X));
 
-                                kat2 = 180 / VAR_PI * (float)Math.Atan(
+                                kat2 = 180 / (float)Math.PI * (float)Math.Atan(
                                     (verLinesGorna[i - 1].EndPt.Y - verLinesGorna[i - 1].StartPt.Y) /
                                       (verLinesGorna[i - 1].EndPt.X - verLinesGorna[i - 1].StartPt.X));
 
@@ -356,13 +356,13 @@ namespace SP_Data
                         {
                             if (verLinesDolna[i].IntersectInvinit(verLinesDolna[i - 1], ref pPrzecW_Schodow, ref pPrzecW_Schodow_2) != 0)
                             {
-                                kat1 = 180 / VAR_PI * (float)Math.Atan(
+                                kat1 = 180 / (float)Math.PI * (float)Math.Atan(
                                     (verLinesDolna[i].EndPt.Y -
                                      verLinesDolna[i].StartPt.Y)
                                     / (verLinesDolna[i].EndPt.X -
                                         verLinesDolna[i].StartPt.X));
 
-                                kat2 = 180 / VAR_PI * (float)Math.Atan(
+                                kat2 = 180 / (float)Math.PI * (float)Math.Atan(
                                            (verLinesDolna[i - 1].EndPt.Y -
                                             verLinesDolna[i - 1].StartPt.Y)
                                            / (verLinesDolna[i - 1].EndPt.X -
@@ -425,12 +425,12 @@ namespace SP_Data
                         {
                             if (verLinesGorna[i].IntersectInvinit(verLinesGorna[i - 1], ref pPrzecW_Schodow, ref pPrzecW_Schodow_2) != 0)
                             {
-                                kat1 = 180 / VAR_PI * (float)Math.Atan(
+                                kat1 = 180 / (float)Math.PI * (float)Math.Atan(
                                     (verLinesGorna[i].EndPt.Y -
                                      verLinesGorna[i].StartPt.Y)
                                     / (verLinesGorna[i].EndPt.X -
                                         verLinesGorna[i].StartPt.X));
-                                kat2 = 180 / VAR_PI * (float)Math.Atan(
+                                kat2 = 180 / (float)Math.PI * (float)Math.Atan(
                                         (verLinesGorna[i - 1].EndPt.Y -
                                             verLinesGorna[i - 1].StartPt.Y)
                                         / (verLinesGorna[i - 1].EndPt.X -
@@ -446,12 +446,12 @@ namespace SP_Data
                         {
                             if (verLinesDolna[i].IntersectInvinit(verLinesDolna[i - 1], ref pPrzecW_Schodow, ref pPrzecW_Schodow_2) != 0)
                             {
-                                kat1 = 180 / VAR_PI * (float)Math.Atan(
+                                kat1 = 180 / (float)Math.PI * (float)Math.Atan(
                                     (verLinesDolna[i].EndPt.Y -
                                      verLinesDolna[i].StartPt.Y)
                                     / (verLinesDolna[i].EndPt.X -
                                         verLinesDolna[i].StartPt.X));
-                                kat2 = 180 / VAR_PI * (float)Math.Atan(
+                                kat2 = 180 / (float)Math.PI * (float)Math.Atan(
                                         (verLinesDolna[i - 1].EndPt.Y -
                                             verLinesDolna[i - 1].StartPt.Y)
                                         / (verLinesDolna[i - 1].EndPt.X -
@@ -626,7 +626,7 @@ namespace SP_Data
                 // The same coordinate setup and mirroring as at the start is applied again before
                 // the dimension lines are drawn.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.W_Lewo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(wMax, 0);
                     g.ScaleTransform(-1, 1);

@@ -63,10 +63,10 @@ namespace SP_Data
             enKierunekBiegu _KierunekBiegu = KierunekBiegu;
             // Only the field is swapped here; the saved copy in _KierunekBiegu is written back
             // after drawing, so an exception before then leaves the direction reversed.
-            if (indexFragmPol == 1 || indexFragmPol == 3) m_KierunekBiegu = KierunekBiegu == enKierunekBiegu.doGory ? enKierunekBiegu.wDol : enKierunekBiegu.doGory;
+            if (indexFragmPol == 1 || indexFragmPol == 3) m_KierunekBiegu = KierunekBiegu == enKierunekBiegu.Prawoskretne ? enKierunekBiegu.Lewoskretne : enKierunekBiegu.Prawoskretne;
             // For a downward flight the X axis is mirrored about the drawable width, so the same
             // points draw right to left.
-            if (this.KierunekBiegu == enKierunekBiegu.wDol)
+            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(w, 0);
                 g.ScaleTransform(-1, 1);
@@ -118,7 +118,7 @@ namespace SP_Data
             s = s < GarbeLor.Schody2D.MIN_S ? GarbeLor.Schody2D.MIN_S : s;
             s = s > GarbeLor.Schody2D.MAX_S ? GarbeLor.Schody2D.MAX_S : s;
             if (TrybRysowania == enTrybRysowania.Print)
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Dowolne)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     s = WspSkalowania;
                 }
@@ -231,7 +231,7 @@ namespace SP_Data
                 // The transform is reset and the mirror is applied again, so the dimension labels
                 // are drawn with the same orientation as the board.
                 UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == enKierunekBiegu.wDol)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);
@@ -285,7 +285,7 @@ namespace SP_Data
             {
                 rs = new RectangleF(p.X, p.Y, spw * s, sph * s);
                 UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == enKierunekBiegu.wDol)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);
@@ -436,7 +436,7 @@ namespace SP_Data
             {
                 m_KierunekBiegu = _KierunekBiegu;
                 UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == enKierunekBiegu.wDol)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);

@@ -43,12 +43,12 @@ namespace SP_Data
             // here. It must be put back to kierBieguSurowy at the end, otherwise later drawings
             // would use the swapped direction.
             if (indexFragmPol == 1 || indexFragmPol == 3)
-                this.m_KierunekBiegu = (kierBieguSurowy == GarbeLor.enKierunekBiegu.LewySkret) ? (GarbeLor.enKierunekBiegu.PrawySkret) : (GarbeLor.enKierunekBiegu.LewySkret);
+                this.m_KierunekBiegu = (kierBieguSurowy == GarbeLor.enKierunekBiegu.Lewoskretne) ? (GarbeLor.enKierunekBiegu.Prawoskretne) : (GarbeLor.enKierunekBiegu.Lewoskretne);
 
             // A left turn is drawn as the right-turn picture mirrored about the vertical axis:
             // shift by the drawing width, then flip X. Every reset of the coordinate system below
             // has to repeat this pair.
-            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.LewySkret)
+            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szerRys, 0);
                 g.ScaleTransform(-1, 1);
@@ -123,7 +123,7 @@ namespace SP_Data
 
             // wspSkalowania OBOWIAZUJACA KIEDY W USTAWIENIACH DRUKU PARAM SKALA JEST USTAWIONA (WtW lub ReFit)
             if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print &&
-                this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.UstawieniaWydrukuData.cWydruk.enTrybSkali.WtW)
+                this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
                 s = this.WspSkalowania;
 
             // The preview reads back the scale and the insertion point that were actually used.
@@ -297,7 +297,7 @@ namespace SP_Data
                 // The coordinate system is set up again, because cLiniaWymiarowa takes g together
                 // with the current mirroring.
                 this.UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.LewySkret)
+                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szerRys, 0);
                     g.ScaleTransform(-1, 1);
@@ -372,7 +372,7 @@ namespace SP_Data
             {
                 bBoxPols = new RectangleF(insPoint.X, insPoint.Y, szerStSpocz * s, wysStSpocz * s);
                 this.UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.LewySkret)
+                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szerRys, 0);
                     g.ScaleTransform(-1, 1);
@@ -630,7 +630,7 @@ namespace SP_Data
             {
                 this.m_KierunekBiegu = kierBieguSurowy;
                 this.UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.LewySkret)
+                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szerRys, 0);
                     g.ScaleTransform(-1, 1);
@@ -666,7 +666,7 @@ namespace SP_Data
 
             #region INIT
             this.UstawUkladWspolrz(c, g);
-            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.LewySkret)
+            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szerRys, 0);
                 g.ScaleTransform(-1, 1);
@@ -703,7 +703,7 @@ namespace SP_Data
 
             // wspSkalowania OBOWIAZUJACA KIEDY W USTAWIENIACH DRUKU PARAM SKALA JEST USTAWIONA (WtW lub ReFit)
             if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print &&
-                this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.UstawieniaWydrukuData.cWydruk.enTrybSkali.WtW)
+                this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
                 skala = this.WspSkalowania;
 
 
@@ -806,7 +806,7 @@ namespace SP_Data
 
             #region INIT
             this.UstawUkladWspolrz(c, g);
-            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.LewySkret)
+            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szerRys, 0);
                 g.ScaleTransform(-1, 1);

@@ -249,7 +249,7 @@ namespace SP_Data
 			sktemp = sktemp > MAX_S ? MAX_S : sktemp;
 			// When printing uses the window scale, the stored WspSkalowania replaces the fitted
 			// value, even outside the clamp limits.
-			if ( TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.WgSkaliOkna )
+			if ( TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala )
 			{
 				sktemp = WspSkalowania;
 			}
@@ -835,7 +835,7 @@ namespace SP_Data
 					case enPolozenieOpisu.Dolne:
 						
 						// [w poziomie, a nie wgłąb budynku]
-						if ( Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.OsBiegu )
+						if ( Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne )
 						{
 							if ( Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz )
 							{
@@ -846,7 +846,7 @@ namespace SP_Data
 									"/" + String.Format(fmtSzerStopnia, sStopnia);
 								// String.Format uses the current culture. When a dot separator is
 								// chosen, a comma is replaced.
-								if ( Opis.Etykieta.SeparatorMiejscDzies == enRodzajSeparatora.Kropka )
+								if ( Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka )
 								{
 									tekstOpis = tekstOpis.Replace(",", ".");
 								}
@@ -858,7 +858,7 @@ namespace SP_Data
 								// element.
 								g.TranslateTransform(ptWstOpis.X, ptWstOpis.Y);
 								// Clockwise text needs a rotation of -90 because Y grows downward.
-								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstu.ZgodnieZeWskazowkami )
+								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo )
 								{
 									g.RotateTransform(-90);
 								}
@@ -872,19 +872,19 @@ namespace SP_Data
 							else if ( Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze )
 							{
 								wierszGora = "" + nStopni + "x" + String.Format(fmtWysStopnia, hStopnia);
-								if ( Opis.Etykieta.SeparatorMiejscDzies == enRodzajSeparatora.Kropka )
+								if ( Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka )
 								{
 									wierszGora = wierszGora.Replace(",", ".");
 								}
 								wierszDol = String.Format(fmtSzerStopnia, sStopnia);
-								if ( Opis.Etykieta.SeparatorMiejscDzies == enRodzajSeparatora.Kropka )
+								if ( Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka )
 								{
 									wierszDol = wierszDol.Replace(",", ".");
 								}
 
 								ptWstOpis.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * sktemp;
 								ptWstOpis.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * sktemp;
-								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstu.ZgodnieZeWskazowkami )
+								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo )
 								{
 									g.TranslateTransform(ptWstOpis.X, ptWstOpis.Y);
 									g.RotateTransform(-90);
@@ -899,7 +899,7 @@ namespace SP_Data
 
 								ptWstOpis.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * sktemp;
 								ptWstOpis.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * sktemp;
-								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstu.ZgodnieZeWskazowkami )
+								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo )
 								{
 									// The second line is moved across the flight by the line
 									// spacing times the font size. The direction depends on the
@@ -925,13 +925,13 @@ namespace SP_Data
 								tekstOpis = nStopni +
 									"x" + String.Format(fmtWysStopnia, hStopnia) +
 									"/" + String.Format(fmtSzerStopnia, sStopnia);
-								if ( Opis.Etykieta.SeparatorMiejscDzies == enRodzajSeparatora.Kropka )
+								if ( Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka )
 								{
 									tekstOpis = tekstOpis.Replace(",", ".");
 								}
 
 								ptWstOpis.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * sktemp;
-								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstu.ZgodnieZeWskazowkami )
+								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo )
 								{
 									ptWstOpis.X = ptObrysSchodow[0].X - LiniaBiegu.OdstepOdKrawWewn / 2 * sktemp;
 									ptWstOpis.Y = ptObrysSchodow[0].Y - (ptObrysSchodow[0].Y - ptObrysSchodow[6].Y)/2;
@@ -953,18 +953,18 @@ namespace SP_Data
 							else if ( Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze )
 							{
 								wierszGora = "" + nStopni + "x" + String.Format(fmtWysStopnia, hStopnia);
-								if ( Opis.Etykieta.SeparatorMiejscDzies == enRodzajSeparatora.Kropka )
+								if ( Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka )
 								{
 									wierszGora = wierszGora.Replace(",", ".");
 								}
 								wierszDol = String.Format(fmtSzerStopnia, sStopnia);
-								if ( Opis.Etykieta.SeparatorMiejscDzies == enRodzajSeparatora.Kropka )
+								if ( Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka )
 								{
 									wierszDol = wierszDol.Replace(",", ".");
 								}
 
 								ptWstOpis.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * sktemp;
-								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstu.ZgodnieZeWskazowkami )
+								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo )
 								{
 									ptWstOpis.X = ptObrysSchodow[0].X - LiniaBiegu.OdstepOdKrawWewn * sktemp - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*sktemp + 1.1f*cz_DistFromTextBaseline;
 									ptWstOpis.Y = ptObrysSchodow[0].Y - (ptObrysSchodow[0].Y - ptObrysSchodow[6].Y)/2;
@@ -985,7 +985,7 @@ namespace SP_Data
 								UstawUkladWspolrz(c, g);
 
 								ptWstOpis.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * sktemp;
-								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstu.ZgodnieZeWskazowkami )
+								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo )
 								{
 									ptWstOpis.X = ptObrysSchodow[0].X - LiniaBiegu.OdstepOdKrawWewn * sktemp + Opis.Etykieta.OdstepTekstuOdLiniiBiegu*sktemp - 0.9f*cz_DistFromTextBaseline;
 									ptWstOpis.Y = ptObrysSchodow[0].Y - (ptObrysSchodow[0].Y - ptObrysSchodow[6].Y)/2;

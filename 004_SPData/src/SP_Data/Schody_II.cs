@@ -703,7 +703,7 @@ namespace SP_Data
 					kPunkt[1].X = kPunkt[0].X;
 					kPunkt[1].Y = arrKeyPoints[6].Y;
 				}
-				else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+				else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 				{
 					kPunkt[1].X = kPunkt[0].X;
 					// For a solid arrowhead the line stops one arrowhead height short, so the tip
@@ -728,7 +728,7 @@ namespace SP_Data
 				}
 
 				// Typ linii biegu - typ klasyczny
-				if(LiniaBiegu.SposobRysowania == GarbeLor.enTypLBiegu.Klasyczny ||
+				if(LiniaBiegu.SposobRysowania == GarbeLor.enTypLBiegu.PrzezCalaDlugosc ||
 					(LiniaBiegu.SposobRysowania == 
 						GarbeLor.enTypLBiegu.UwzgledniajSpoczniki &&
 						TypSchodow == GarbeLor.enTypSchodow.I_BezSpocznika))
@@ -749,7 +749,7 @@ namespace SP_Data
 						grot.AddLine(kPunkt[1], p1);
 						grot.AddLine(kPunkt[1], p2);
 					}
-					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 					{
 						PointF p1 = new PointF(0, 0);
 						PointF p2 = new PointF(0, 0);
@@ -811,7 +811,7 @@ namespace SP_Data
 							linia.AddLines(kPunkt);
 							g.DrawPath(penLBiegu, linia);
 						}
-						else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+						else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 						{
 							PointF p1 = new PointF(0, 0);
 							PointF p2 = new PointF(0, 0);
@@ -902,7 +902,7 @@ namespace SP_Data
 						kPunkt2[1].Y = kPunkt[0].Y - 
 							(((GarbeLor.Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed - 1) * ((GarbeLor.Bieg2D)Biegi[0]).Stopien.Szerokosc * s;
 					}
-					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 					{
 						kPunkt2[1].Y = kPunkt[0].Y - 
 							(((GarbeLor.Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed - 1) * ((GarbeLor.Bieg2D)Biegi[0]).Stopien.Szerokosc * s +
@@ -921,7 +921,7 @@ namespace SP_Data
 					{
 						kPunkt2[3].Y = kPunkt[1].Y;
 					}
-					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 					{
 						kPunkt2[3].Y = kPunkt[1].Y;
 					}
@@ -941,7 +941,7 @@ namespace SP_Data
 						grot.AddLine(kPunkt2[1], p1);
 						grot.AddLine(kPunkt2[1], p2);
 					}
-					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 					{
 						PointF p1 = new PointF(0, 0);
 						PointF p2 = new PointF(0, 0);
@@ -1005,7 +1005,7 @@ namespace SP_Data
 						grot.AddLine(kPunkt[1], p1);
 						grot.AddLine(kPunkt[1], p2);
 					}
-					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 					{
 						PointF p1 = new PointF(0, 0);
 						PointF p2 = new PointF(0, 0);
@@ -1079,7 +1079,7 @@ namespace SP_Data
 							}
 						}
 					}
-					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Norm)
+					else if(LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.Trojkat)
 					{
 						if(LiniePrzekroju.Pokaz)
 						{

@@ -381,7 +381,7 @@ namespace SP_Data
 		public override void AktualizujListeStopni()
 		{
 
-			if ((TrybRysowania == GarbeLor.enTrybRysowania.Podglad))
+			if ((TrybRysowania == GarbeLor.enTrybRysowania.Preview))
 			{
 				if ((TypPodgladu != GarbeLor.enTypPodgladu.Stopnie) && (TypPodgladu != GarbeLor.enTypPodgladu.Podstopnie))
 					return;
@@ -575,7 +575,7 @@ namespace SP_Data
 
 			this.UstawUkladWspolrz(r, g);
 			// A right-hand flight is mirrored horizontally.
-			if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+			if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(ctrlWidth, 0);
 				g.ScaleTransform(-1, 1);
@@ -610,7 +610,7 @@ namespace SP_Data
 			{
 				// In print mode with a fixed scale, the configured factor overrides the fitted
 				// one.
-				if (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.SkalaStała)
+				if (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
 				{
 					mul = WspSkalowania;
 				}
@@ -652,7 +652,7 @@ namespace SP_Data
 
 			// The coordinate system is set again before drawing the dimensions.
 			this.UstawUkladWspolrz(r, g);
-			if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+			if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(ctrlWidth, 0);
 				g.ScaleTransform(-1, 1);

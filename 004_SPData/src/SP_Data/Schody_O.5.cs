@@ -24,7 +24,7 @@ namespace SP_Data
             }
 
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == KierunekObrotu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // A left-turning flight is mirrored about the panel width, so the drawing code
                 // below only has to handle one turning direction.
@@ -65,7 +65,7 @@ namespace SP_Data
             {
                 // In print fit mode, WspSkalowania replaces s, and the clamp above does not apply
                 // to it.
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == TrybSkali.Dopasowanie)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     s = WspSkalowania;
                 }
@@ -105,7 +105,7 @@ namespace SP_Data
             // and outlines below are drawn under the same left or right transform as the computed
             // points.
             UstawUkladWspolrz(c, g);
-            if (KierunekBiegu == KierunekObrotu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(panelWidth, 0);
                 g.ScaleTransform(-1, 1);
@@ -114,16 +114,16 @@ namespace SP_Data
             cLiniaWymiarowa lin = new cLiniaWymiarowa(g, base.KierunekBiegu, TypSchodow);
             lin.IloscMiejscPoPrzecinku = 2;
             lin.s = s;
-            lin.RysujWgBBox2(p[3], p[0], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.dolna);
-            lin.RysujWgBBox2(p[0], p[1], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.dolna);
+            lin.RysujWgBBox2(p[3], p[0], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+            lin.RysujWgBBox2(p[0], p[1], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
             lin.RysujWgBBox2(new PointF(bBox.Left, bBox.Bottom), new PointF(bBox.Right, bBox.Bottom), s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 
-            lin.RysujWgBBox2(p[3], p[2], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.gorna);
-            lin.RysujWgBBox2(p[2], p[1], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.gorna);
+            lin.RysujWgBBox2(p[3], p[2], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
+            lin.RysujWgBBox2(p[2], p[1], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
 
-            lin.RysujWgBBox2(p[3], p[2], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.lewa);
-            lin.RysujWgBBox2(p[0], p[1], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.prawa);
-            lin.RysujWgBBox2(p[1], p[2], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.prawa);
+            lin.RysujWgBBox2(p[3], p[2], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
+            lin.RysujWgBBox2(p[0], p[1], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.prawa, 0);
+            lin.RysujWgBBox2(p[1], p[2], s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.prawa, 0);
             lin.RysujWgBBox2(new PointF(bBox.Right, bBox.Bottom), new PointF(bBox.Right, bBox.Top), s, bBox, GarbeLor.cLiniaWymiarowa.enKrawedzRysunku.prawa, 1);
 
             // The last edge wraps from the final point back to p[0] to close the outline.
@@ -131,11 +131,11 @@ namespace SP_Data
             {
                 if (i == p.GetLength(0) - 1)
                 {
-                    lin.RysujDowolnie(p[i], p[0], s, -cLiniaWymiarowa.OdstepLiniiWym);
+                    lin.RysujDowolnie(p[i], p[0], s, -cLiniaWymiarowa.OdstepLiniiWym, true);
                 }
                 else
                 {
-                    lin.RysujDowolnie(p[i], p[i + 1], s, -cLiniaWymiarowa.OdstepLiniiWym);
+                    lin.RysujDowolnie(p[i], p[i + 1], s, -cLiniaWymiarowa.OdstepLiniiWym, true);
                 }
             }
 
@@ -145,15 +145,15 @@ namespace SP_Data
             {
                 if (i == 0)
                 {
-                    lin.RysujMiareKata(p[p.GetLength(0) - 1], p[i], p[i + 1]);
+                    lin.RysujMiareKata(p[p.GetLength(0) - 1], p[i], p[i + 1], false);
                 }
                 else if (i == p.GetLength(0) - 1)
                 {
-                    lin.RysujMiareKata(p[i - 1], p[i], p[0]);
+                    lin.RysujMiareKata(p[i - 1], p[i], p[0], false);
                 }
                 else
                 {
-                    lin.RysujMiareKata(p[i - 1], p[i], p[i + 1]);
+                    lin.RysujMiareKata(p[i - 1], p[i], p[i + 1], false);
                 }
             }
 

@@ -31,12 +31,12 @@ namespace SP_Data
                 // every call below sees the opposite side. It is put back only at the end of the
                 // method, so an exception thrown in between leaves the stair with the flipped
                 // direction.
-                m_KierunekBiegu = (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy ? GarbeLor.enKierunekBiegu.Lewy : GarbeLor.enKierunekBiegu.Prawy);
+                m_KierunekBiegu = (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne ? GarbeLor.enKierunekBiegu.Prawoskretne : GarbeLor.enKierunekBiegu.Lewoskretne);
             }
 
             // A right-hand flight is drawn mirrored: shift by the drawing width, then flip X, so
             // every later coordinate is written as if the flight were left-hand.
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(Wdrw, 0);
                 g.ScaleTransform(-1, 1);
@@ -104,7 +104,7 @@ namespace SP_Data
             
             // In print with a set scale, the fixed factor replaces the fitted, zoomed and clamped
             // value.
-            if (TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.Ustawiona)
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
                 s = WspSkalowania;
 
             Podglad.WspSkaliPodgladu = s;
@@ -261,7 +261,7 @@ namespace SP_Data
                 // object takes g, so the dimensions use the same transform as the outline.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(Wdrw, 0);
                     g.ScaleTransform(-1, 1);
@@ -326,7 +326,7 @@ namespace SP_Data
 
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(Wdrw, 0);
                     g.ScaleTransform(-1, 1);
@@ -537,7 +537,7 @@ namespace SP_Data
 
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(Wdrw, 0);
                     g.ScaleTransform(-1, 1);
@@ -668,7 +668,7 @@ namespace SP_Data
 
             // Drawing modes other than Normal and Print, and the unmatched cases, return zero
             // sizes.
-            if (TrybRysowania == GarbeLor.enTrybRysowania.Normal)
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Preview)
             {
                 switch (TypPodgladu)
                 {

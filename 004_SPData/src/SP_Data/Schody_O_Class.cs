@@ -100,7 +100,7 @@ public partial class Schody_O : GarbeLor.Schody2D, ISerializable
             g.TranslateTransform(this.PanOrigin.X + R.Width / 2, this.PanOrigin.Y + PanOffest_Y + R.Height / 2);
             // The Y axis is flipped so plan Y grows upward.
             g.ScaleTransform(1, -1);
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // A right-hand flight is drawn as a mirror image of the left one.
                 g.ScaleTransform(-1, 1);
@@ -115,7 +115,7 @@ public partial class Schody_O : GarbeLor.Schody2D, ISerializable
            this.gsOrigin = g.Save();
            g.TranslateTransform(this.PanOrigin.X + R.Width / 2, this.PanOrigin.Y + PanOffest_Y + R.Height / 2);
            // The Y flip is left out here, unlike the plan transform.
-           if (KierunekBiegu == enKierunekBiegu.Prawy)
+           if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
            {
                g.ScaleTransform(-1, 1);
            }
