@@ -547,6 +547,72 @@ namespace SP_Data
             return wymRozw;
         }
 
+        /// <summary>
+        /// Rozwinięcie policzka: zapisuje w listach liPol* (w jednostkach policzka, od lewego górnego
+        /// rogu) krawędzie, stopnice, podstopnice i punkty wymiarowe, tak jak dla schodów prostych;
+        /// szerokość stopnia i występ liczone są po łuku na promieniu policzka.
+        /// Fragmenty 0 i 2 - policzek wewnętrzny (1), pozostałe - zewnętrzny (0).
+        /// </summary>
+        protected SizeF[] RysujRozwPoliczka_BezSpocz(Rectangle c, Graphics g, int indexFragmPol)
+        {
+            int indexPoliczka = (indexFragmPol == 0 || indexFragmPol == 2) ? 1 : 0;
+            GarbeLor.Policzek2D pol = Policzki.PoliczkiCollection[indexPoliczka];
+            GarbeLor.Bieg2D bieg = (GarbeLor.Bieg2D)Biegi[0];
+
+            SizeF[] rectSizes = GetDrawingSize_RozwPoliczka_BezSpocz(indexPoliczka);
+            float wTotal = rectSizes[0].Width, hTotal = rectSizes[0].Height;
+
+            int liczbaStopni = bieg.LiczbaStopni;
+            float r = indexPoliczka == 1 ? PromienWewn : PromienZewn;
+            float szerStopnia = KatStopnia * (float)Math.PI / 180f * r;
+            // reszta kąta schodów ponad pełne stopnie to występ stopnia (SzerokoscPlus)
+            float katPlus = KatSchodow - (bieg.OstStopienNaWysKond ? liczbaStopni : liczbaStopni - 1) * KatStopnia;
+            float szerStopniaPlus = katPlus * (float)Math.PI / 180f * r;
+            float ktx = pol.Info_OdstUkosnyStopKrawDolna * (float)Math.Sin((90f - pol.Info_KatPoliczka) * (Math.PI / 180));
+
+            liPolKrawGorna.Clear(); liPolKrawDolna.Clear(); liPolStopnie.Clear(); liPolPodstopnie.Clear();
+            liPol_KrawPionowa.Clear(); liPol_DimPtsGorne.Clear(); liPol_DimPtsDolne.Clear();
+
+            // od prawego dolnego rogu: stopień w lewo o szerokość, w górę o wysokość
+            for (int i = 0; i < liczbaStopni; i++)
+            {
+                PointF pt = new PointF(wTotal - pol.WystepDolny - i * szerStopnia, hTotal - pol.OdstepPionStopKrawGorna - (i + 1) * bieg.Stopien.Wysokosc);
+                liPol_DimPtsGorne.Add(pt);
+                RectangleF st = new RectangleF(pt.X - szerStopnia - szerStopniaPlus, pt.Y + pol.OdstepPionStopKrawGorna, szerStopnia + szerStopniaPlus, bieg.Stopien.GruboscStopnicy);
+                liPolStopnie.Add(st);
+                liPol_DimPtsDolne.Add(new PointF(st.X, st.Bottom + ktx));
+                if (bieg.Stopien.IsPodstopnica)
+                    liPolPodstopnie.Add(new RectangleF(st.Right - bieg.Stopien.Nosek - bieg.Stopien.GruboscPodstopnicy, st.Bottom,
+                        bieg.Stopien.GruboscPodstopnicy, bieg.Stopien.Wysokosc - bieg.Stopien.GruboscStopnicy));
+            }
+            liPol_DimPtsGorne.Add(new PointF(0, 0));
+            int ost = liPol_DimPtsDolne.Count - 1;
+            if (ost > 0 && Math.Round(liPol_DimPtsDolne[ost].X, 1) < 0)
+                liPol_DimPtsDolne[ost] = new PointF(0, liPol_DimPtsDolne[ost - 1].Y);
+
+            // krawędź górna - prosta przez pierwszy i ostatni nosek, dolna - równoległa w odległości
+            // wysokości policzka; obie docięte do prostokąta policzka
+            if (liczbaStopni > 1)
+            {
+                PointF p0 = liPol_DimPtsGorne[0], p1 = liPol_DimPtsGorne[liczbaStopni - 1];
+                float m = (p1.Y - p0.Y) / (p1.X - p0.X);
+                float dy = pol.Wysokosc * (float)Math.Sqrt(1 + m * m);
+                liPolKrawGorna.Add(new PointF(wTotal, p0.Y + m * (wTotal - p0.X)));
+                liPolKrawGorna.Add(new PointF(p0.X - p0.Y / m, 0));
+                liPolKrawDolna.Add(new PointF(Math.Min(p0.X + (hTotal - p0.Y - dy) / m, wTotal), hTotal));
+                liPolKrawDolna.Add(new PointF(0, Math.Max(p0.Y + dy - m * p0.X, 0)));
+            }
+            else
+            {
+                liPolKrawGorna.Add(new PointF(wTotal, 0));
+                liPolKrawDolna.Add(new PointF(0, hTotal));
+            }
+            RepairPtsList(liPolKrawGorna);
+            RepairPtsList(liPolKrawDolna);
+
+            return rectSizes;
+        }
+
         //------------------------------------------------------------- POCZ
         public override SizeF[] GetDrawingSize_PoliczekPrint(Rectangle c, Graphics g, int indexFragmPoliczka)
         {
@@ -649,6 +715,134 @@ namespace SP_Data
             SizeF[] sizes = new SizeF[2];
 
             return sizes;
+        }
+
+        /// <summary>
+        /// Rzut schodów kręconych: stopnie, policzki, poręcze, linia i ścieżki biegu, numeracja.
+        /// Współrzędne z ObliczStopnie (kąt 0 na -Y, rośnie ku -X) rysowane są w układzie
+        /// UstawUkladWspolrz z osią Y do góry, odbitym dla schodów lewoskrętnych; środek BBox
+        /// trafia w środek okna przez PanOffest_Y.
+        /// </summary>
+        public SizeF[] RysujRzut_O_BezSpocznika(Rectangle c, Graphics g)
+        {
+            SizeF[] sizes = GetDrawingSize_Rzut_O_BezSpocznika();
+            int w = c.Width - 2;
+            int h = (TrybRysowania == GarbeLor.enTrybRysowania.Print) ? c.Height - 2 : c.Height - PreviewFormToolbarHeight - 2;
+
+            float sX = (w - sizes[1].Width) / sizes[0].Width;
+            float sY = (h - sizes[1].Height) / sizes[0].Height;
+            float s = (sX < sY ? sX : sY) * (float)ZoomFactor;
+            s = (s < MIN_S ? MIN_S : s);
+            s = (s > MAX_S ? MAX_S : s);
+            if (TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
+                s = WspSkalowania;
+            Podglad.WspSkaliPodgladu = s;
+
+            PanOffest_Y = (BBox.Y + BBox.Height / 2) * s + (c.Height - 2 - h) / 2f;
+            UstawUkladWspolrz(c, g);
+            UstawUkladWspolrz(c, g, KierunekBiegu);
+
+            Pen penStopien = new Pen(Podglad.KolorUzytk.Stopnie);
+            Pen penSciezka = new Pen(Podglad.KolorUzytk.LiniaBiegu);
+            penSciezka.DashPattern = new float[] { 10, 2 };
+            float katStart = (360 - KatSchodow) / 2;
+
+            // stopnie: krawędzie promieniowe i łuki biegu
+            foreach (GarbeLor.StopienInfo st in FullStopnieInfo)
+                g.DrawLine(penStopien, (float)st.Wspolrzedne[0].X * s, (float)st.Wspolrzedne[0].Y * s, (float)st.Wspolrzedne[3].X * s, (float)st.Wspolrzedne[3].Y * s);
+            RysujLuk(g, penStopien, PromienWewn * s, katStart, katStart + KatSchodow);
+            RysujLuk(g, penStopien, PromienZewn * s, katStart, katStart + KatSchodow);
+
+            if (Policzki.PoliczkiCollection[0].Pokaz)
+                RysujPasLuku(g, new Pen(Podglad.KolorUzytk.Policzki), arrWspPoliczekZewn, polZewn_katStart, polZewn_katEnd, s);
+            if (Policzki.PoliczkiCollection[1].Pokaz)
+                RysujPasLuku(g, new Pen(Podglad.KolorUzytk.Policzki), arrWspPoliczekWewn, polWewn_katStart, polWewn_katEnd, s);
+            if (Porecze.PoreczeCollection[0].Pokaz)
+                RysujPasLuku(g, new Pen(Podglad.KolorUzytk.Porecze), arrWspPoreczZewn, porZewn_katStart, porZewn_katEnd, s);
+            if (Porecze.PoreczeCollection[1].Pokaz)
+                RysujPasLuku(g, new Pen(Podglad.KolorUzytk.Porecze), arrWspPoreczWewn, porWewn_katStart, porWewn_katEnd, s);
+
+            // ścieżki biegu: na najwęższym stopniu i na stopniu "Info"
+            if (PokazSciezkeBiegu)
+                RysujLuk(g, penSciezka, (PromienWewn + OdstepOdWewnPoliczka) * s, katStart, katStart + KatSchodow);
+            if (PokazSciezkeBiegu_Info)
+                RysujLuk(g, penSciezka, (PromienWewn + InfoOdlegloscOdWewnPoliczka) * s, katStart, katStart + KatSchodow);
+
+            // linia biegu z punktem zaczepienia i grotem na końcu
+            if (LiniaBiegu.Pokaz)
+            {
+                Pen penLB = new Pen(Podglad.KolorUzytk.LiniaBiegu);
+                float rLB = (PromienWewn + LiniaBiegu.OdstepOdKrawWewn) * s;
+                float katEnd = katStart + KatSchodow;
+                RysujLuk(g, penLB, rLB, katStart, katEnd);
+                float rP = LiniaBiegu.PunktZaczepienia.Promien * s;
+                PointF p0 = PunktNaLuku(rLB, katStart);
+                if (LiniaBiegu.PunktZaczepienia.Wypelnienie)
+                    g.FillEllipse(new SolidBrush(Podglad.KolorUzytk.LiniaBiegu), p0.X - rP, p0.Y - rP, 2 * rP, 2 * rP);
+                g.DrawEllipse(penLB, p0.X - rP, p0.Y - rP, 2 * rP, 2 * rP);
+
+                float katGrotu = LiniaBiegu.GrotStrzalki.Wysokosc * s / rLB * 180f / (float)Math.PI;
+                PointF pK = PunktNaLuku(rLB, katEnd);
+                PointF pL = PunktNaLuku(rLB - LiniaBiegu.GrotStrzalki.Szerokosc / 2 * s, katEnd - katGrotu);
+                PointF pP = PunktNaLuku(rLB + LiniaBiegu.GrotStrzalki.Szerokosc / 2 * s, katEnd - katGrotu);
+                if (LiniaBiegu.GrotStrzalki.Typ == GarbeLor.enGrotStrzalki.DwieLinie)
+                {
+                    g.DrawLine(penLB, pK, pL);
+                    g.DrawLine(penLB, pK, pP);
+                }
+                else if (LiniaBiegu.GrotStrzalki.Wypelnienie)
+                    g.FillPolygon(new SolidBrush(Podglad.KolorUzytk.LiniaBiegu), new PointF[] { pK, pL, pP });
+                else
+                    g.DrawPolygon(penLB, new PointF[] { pK, pL, pP });
+            }
+
+            // numeracja stopni - tekst rysowany bez odbicia, w punkcie przeliczonym na stronę
+            if (Opis.NumeracjaStopni.Pokaz)
+            {
+                Brush brNum = new SolidBrush(Podglad.KolorUzytk.NumeracjaStopni);
+                StringFormat sf = new StringFormat();
+                sf.Alignment = StringAlignment.Center;
+                sf.LineAlignment = StringAlignment.Center;
+                int liczbaNumerow = StopnieInfo.Count - 1;
+                if (WylaczNumerOstatniegoStopnia)
+                    liczbaNumerow--;
+                for (int i = 0; i < liczbaNumerow; i++)
+                {
+                    PointF[] pt = { PunktNaLuku((PromienWewn + Opis.NumeracjaStopni.OdstepOdKrawLewej) * s, katStart + (i + 0.5f) * KatStopnia) };
+                    g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pt);
+                    GraphicsState gs = g.Save();
+                    g.ResetTransform();
+                    g.DrawString((i + 1).ToString(), Opis.NumeracjaStopni.Czcionka, brNum, pt[0], sf);
+                    g.Restore(gs);
+                }
+            }
+
+            return sizes;
+        }
+
+        /// <summary>Punkt rzutu na promieniu r pod kątem kat (0 na -Y, rośnie ku -X).</summary>
+        private static PointF PunktNaLuku(float r, float kat)
+        {
+            return new PointF(-r * (float)Math.Sin(kat * Math.PI / 180), -r * (float)Math.Cos(kat * Math.PI / 180));
+        }
+
+        /// <summary>Łuk o środku w osi schodów między kątami rzutu katStart i katEnd.</summary>
+        private static void RysujLuk(Graphics g, Pen pen, float r, float katStart, float katEnd)
+        {
+            if (r > 0)
+                g.DrawArc(pen, -r, -r, 2 * r, 2 * r, 270 - katEnd, katEnd - katStart);
+        }
+
+        /// <summary>
+        /// Poręcz lub policzek: dwa łuki przez punkty 0 i 1 (początek) oraz 2 i 3 (koniec)
+        /// z ObliczWspPoreczy / ObliczWspPoliczkow i zamknięcia końców.
+        /// </summary>
+        private static void RysujPasLuku(Graphics g, Pen pen, PointF[] pts, float katStart, float katEnd, float s)
+        {
+            RysujLuk(g, pen, (float)Math.Sqrt(pts[0].X * pts[0].X + pts[0].Y * pts[0].Y) * s, katStart, katEnd);
+            RysujLuk(g, pen, (float)Math.Sqrt(pts[1].X * pts[1].X + pts[1].Y * pts[1].Y) * s, katStart, katEnd);
+            g.DrawLine(pen, pts[0].X * s, pts[0].Y * s, pts[1].X * s, pts[1].Y * s);
+            g.DrawLine(pen, pts[2].X * s, pts[2].Y * s, pts[3].X * s, pts[3].Y * s);
         }
 
         /// <summary>
