@@ -100,7 +100,7 @@ namespace GarbeLor
                             g.TranslateTransform(m_StartPt.X + (m_EndPt.X - m_StartPt.X) / 2f, m_StartPt.Y);
                             // Flips around the label's own origin so the text, already mirrored by
                             // the outer transform, reads left to right again.
-                            if (kierBiegu == enKierunekBiegu.wDol) { g.ScaleTransform(-1, 1); }
+                            if (kierBiegu == enKierunekBiegu.Lewoskretne) { g.ScaleTransform(-1, 1); }
                             g.DrawString(m_TekstWymiarowy, m_Czcionka, m_Pedzel, 0, 0, m_strFormat_LW);
                         }
                         else
@@ -111,19 +111,19 @@ namespace GarbeLor
                             if (m_StartPt.Y > (m_OdstepOdKrawKonrolki + 10))
                             {
                                 g.TranslateTransform(m_StartPt.X + (m_EndPt.X - m_StartPt.X) / 2f, m_StartPt.Y - TekstWymSize.Height / 2);
-                                if (kierBiegu == enKierunekBiegu.wDol) { g.ScaleTransform(-1, 1); }
+                                if (kierBiegu == enKierunekBiegu.Lewoskretne) { g.ScaleTransform(-1, 1); }
                             }
                             else
                             {
                                 g.TranslateTransform(m_StartPt.X + (m_EndPt.X - m_StartPt.X) / 2f, m_StartPt.Y + TekstWymSize.Height / 2);
-                                if (kierBiegu == enKierunekBiegu.wDol) { g.ScaleTransform(-1, 1); }
+                                if (kierBiegu == enKierunekBiegu.Lewoskretne) { g.ScaleTransform(-1, 1); }
                             }
                             g.DrawString(m_TekstWymiarowy, m_Czcionka, m_Pedzel, 0, 0, m_strFormat_LW);
                         }
                         // ResetTransform also drops the caller's mirror. It must be set up again
                         // right away, or every later drawing call on g would be unmirrored.
                         g.ResetTransform();
-                        if (kierBiegu == enKierunekBiegu.wDol)
+                        if (kierBiegu == enKierunekBiegu.Lewoskretne)
                         {
                             // Rebuilds the horizontal mirror: x maps to c.Width - x. This has to
                             // match how the caller set up the flip.
@@ -196,11 +196,11 @@ namespace GarbeLor
                         }
                         // The flip must come before the rotation so it acts on screen X rather
                         // than on the rotated text axis.
-                        if (kierBiegu == enKierunekBiegu.wDol) { g.ScaleTransform(-1, 1); }
+                        if (kierBiegu == enKierunekBiegu.Lewoskretne) { g.ScaleTransform(-1, 1); }
                         g.RotateTransform(-90f);
                         g.DrawString(m_TekstWymiarowy, m_Czcionka, m_Pedzel, 0, 0, m_strFormat_LW);
                         g.ResetTransform();
-                        if (kierBiegu == enKierunekBiegu.wDol)
+                        if (kierBiegu == enKierunekBiegu.Lewoskretne)
                         {
                             g.TranslateTransform(c.Width, 0);
                             g.ScaleTransform(-1, 1);

@@ -346,7 +346,7 @@ namespace GarbeLor
 
                 ext = ListaStopni_Ext_Print[SelIndexStopnia_Print];
             }
-            else if (TrybRysowania == enTrybRysowania.Normal)
+            else if (TrybRysowania == enTrybRysowania.Preview)
             {
                 #region Enter
                 if (ListaStopni_Ext.Count < 1 || SelIndexStopnia < 0)
@@ -387,7 +387,7 @@ namespace GarbeLor
             SizeF[] drawingSize = new SizeF[2]; //[0] -> rysunku, [1] -> wszystkich opisów
             
             string ext = string.Empty;
-            if (TrybRysowania == enTrybRysowania.Normal)
+            if (TrybRysowania == enTrybRysowania.Preview)
             {
                 #region Enter
                 // Both branches read ListaPodstopni_Ext. Only the selected index differs between

@@ -237,7 +237,7 @@ namespace GarbeLor
       }
       UstawUkladWspolrz(c, g);
       // For a right-to-left run the view is mirrored about the middle of the width.
-      if (KierunekBiegu == enKierunekBiegu.PrawaNaLewa)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(RCwidth, 0);
         g.ScaleTransform(-1.0F, 1.0F);
@@ -261,7 +261,7 @@ namespace GarbeLor
       userScale = (userScale > MAX_S) ? MAX_S : userScale;   //ograniczenie max skali
       // In automatic print scaling this fixed factor replaces the fitted one after the MIN_S/MAX_S
       // clamps, so those limits do not apply to it.
-      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == PrinterTrybSkali.Automatyczna)
+      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
       {
         userScale = WspSkalowania;
       }
@@ -294,7 +294,7 @@ namespace GarbeLor
       // The coordinate system is set again. The mirror is applied after each call, so it must
       // follow it here as well.
       UstawUkladWspolrz(c, g);
-      if (KierunekBiegu == enKierunekBiegu.PrawaNaLewa)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(RCwidth, 0);
         g.ScaleTransform(-1.0F, 1.0F);
@@ -442,7 +442,7 @@ namespace GarbeLor
         RCheight = c.Height - PreviewFormToolbarHeight - 2;
       }
       UstawUkladWspolrz(c, g);
-      if (KierunekBiegu == enKierunekBiegu.PrawaNaLewa)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(RCwidth, 0);
         g.ScaleTransform(-1.0F, 1.0F);
@@ -471,7 +471,7 @@ namespace GarbeLor
       userScale *= (float)ZoomFactor;
       userScale = (userScale < MIN_S) ? MIN_S : userScale;   //ograniczenie min skali
       userScale = (userScale > MAX_S) ? MAX_S : userScale;   //ograniczenie max skali
-      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == PrinterTrybSkali.Automatyczna)
+      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
       {
         userScale = WspSkalowania;
       }
@@ -500,7 +500,7 @@ namespace GarbeLor
       }
       bbox = GetBBox(points);
       UstawUkladWspolrz(c, g);
-      if (KierunekBiegu == enKierunekBiegu.PrawaNaLewa)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(RCwidth, 0);
         g.ScaleTransform(-1.0F, 1.0F);

@@ -22,7 +22,7 @@ namespace GarbeLor
 
 			// For a left-hand flight the view is mirrored about the frame: x becomes frame_width -
 			// x. Every point below is computed in right-hand form.
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -64,7 +64,7 @@ namespace GarbeLor
 
 			// In print with automatic scale mode, the fitted and clamped value is replaced by
 			// WspSkalowania. The clamp does not apply to it.
-			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == cUstawieniaWydruku.enTryb.automatyczne)
+			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
 				S = this.WspSkalowania;
 			// The preview keeps the scale actually used, so anything it measures later matches the
 			// drawing.
@@ -102,7 +102,7 @@ namespace GarbeLor
 
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -171,7 +171,7 @@ namespace GarbeLor
 				frame_height = c.Height - this.PreviewFormToolbarHeight - 2;
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -210,7 +210,7 @@ namespace GarbeLor
 			S = S < Schody2D.MIN_S ? Schody2D.MIN_S : S;
 			S = S > Schody2D.MAX_S ? Schody2D.MAX_S : S;
 
-			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == cUstawieniaWydruku.enTryb.automatyczne)
+			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
 				S = this.WspSkalowania;
 			Podglad.WspSkaliPodgladu = S;
 
@@ -241,7 +241,7 @@ namespace GarbeLor
 
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -360,7 +360,7 @@ namespace GarbeLor
 				frame_height = c.Height - this.PreviewFormToolbarHeight - 2;
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -392,7 +392,7 @@ namespace GarbeLor
 			S = S < Schody2D.MIN_S ? Schody2D.MIN_S : S;
 			S = S > Schody2D.MAX_S ? Schody2D.MAX_S : S;
 
-			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == cUstawieniaWydruku.enTryb.automatyczne)
+			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
 				S = this.WspSkalowania;
 			Podglad.WspSkaliPodgladu = S;
 
@@ -424,7 +424,7 @@ namespace GarbeLor
 
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -530,7 +530,7 @@ namespace GarbeLor
 				frame_height = c.Height - this.PreviewFormToolbarHeight - 2;
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -566,7 +566,7 @@ namespace GarbeLor
 			S = S < Schody2D.MIN_S ? Schody2D.MIN_S : S;
 			S = S > Schody2D.MAX_S ? Schody2D.MAX_S : S;
 
-			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == cUstawieniaWydruku.enTryb.automatyczne)
+			if (this.TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
 				S = this.WspSkalowania;
 			Podglad.WspSkaliPodgladu = S;
 
@@ -606,7 +606,7 @@ namespace GarbeLor
 
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);
@@ -693,7 +693,7 @@ namespace GarbeLor
 				frame_height = c.Height - this.PreviewFormToolbarHeight - 2;
 			UstawUkladWspolrz(c, g);
 
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float)frame_width, 0.0F);
 				g.ScaleTransform(-1.0F, 1.0F);

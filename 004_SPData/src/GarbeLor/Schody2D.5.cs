@@ -33,7 +33,7 @@ namespace GarbeLor
             UstawUkladWspolrz(c, g);
 
             // jesli bieg w lewo to odbij calosc ukladu wspol osią y
-            if (KierunekBiegu == enKierunekBiegu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(clientRectWidth, 0);
                 g.ScaleTransform(-1, 1);
@@ -302,7 +302,7 @@ namespace GarbeLor
 
             // When printing with a manual scale mode, the fitted value is replaced outright by the
             // configured scale, and neither the clamp nor the zoom applies to it.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Manualny)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 ws = WspSkalowania;
 
             Podglad.WspSkaliPodgladu = ws;
@@ -419,7 +419,7 @@ namespace GarbeLor
             // wymiarow obiektu - object bounding box
             UstawUkladWspolrz(c, g);
             // jesli bieg w lewo to odbij calosc ukladu wspol osią y
-            if (KierunekBiegu == enKierunekBiegu.Lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(clientRectWidth, 0);
                 g.ScaleTransform(-1, 1);

@@ -323,7 +323,7 @@ namespace GarbeLor
 
             // With both angles and tread width locked, a radius change is handled as a tread width
             // change.
-            if (myData.BlokadaDanych == enBlokadaDanych.Katy_i_szerStopnia)
+            if (myData.BlokadaDanych == enBlokadaDanych.Promienie)
                 ValidateSzerStopniaWachl();
         }
 
@@ -402,7 +402,7 @@ namespace GarbeLor
 
             GetValues(myData);
 
-            if (myData.BlokadaDanych == enBlokadaDanych.Katy_i_szerStopnia)
+            if (myData.BlokadaDanych == enBlokadaDanych.Promienie)
             {
                 // przedzial watosci dozwolony dla zmiennej Ss
                 float ww1 = (MAXkatSchodow * (float)3.1415927 * (Rw + Rk)) / (180 * Ls) - Sd / Ls; // dla MIN kąta
@@ -467,7 +467,7 @@ namespace GarbeLor
 
             GetValues(myData);
 
-            if (myData.BlokadaDanych == enBlokadaDanych.Katy_i_szerStopnia)
+            if (myData.BlokadaDanych == enBlokadaDanych.Promienie)
             {
                 // przedzial watosci dozwolony dla zmiennej Rk
                 float ww1 = (Ls * Ss + Sd) / (MINkatSchodow * (float)0.0174532925) - Rw;  //dla MIN kąta
@@ -563,7 +563,7 @@ namespace GarbeLor
                 return;
             }
 
-            if (myData.BlokadaDanych == enBlokadaDanych.Katy_i_szerStopnia)
+            if (myData.BlokadaDanych == enBlokadaDanych.Promienie)
             {
                 // przedzial watosci dozwolony dla zmiennej Ks
                 float ww1 = 180 * (Ls * MAXszerSt + Sd) / (float)(3.1415927 * (Rw + Rk));  //dla MIN kąta
@@ -628,7 +628,7 @@ namespace GarbeLor
                 return;
             }
 
-            if (myData.BlokadaDanych == enBlokadaDanych.Katy_i_szerStopnia)
+            if (myData.BlokadaDanych == enBlokadaDanych.Promienie)
             {
                 // przedzial watosci dozwolony dla zmiennej Kc
                 float ww1 = 180 * (Ls * MAXszerSt + Sd) / (float)(3.1415927 * (Rw + Rk));  //dla MIN kąta
