@@ -137,6 +137,24 @@ namespace SP_Data
             OnValueChanged(ea);
         }
 
+        protected override void OnPropsChanged(object sender, GarbeLor.PropsEventArgs e)
+        {
+            // Zmiana typu schodów: I_ZeSpocznikiem dostaje spocznik (szerokości biegu, stopnie
+            // podzielone po połowie, jak w schodach L), I_BezSpocznika go traci.
+            if (sender == this && e.PropertyName == "TypSchodow")
+            {
+                if (TypSchodow == GarbeLor.enTypSchodow.I_ZeSpocznikiem && Spoczniki.Count == 0)
+                {
+                    int nstopni = ((GarbeLor.Bieg2D)Biegi[0]).LiczbaStopni;
+                    Spoczniki.Add(new GarbeLor.Spocznik2D(((GarbeLor.Bieg2D)Biegi[0]).Szerokosc, nstopni / 2, nstopni - nstopni / 2));
+                    ((GarbeLor.Spocznik2D)Spoczniki[0]).ValueChanged += new EventHandler(Spocznik2D_OnValueChanged);
+                }
+                else if (TypSchodow == GarbeLor.enTypSchodow.I_BezSpocznika)
+                    Spoczniki.Clear();
+            }
+            base.OnPropsChanged(sender, e);
+        }
+
         public override void Bieg2D_OnValueChanged(object sender, EventArgs ea)
         {
             // The base handler runs first so run width is up to date before the handrail offsets

@@ -543,8 +543,8 @@ namespace SP_Data
 			float bboxSizeX = pathRectangle.Width;
 			float bboxSizeY = pathRectangle.Height;
 			// A fixed margin reserved for the dimension lines on each axis.
-			int prostyWymDrawingSizeX = 18 * GarbeLor.Schody2D.baseDimLineOffset;
-			int prostyWymDrawingSizeY = 18 * GarbeLor.Schody2D.baseDimLineOffset;
+			int prostyWymDrawingSizeX = 18 * baseDimLineOffset;
+			int prostyWymDrawingSizeY = 18 * baseDimLineOffset;
 
 			//End Wym
 			#endregion
@@ -830,8 +830,8 @@ namespace SP_Data
 			#endregion
 			#region Ds Wym
 
-			int GW_DrawingSizeX = 18 * GarbeLor.Schody2D.baseDimLineOffset;
-			int GW_DrawingSizeY = 18 * GarbeLor.Schody2D.baseDimLineOffset;
+			int GW_DrawingSizeX = 18 * baseDimLineOffset;
+			int GW_DrawingSizeY = 18 * baseDimLineOffset;
 
 			//End Ds Wym
 			#endregion
