@@ -299,7 +299,7 @@ namespace GarbeLor
                                     e.HasMorePages = true;
                                 }
                             }
-                            else if (m_PodzielPonadwymWydruk && m_TrybSkali == enTrybSkali.Ponadwymiarowy)
+                            else if (m_PodzielPonadwymWydruk && m_TrybSkali == enTrybSkaliWydruku.Skala)
                             {
                                 string[] separatorX = { "." };
                                 string[] subInfoTable = infoTable[0].Split(separatorX, StringSplitOptions.None);
@@ -512,7 +512,7 @@ namespace GarbeLor
                                     e.HasMorePages = true;
                                 }
                             }
-                            else if (m_PodzielPonadwymWydruk && m_TrybSkali == enTrybSkali.Ponadwymiarowy)
+                            else if (m_PodzielPonadwymWydruk && m_TrybSkali == enTrybSkaliWydruku.Skala)
                             {
                                 string[] separatorX = { "." };
                                 string[] subInfoTable = infoTablePoliczka[0].Split(separatorX, StringSplitOptions.None);
@@ -749,7 +749,7 @@ namespace GarbeLor
                             }
                             break;
                         case enTypWydruku.Rzut:
-                            if (m_PodzielPonadwymWydruk && m_TrybSkali == enTrybSkali.Ponadwymiarowy)
+                            if (m_PodzielPonadwymWydruk && m_TrybSkali == enTrybSkaliWydruku.Skala)
                             {
                                 if (_data.ListaArkuszyRzutu_Print.Count == 0) goto End;
                                 Font fontRzut = new Font("Arial", 9);

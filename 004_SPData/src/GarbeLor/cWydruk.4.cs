@@ -272,7 +272,7 @@ namespace GarbeLor {
 			lInfoZawFont = new Font("Arial", 10, FontStyle.Bold);
 			// The scale is printed only when the page is filled automatically; a user scale shows
 			// "-".
-			if (TrybSkali == enTrybSkaliWydruku.CalaKartka) {	// wypelniaj cala kartke
+			if (TrybSkali == enTrybSkaliWydruku.DopasujDoStrony) {	// wypelniaj cala kartke
 				graph.DrawString(strInfo, lInfoZawFont, Brushes.Black,
 						new RectangleF(pozX - m_LineHeight + d, pozY + stopkaInPropFont_Height, d, lInfo_Height - stopkaInPropFont_Height), format);
 			} else {	// skala uzytkownika

@@ -201,7 +201,7 @@ namespace GarbeLor
                 wartosc = "1: " + Skala.ToString();
                 fntWartosc = new Font("Arial", 10, FontStyle.Bold);
                 // The scale is printed only in proportional mode. Other modes show a dash.
-                if (TrybSkali == enTrybSkaliWydruku.Proporcjonalny)
+                if (TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     g.DrawString(wartosc, fntWartosc, Brushes.Black,
                                  new RectangleF(xOffsetTorTabliczka + xOdstep, yOffsetPierwszaLinia + h, 
@@ -344,7 +344,7 @@ namespace GarbeLor
 
             // This uses the same skip rule as the portrait layout.
             if (PodzielPonadwymWydruk == false ||
-                TrybSkali != enTrybSkaliWydruku.Proporcjonalny ||
+                TrybSkali != enTrybSkaliWydruku.Skala ||
                 LiczbaRysunkowNaStrone != 1)
             {
                 // Sekcja: Wypisuj tabliczke
@@ -421,7 +421,7 @@ namespace GarbeLor
             // The title block and table are skipped only for a proportional, split, oversize print
             // with one drawing per page.
             if (PodzielPonadwymWydruk == false ||
-                TrybSkali != enTrybSkaliWydruku.Proporcjonalny ||
+                TrybSkali != enTrybSkaliWydruku.Skala ||
                 LiczbaRysunkowNaStrone != 1)
             {
                 // Sekcja: Wypisuj tabliczke

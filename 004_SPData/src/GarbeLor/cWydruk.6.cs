@@ -396,7 +396,7 @@ namespace GarbeLor
 
                 // Schody_O keeps per-tread coordinates in FullStopnieInfo, so net area is read
                 // from there and not from the flight, winder or landing data.
-                if ( _data.GetType() != typeof( NormeLin.Schody_O ) ) // musiałem wykluczyć dla schodów pozostałych bo clone Schody _O bazuje na metodzie bazowej
+                if ( _data.GetType() != typeof( SP_Data.Schody_O ) ) // musiałem wykluczyć dla schodów pozostałych bo clone Schody _O bazuje na metodzie bazowej
 {
                     // Standard treads and OST treads have a rectangular outline, so net area
                     // equals gross area.
@@ -429,7 +429,7 @@ namespace GarbeLor
                 else
                 {
                     indexStopnia = -1;
-                    var dataS2D = (NormeLin.Schody_O)_data;
+                    var dataS2D = (SP_Data.Schody_O)_data;
                     for (int s = 0; s < dataS2D.FullStopnieInfo.Count; s++)
                     {
                         int iTemp = dataS2D.FullStopnieInfo[s].NumStopnia;

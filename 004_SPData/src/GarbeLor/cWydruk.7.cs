@@ -1059,7 +1059,7 @@ namespace GarbeLor
 
                     // The description is split into lines that fit rc.Width, measured with the
                     // body font.
-                    meldeFen.cStringSplitterParams opisSplitterParams = new meldeFen.cStringSplitterParams(g, _data.myStairProject.ProjektInfo.Opis, rc.Width, fntTekst, meldeFen.cStringSplitterParams.enSplitMode.simple);
+                    meldeFen.cStringSplitterParams opisSplitterParams = new meldeFen.cStringSplitterParams(g, _data.myStairProject.ProjektInfo.Opis, rc.Width, fntTekst, meldeFen.cStringSplitterParams.enSplitMode.words);
                     meldeFen.cStringSplitter opisSplitter = new meldeFen.cStringSplitter();
                     List<string> opisList = opisSplitter.SplitLine(opisSplitterParams);
                     // Description lines advance by the text height, not the table row height, so

@@ -85,7 +85,7 @@ namespace GarbeLor
                 ,
                     fntTekst
                 ,
-                    cStringSplitterParams.enSplitMode.SPLIT_ON_SPACES
+                    cStringSplitterParams.enSplitMode.words
                 );
 
                 cStringSplitter _ss = new cStringSplitter();
