@@ -364,6 +364,90 @@ namespace GarbeLor
 
 		#endregion
 
+		#region --- rysowanie: obszary linii przekroju, geometria pomocnicza ---
+
+		// obszary wyznaczone przez linie przekroju: wewnątrz, poniżej i powyżej linii
+		protected GraphicsPath gpWewnatrzLP = new GraphicsPath();
+		protected GraphicsPath gpPonizejLP = new GraphicsPath();
+		protected GraphicsPath gpPowyzejLP = new GraphicsPath();
+		// skrajne punkty rysunku (do wymiarowania)
+		protected PointF minPt;
+		protected PointF maxPt;
+		// grubość pióra ścieżki zabiegu
+		protected float widthPenSciezka = 1.0f;
+		// obiekty (c2dObject) linii biegu i linii przekroju rysowane na końcu rzutu
+		protected ArrayList c2dGeometry = new ArrayList();
+
+		/// <summary>
+		/// Usuwa z listy kolejne powtarzające się punkty (od końca, aby indeksy pozostały ważne).
+		/// </summary>
+		protected void DeleteEqualPts(List<PointF> liPts)
+		{
+			List<int> indexy = new List<int>();
+			for (int i = 1; i < liPts.Count; i++)
+			{
+				if (liPts[i].Equals(liPts[i - 1]))
+				{
+					indexy.Add(i);
+				}
+			}
+			for (int i = indexy.Count - 1; i >= 0; i--)
+			{
+				liPts.RemoveAt(indexy[i]);
+			}
+		}
+
+		/// <summary>
+		/// Porządkuje listę punktów krawędzi przed przycinaniem i rysowaniem - usuwa powtórzenia.
+		/// </summary>
+		protected void RepairPtsList(List<PointF> liPts)
+		{
+			DeleteEqualPts(liPts);
+		}
+
+		/// <summary>
+		/// Zwraca punkty łamanej równoległej do liPts, odsuniętej o odstep; strona = -1 po prawej
+		/// stronie kierunku łamanej (dla łamanej biegnącej w prawo - poniżej), strona = 1 po lewej.
+		/// Wierzchołki wewnętrzne leżą na przecięciu odsuniętych odcinków.
+		/// </summary>
+		protected List<PointF> GetPointsOfPararellLine(List<PointF> liPts, float odstep, int strona)
+		{
+			List<PointF> retVal = new List<PointF>();
+			if (liPts.Count < 2)
+			{
+				retVal.AddRange(liPts);
+				return retVal;
+			}
+
+			// odsunięte odcinki
+			List<c2dLine> odcinki = new List<c2dLine>();
+			for (int i = 1; i < liPts.Count; i++)
+			{
+				float dx = liPts[i].X - liPts[i - 1].X;
+				float dy = liPts[i].Y - liPts[i - 1].Y;
+				float dl = (float)Math.Sqrt(dx * dx + dy * dy);
+				PointF przes = dl == 0 ? new PointF(0f, 0f) : new PointF(-strona * odstep * dy / dl, strona * odstep * dx / dl);
+				odcinki.Add(new c2dLine(new PointF(liPts[i - 1].X + przes.X, liPts[i - 1].Y + przes.Y),
+					new PointF(liPts[i].X + przes.X, liPts[i].Y + przes.Y)));
+			}
+
+			retVal.Add(odcinki[0].StartPt);
+			for (int i = 1; i < odcinki.Count; i++)
+			{
+				PointF pt = new PointF();
+				PointF pt2 = new PointF();
+				if (odcinki[i - 1].IntersectInvinit(odcinki[i], ref pt, ref pt2) == 1)
+					retVal.Add(pt);
+				else
+					retVal.Add(odcinki[i].StartPt);
+			}
+			retVal.Add(odcinki[odcinki.Count - 1].EndPt);
+
+			return retVal;
+		}
+
+		#endregion
+
 		public abstract void AktualizujPolePowierzchni();
 		public abstract void AktualizujListeStopni();
 		public abstract bool DopasujDoOtworuWstropie();
