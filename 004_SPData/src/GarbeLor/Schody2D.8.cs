@@ -253,11 +253,8 @@ namespace GarbeLor
 		public Opis2D Opis
 		{
 			get { return m_Opis; }
-			set
-			{
-				m_Opis = value;
-				m_Opis.ValueChanged += new EventHandler(Opis2D_OnValueChanged);
-			}
+			// Jak w LiniaBiegu2D.GrotStrzalki: przypisany opis (wspólny z ustawieniami programu) nie jest subskrybowany.
+			set { m_Opis = value; }
 		}
 
 		protected UstawieniaPodglad2D m_Podglad = new UstawieniaPodglad2D();
