@@ -4,19 +4,19 @@ using System.Drawing;
 namespace GarbeLor
 {
 	/// <summary>
-	/// Wiersz zestawienia elementów (stopni, podstopni, policzków) na wydruku.
+	/// Jeden wiersz zestawienia elementów (stopni, podstopni, policzków) na wydruku zestawień.
 	/// </summary>
 	[Serializable]
 	public class cListRow
 	{
-		public string Numer = string.Empty;		// numer elementu
-		public string Numery = string.Empty;	// numery elementów jednakowych, np. "1-4,7"
-		public string Kod = string.Empty;		// kod rodzaju elementu
-		public int Sztuk;						// liczba jednakowych elementów
-		public SizeF RozmiarBBox;				// wymiary prostokąta opisanego na elemencie
-		public float PowNetto;
-		public float PowBrutto;
-		public float KubNetto;
-		public float KubBrutto;
+		public string Numer;			// numer elementu
+		public string Numery;			// numery elementów tego samego rodzaju, np. "1-3,7"
+		public int Sztuk;				// liczba sztuk
+		public string Kod;				// kod elementu (STD, OST, ZAB, SPO, ...)
+		public SizeF RozmiarBBox;		// rozmiar prostokąta opisanego na elemencie
+		public float PowBrutto;			// pole prostokąta opisanego
+		public float PowNetto;			// pole elementu
+		public float KubBrutto;			// objętość brutto
+		public float KubNetto;			// objętość netto
 	}
 }
