@@ -103,6 +103,9 @@ namespace GarbeLor
 			}
 
 			Policzki.JednWystep = Convert.ToBoolean(ht["Policzki.JednWystep"]);
+			// wartości policzków ustawiane bez walidacji (jak w konstruktorze deserializacji) -
+			// walidator policzków odwołuje się do obu policzków, a drugi jeszcze nie istnieje
+			Validator.IsValidating = true;
 			for (int x = 0; x < 2; x++)
 			{
 				string p = "((Policzek2D)this.Policzki.PoliczkiCollection[" + x.ToString() + "]).";
@@ -118,6 +121,7 @@ namespace GarbeLor
 				Policzki.PoliczkiCollection[x].SposobRysowania = (enTypLBiegu)Convert.ToInt32(ht[p + "SposobRysowania"]);
 				Policzki.PoliczkiCollection[x].ValueChanged += new EventHandler(data_OnValueChanged);
 			}
+			Validator.IsValidating = false;
 
 			LiniaBiegu = new LiniaBiegu2D(Convert.ToBoolean(ht["this.LiniaBiegu.Pokaz"]),
 				(enTypLBiegu)Convert.ToInt32(ht["this.LiniaBiegu.SposobRysowania"]),
