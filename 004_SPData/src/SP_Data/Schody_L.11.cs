@@ -28,10 +28,10 @@ namespace SP_Data
             // The run direction is saved here because m_KierunekBiegu is flipped for this drawing.
             // Both return paths put it back, so an exception between them leaves it flipped.
             enKierunekBiegu kierunekBiegu = base.KierunekBiegu;
-            this.m_KierunekBiegu = (base.KierunekBiegu == enKierunekBiegu.Normalny) ? enKierunekBiegu.OdwrotnyPomiarowy : enKierunekBiegu.Normalny;
-            if (base.KierunekBiegu == enKierunekBiegu.Normalny)
+            this.m_KierunekBiegu = (base.KierunekBiegu == enKierunekBiegu.Lewoskretne) ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
+            if (base.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
-                // For the normal direction the canvas is mirrored around the drawing width, so the
+                // For a right-turning stair (swapped to Lewoskretne) the canvas is mirrored around the drawing width, so the
                 // outer stringer is drawn as seen from the other side.
                 g.TranslateTransform((float)width, 0f);
                 g.ScaleTransform(-1f, 1f);
@@ -87,7 +87,7 @@ namespace SP_Data
             // WspSkalowania then replaces it without those limits.
             skala = (skala < Schody2D.MIN_S) ? Schody2D.MIN_S : skala;
             skala = (skala > Schody2D.MAX_S) ? Schody2D.MAX_S : skala;
-            if ((this.TrybRysowania == enTrybRysowania.Print) && (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.AutoSkalowania))
+            if ((this.TrybRysowania == enTrybRysowania.Print) && (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
             {
                 skala = this.WspSkalowania;
             }
@@ -319,7 +319,7 @@ namespace SP_Data
             float roznicaKata = 0f;
             for (int m = 1; m < liLinieGorne.Count; m++)
             {
-                if (liLinieGorne[m].IntersectInvinit(liLinieGorne[m - 1], ref pt1, ref pt2) != enIntesect_Type.NoIntesection)
+                if (liLinieGorne[m].IntersectInvinit(liLinieGorne[m - 1], ref pt1, ref pt2) != 0)
                 {
                     // A corner is kept only where two neighbouring lines differ by more than 1
                     // degree, so nearly straight joints do not add points. 57.2957… converts
@@ -336,7 +336,7 @@ namespace SP_Data
             }
             for (int n = 1; n < liLinieDolne.Count; n++)
             {
-                if (liLinieDolne[n].IntersectInvinit(liLinieDolne[n - 1], ref pt1, ref pt2) != enIntesect_Type.NoIntesection)
+                if (liLinieDolne[n].IntersectInvinit(liLinieDolne[n - 1], ref pt1, ref pt2) != 0)
                 {
                     katA = (float)(57.29577951308232 * Math.Atan((double)((liLinieDolne[n].EndPt.Y - liLinieDolne[n].StartPt.Y) / (liLinieDolne[n].EndPt.X - liLinieDolne[n].StartPt.X))));
                     katB = (float)(57.29577951308232 * Math.Atan((double)((liLinieDolne[n - 1].EndPt.Y - liLinieDolne[n - 1].StartPt.Y) / (liLinieDolne[n - 1].EndPt.X - liLinieDolne[n - 1].StartPt.X))));
@@ -622,7 +622,7 @@ namespace SP_Data
                 // The coordinate system and the mirror are set again before the dimensions, so
                 // they use the same transform as the geometry.
                 base.UstawUkladWspolrz(c, g);
-                if (base.KierunekBiegu == enKierunekBiegu.Normalny)
+                if (base.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform((float)width, 0f);
                     g.ScaleTransform(-1f, 1f);

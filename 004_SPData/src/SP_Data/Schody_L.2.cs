@@ -18,10 +18,15 @@ namespace SP_Data
 {
 	public partial class Schody_L : Schody2D, ISerializable
 	{
+		//	robocze obiekty geometrii podglądu
+		private cad.c2dLine		c2dLine;
+		private cad.c2dText		c2dText;
+		private cad.c2dSolid	c2dSolid;
+
 		#region Nieopublikowane metody publiczne
 		/// <summary>
 		/// Builds the plan-view preview into c2dPrevGeometry: the outline first, then step edges
-		/// and optional step numbers, mirrored for right-turning flights. Key points are stored
+		/// and optional step numbers, mirrored for left-turning flights. Key points are stored
 		/// multiplied by WspSkaliPodgladu and with Y pointing the other way, so every point is
 		/// divided by wspWys and has its Y negated.
 		/// </summary>
@@ -112,14 +117,14 @@ namespace SP_Data
 							{
 								c2dText.Kursywa			= true;
 							}
-							// Normalnie and DoGoryNogami swap 0 and 180 degrees for doPrawej,
+							// Normalnie and DoGoryNogami swap 0 and 180 degrees for Lewoskretne,
 							// because the whole preview is mirrored later for that direction. Lewo
 							// and Prawo do not depend on direction.
 							switch (Opis.NumeracjaStopni.ObrotTekstu) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
 
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 180;
 									}
@@ -130,7 +135,7 @@ namespace SP_Data
 
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 0;
 									}
@@ -188,7 +193,7 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 180;
 									}
@@ -198,7 +203,7 @@ namespace SP_Data
 									}
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 									{
 										c2dText.Rotation	= 0;
 									}
@@ -257,13 +262,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -316,13 +321,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -374,13 +379,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -449,13 +454,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -518,13 +523,13 @@ namespace SP_Data
 							switch ( Opis.NumeracjaStopni.ObrotTekstu ) 
 							{
 								case enObrotTekstuOpisu.Normalnie:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 180;
 									else
 										c2dText.Rotation	= 0;
 									break;
 								case enObrotTekstuOpisu.DoGoryNogami:
-									if( this.KierunekBiegu == enKierunekBiegu.doPrawej )
+									if( this.KierunekBiegu == enKierunekBiegu.Lewoskretne )
 										c2dText.Rotation	= 0;
 									else
 										c2dText.Rotation	= 180;
@@ -543,7 +548,7 @@ namespace SP_Data
 			}
 			// Mirroring has to come after all text rotations are set, because those rotations
 			// already account for the flip.
-			if( KierunekBiegu == enKierunekBiegu.doPrawej )
+			if( KierunekBiegu == enKierunekBiegu.Lewoskretne )
 			{
 				//	jeśli bieg w prawo, to odbijam podgląd symetrycznie względem OY
 				foreach(  cad.c2dObject	cgeo3 in arrGeometryBuff )

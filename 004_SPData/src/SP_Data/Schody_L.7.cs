@@ -44,9 +44,9 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
-                // For right-hand runs the drawing is mirrored around the vertical axis, so one
+                // For left-hand runs the drawing is mirrored around the vertical axis, so one
                 // layout serves both directions.
                 g.TranslateTransform(dW, 0);
                 g.ScaleTransform(-1, 1);
@@ -119,7 +119,7 @@ namespace SP_Data
             // A manual print scale replaces the computed one completely, so the board may not fit
             // the page.
             if ((TrybRysowania == enTrybRysowania.Print) &&
-                (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkalowania.Recznie))
+                (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
             {
                 s = WspSkalowania;
             }
@@ -312,9 +312,9 @@ namespace SP_Data
                 rect = new RectangleF(lewyDolnyRog.X, lewyDolnyRog.Y, dobPolWR * s, dobPol * s);
 
                 // The coordinate system is set again before dimensioning, in case it was changed
-                // after the first set-up. This also repeats the mirror used for right-hand runs.
+                // after the first set-up. This also repeats the mirror used for left-hand runs.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(dW, 0);
                     g.ScaleTransform(-1, 1);
@@ -399,7 +399,7 @@ namespace SP_Data
                 rect = new RectangleF(lewyDolnyRog.X, lewyDolnyRog.Y, dobPolWR * s, dobPol * s);
 
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(dW, 0);
                     g.ScaleTransform(-1, 1);

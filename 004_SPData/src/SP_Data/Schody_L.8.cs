@@ -20,9 +20,9 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
 
-            // Mirrors the drawing horizontally so that flights running top to bottom are drawn
+            // Mirrors the drawing horizontally so that left-turning flights are drawn
             // from the same geometry.
-            if (KierunekBiegu == GarbeLor.enKierBiegu.GoraDol)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(wymw, 0);
                 g.ScaleTransform(-1, 1);
@@ -99,7 +99,7 @@ namespace SP_Data
             s = s > GarbeLor.Schody2D.MAX_S ? GarbeLor.Schody2D.MAX_S : s;
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
             {
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.UserScale)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
                     s = WspSkalowania;
             }
             Podglad.WspSkaliPodgladu = s;
@@ -649,7 +649,7 @@ namespace SP_Data
                     // The coordinate system and mirroring are set up again before the dimension
                     // lines are drawn.
                     UstawUkladWspolrz(c, g);
-                    if (KierunekBiegu == GarbeLor.enKierBiegu.GoraDol)
+                    if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                     {
                         g.TranslateTransform(wymw, 0);
                         g.ScaleTransform(-1, 1);

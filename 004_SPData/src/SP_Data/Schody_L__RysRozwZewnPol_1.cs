@@ -31,11 +31,11 @@ namespace SP_Data
             // The run direction is flipped for the duration of this method because the outer face
             // is seen from the opposite side. It is restored only at the final return, so the
             // early return after the shelf check leaves m_KierunekBiegu flipped.
-            this.m_KierunekBiegu = (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy) ? GarbeLor.enKierunekBiegu.Lewy : GarbeLor.enKierunekBiegu.Prawy;
+            this.m_KierunekBiegu = (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Prawoskretne) ? GarbeLor.enKierunekBiegu.Lewoskretne : GarbeLor.enKierunekBiegu.Prawoskretne;
 
             // This test reads the already flipped direction, so a right-hand stair is mirrored
             // here.
-            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewy)
+            if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szerokosc, 0);
                 g.ScaleTransform(-1, 1);
@@ -118,7 +118,7 @@ namespace SP_Data
 
             // In print mode with fixed-scale printing, the print scale factor replaces the fit and
             // zoom result entirely, including the MIN_S/MAX_S limits.
-            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && (int)this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == (int)GarbeLor.Wydruki.enTrybSkali.WgWspSkali)    // dla drukownika dodatkowo należy sprawdzić, czy skalowanie jest wg współczynnika skali
+            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && (int)this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == (int)GarbeLor.enTrybSkaliWydruku.Skala)    // dla drukownika dodatkowo należy sprawdzić, czy skalowanie jest wg współczynnika skali
                 s = this.WspSkalowania;
 
             // The preview scale is published before s is forced to 1, so fragment extraction does
@@ -925,7 +925,7 @@ namespace SP_Data
                 // The transform is reset and the mirror reapplied because SetClip and the drawing
                 // above share the same Graphics state.
                 UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewy)
+                if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szerokosc, 0);
                     g.ScaleTransform(-1, 1);
@@ -1012,6 +1012,16 @@ namespace SP_Data
             this.m_KierunekBiegu = tmpKierunekBiegu;
             return liSizePol;
         }             // schody typu L
+
+        /// <summary>
+        /// Dopisuje punkt do listy, jeśli jeszcze go w niej nie ma (pierwszy i ostatni punkt
+        /// odcinka złożonego z jednego stopnia to ten sam punkt).
+        /// </summary>
+        private void AddPtToList(PointF pt, List<PointF> liPts)
+        {
+            if (!liPts.Contains(pt))
+                liPts.Add(pt);
+        }
 
     }
 }
