@@ -218,7 +218,7 @@ namespace GarbeLor
 
 		// projekt, do którego należą schody, i otwór w stropie wspólny dla projektu
 		public cStairProject myStairProject;
-		public cOtworWstropie OS;
+		public cOtworWstropie OS = new cOtworWstropie();
 
 		protected List<Bieg2D> m_Biegi = new List<Bieg2D>();
 		public List<Bieg2D> Biegi
