@@ -305,6 +305,14 @@ namespace GarbeLor
 		// indeks poręczy, której dotyczy walidacja
 		public int SelectedPorecz;
 
+		// spocznik i zabieg wybrane w panelu konstrukcji schodów C (-1 - żaden)
+		public int selSpocznik;
+		public int selZabieg;
+		// blokady liczb stopni zabiegu wybrane w panelu zabiegu
+		public bool blokStoPrzedZab;
+		public bool blokStoZab;
+		public bool blokStoZaZab;
+
 		#endregion
 
 		#region --- podgląd i wydruk ---
