@@ -103,6 +103,9 @@ namespace GarbeLor
 			}
 
 			Policzki.JednWystep = Convert.ToBoolean(ht["Policzki.JednWystep"]);
+			// wartości policzków ustawiane bez walidacji (jak w konstruktorze deserializacji) -
+			// walidator policzków odwołuje się do obu policzków, a drugi jeszcze nie istnieje
+			Validator.IsValidating = true;
 			for (int x = 0; x < 2; x++)
 			{
 				string p = "((Policzek2D)this.Policzki.PoliczkiCollection[" + x.ToString() + "]).";
@@ -118,6 +121,7 @@ namespace GarbeLor
 				Policzki.PoliczkiCollection[x].SposobRysowania = (enTypLBiegu)Convert.ToInt32(ht[p + "SposobRysowania"]);
 				Policzki.PoliczkiCollection[x].ValueChanged += new EventHandler(data_OnValueChanged);
 			}
+			Validator.IsValidating = false;
 
 			LiniaBiegu = new LiniaBiegu2D(Convert.ToBoolean(ht["this.LiniaBiegu.Pokaz"]),
 				(enTypLBiegu)Convert.ToInt32(ht["this.LiniaBiegu.SposobRysowania"]),
@@ -214,7 +218,7 @@ namespace GarbeLor
 
 		// projekt, do którego należą schody, i otwór w stropie wspólny dla projektu
 		public cStairProject myStairProject;
-		public cOtworWstropie OS;
+		public cOtworWstropie OS = new cOtworWstropie();
 
 		protected List<Bieg2D> m_Biegi = new List<Bieg2D>();
 		public List<Bieg2D> Biegi
@@ -253,11 +257,8 @@ namespace GarbeLor
 		public Opis2D Opis
 		{
 			get { return m_Opis; }
-			set
-			{
-				m_Opis = value;
-				m_Opis.ValueChanged += new EventHandler(Opis2D_OnValueChanged);
-			}
+			// Jak w LiniaBiegu2D.GrotStrzalki: przypisany opis (wspólny z ustawieniami programu) nie jest subskrybowany.
+			set { m_Opis = value; }
 		}
 
 		protected UstawieniaPodglad2D m_Podglad = new UstawieniaPodglad2D();
@@ -303,6 +304,14 @@ namespace GarbeLor
 
 		// indeks poręczy, której dotyczy walidacja
 		public int SelectedPorecz;
+
+		// spocznik i zabieg wybrane w panelu konstrukcji schodów C (-1 - żaden)
+		public int selSpocznik;
+		public int selZabieg;
+		// blokady liczb stopni zabiegu wybrane w panelu zabiegu
+		public bool blokStoPrzedZab;
+		public bool blokStoZab;
+		public bool blokStoZaZab;
 
 		#endregion
 
@@ -361,6 +370,90 @@ namespace GarbeLor
 		public List<RectangleF> liPolStopnie = new List<RectangleF>();
 		public List<RectangleF> liPolPodstopnie = new List<RectangleF>();
 		public List<string> liPola = new List<string>();
+
+		#endregion
+
+		#region --- rysowanie: obszary linii przekroju, geometria pomocnicza ---
+
+		// obszary wyznaczone przez linie przekroju: wewnątrz, poniżej i powyżej linii
+		protected GraphicsPath gpWewnatrzLP = new GraphicsPath();
+		protected GraphicsPath gpPonizejLP = new GraphicsPath();
+		protected GraphicsPath gpPowyzejLP = new GraphicsPath();
+		// skrajne punkty rysunku (do wymiarowania)
+		protected PointF minPt;
+		protected PointF maxPt;
+		// grubość pióra ścieżki zabiegu
+		protected float widthPenSciezka = 1.0f;
+		// obiekty (c2dObject) linii biegu i linii przekroju rysowane na końcu rzutu
+		protected ArrayList c2dGeometry = new ArrayList();
+
+		/// <summary>
+		/// Usuwa z listy kolejne powtarzające się punkty (od końca, aby indeksy pozostały ważne).
+		/// </summary>
+		protected void DeleteEqualPts(List<PointF> liPts)
+		{
+			List<int> indexy = new List<int>();
+			for (int i = 1; i < liPts.Count; i++)
+			{
+				if (liPts[i].Equals(liPts[i - 1]))
+				{
+					indexy.Add(i);
+				}
+			}
+			for (int i = indexy.Count - 1; i >= 0; i--)
+			{
+				liPts.RemoveAt(indexy[i]);
+			}
+		}
+
+		/// <summary>
+		/// Porządkuje listę punktów krawędzi przed przycinaniem i rysowaniem - usuwa powtórzenia.
+		/// </summary>
+		protected void RepairPtsList(List<PointF> liPts)
+		{
+			DeleteEqualPts(liPts);
+		}
+
+		/// <summary>
+		/// Zwraca punkty łamanej równoległej do liPts, odsuniętej o odstep; strona = -1 po prawej
+		/// stronie kierunku łamanej (dla łamanej biegnącej w prawo - poniżej), strona = 1 po lewej.
+		/// Wierzchołki wewnętrzne leżą na przecięciu odsuniętych odcinków.
+		/// </summary>
+		protected List<PointF> GetPointsOfPararellLine(List<PointF> liPts, float odstep, int strona)
+		{
+			List<PointF> retVal = new List<PointF>();
+			if (liPts.Count < 2)
+			{
+				retVal.AddRange(liPts);
+				return retVal;
+			}
+
+			// odsunięte odcinki
+			List<c2dLine> odcinki = new List<c2dLine>();
+			for (int i = 1; i < liPts.Count; i++)
+			{
+				float dx = liPts[i].X - liPts[i - 1].X;
+				float dy = liPts[i].Y - liPts[i - 1].Y;
+				float dl = (float)Math.Sqrt(dx * dx + dy * dy);
+				PointF przes = dl == 0 ? new PointF(0f, 0f) : new PointF(-strona * odstep * dy / dl, strona * odstep * dx / dl);
+				odcinki.Add(new c2dLine(new PointF(liPts[i - 1].X + przes.X, liPts[i - 1].Y + przes.Y),
+					new PointF(liPts[i].X + przes.X, liPts[i].Y + przes.Y)));
+			}
+
+			retVal.Add(odcinki[0].StartPt);
+			for (int i = 1; i < odcinki.Count; i++)
+			{
+				PointF pt = new PointF();
+				PointF pt2 = new PointF();
+				if (odcinki[i - 1].IntersectInvinit(odcinki[i], ref pt, ref pt2) == 1)
+					retVal.Add(pt);
+				else
+					retVal.Add(odcinki[i].StartPt);
+			}
+			retVal.Add(odcinki[odcinki.Count - 1].EndPt);
+
+			return retVal;
+		}
 
 		#endregion
 
