@@ -248,7 +248,7 @@ namespace SP_Data
                     float x = liPol_DimPtsGorne[i].X;
                     float y = liPol_DimPtsGorne[i].Y;
                     rectF = new RectangleF(x, y, Math.Abs(liPol_DimPtsGorne[i - 1].X - liPol_DimPtsGorne[i].X), Math.Abs(liPol_DimPtsGorne[i - 1].Y - liPol_DimPtsGorne[i].Y));
-                    wym.RysujWgBBox2(liPol_DimPtsGorne[i], liPol_DimPtsGorne[i - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+                    wym.RysujWgBBox2(liPol_DimPtsGorne[i], liPol_DimPtsGorne[i - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
                 }
                 //dolna
                 for (int i = 1; i < liPol_DimPtsDolne.Count; i++)
@@ -256,7 +256,7 @@ namespace SP_Data
                     float x = liPol_DimPtsDolne[i].X;
                     float y = liPol_DimPtsDolne[i].Y;
                     rectF = new RectangleF(x, y, Math.Abs(liPol_DimPtsDolne[i - 1].X - liPol_DimPtsDolne[i].X), Math.Abs(liPol_DimPtsDolne[i - 1].Y - liPol_DimPtsDolne[i].Y));
-                    wym.RysujWgBBox2(liPol_DimPtsDolne[i], liPol_DimPtsDolne[i - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    wym.RysujWgBBox2(liPol_DimPtsDolne[i], liPol_DimPtsDolne[i - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                 }
                 //wym. calkowite wymiary
                 rectF = new RectangleF(Startpoint.X, Startpoint.Y, szer_CalkowitaRzutu * s, wys_CalkowitaRzutu * s);
@@ -270,20 +270,20 @@ namespace SP_Data
                 {
                     // These calls index liPol_DimPtsDolne and liPol_KrawPionowa[1], so those lists
                     // need at least one and two points respectively.
-                    wym.RysujWgBBox2(liPol_DimPtsDolne[liPol_DimPtsDolne.Count - 1], liPol_KrawPionowa[1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                    wym.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                    wym.RysujWgBBox2(liPol_KrawPionowa[0], KrawGornaZObrysem[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    wym.RysujWgBBox2(liPol_DimPtsDolne[liPol_DimPtsDolne.Count - 1], liPol_KrawPionowa[1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                    wym.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                    wym.RysujWgBBox2(liPol_KrawPionowa[0], KrawGornaZObrysem[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                     wym.RysujWgBBox2(liPol_DimPtsDolne[liPol_DimPtsDolne.Count - 1], KrawGornaZObrysem[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
-                    wym.RysujWgBBox2(KrawGornaZObrysem[0], new PointF(Startpoint.X, Startpoint.Y), s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+                    wym.RysujWgBBox2(KrawGornaZObrysem[0], new PointF(Startpoint.X, Startpoint.Y), s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
                     wym.RysujWgBBox2(dolnaLinia, gornaLinia, s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
                     if (wys_BezPowalony != 0)
                         wym.RysujWgBBox2(gornaLinia, new PointF(gornaLinia.X, gornaLinia.Y - wysBalustrady * s), s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
                 }
                 else
                 {
-                    wym.RysujWgBBox2(gornaLinia, liPol_KrawPionowa[1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                    wym.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                    wym.RysujWgBBox2(liPol_KrawPionowa[0], dolnaLinia, s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    wym.RysujWgBBox2(gornaLinia, liPol_KrawPionowa[1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                    wym.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                    wym.RysujWgBBox2(liPol_KrawPionowa[0], dolnaLinia, s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                     wym.RysujWgBBox2(gornaLinia, dolnaLinia, s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
                     wym.RysujWgBBox2(dolnaLinia, gornaLinia, s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
                     if (wys_BezPowalony != 0)
@@ -305,7 +305,7 @@ namespace SP_Data
                 wym.s = s;
                 //dolna
                 for (int i = 0; i < liPolKrawDolna.Count - 1; i++)
-                    wym.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    wym.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                 // The index-0 and Count-1 accesses here and below assume liPolKrawDolna and
                 // liPolKrawGorna are non-empty.
                 wym.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], liPolKrawDolna[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
@@ -313,19 +313,19 @@ namespace SP_Data
                 wym.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], KrawGornaZObrysem[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.dolna, 2);
                 //gorna
                 for (int i = 0; i < liPolKrawGorna.Count - 1; i++)
-                    wym.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+                    wym.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
                 wym.RysujWgBBox2(Startpoint, liPolKrawGorna[liPolKrawGorna.Count - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.gorna, 1);
                 wym.RysujWgBBox2(liPolKrawGorna[liPolKrawGorna.Count - 1], liPolKrawGorna[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.gorna, 1);
                 wym.RysujWgBBox2(Startpoint, liPolKrawGorna[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.gorna, 2);
                 //lewa
                 for (int i = 0; i < liPolKrawDolna.Count - 1; i++)
-                    wym.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+                    wym.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
                 wym.RysujWgBBox2(liPolKrawDolna[0], liPolKrawDolna[liPolKrawDolna.Count - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
                 wym.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], Startpoint, s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
                 wym.RysujWgBBox2(liPolKrawDolna[0], Startpoint, s, rectF, cLiniaWymiarowa.enKrawedzRysunku.lewa, 2);
                 //prawa
                 for (int i = 0; i < liPolKrawGorna.Count - 1; i++)
-                    wym.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.prawa);
+                    wym.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.prawa, 0);
                 wym.RysujWgBBox2(KrawGornaZObrysem[0], liPolKrawGorna[0], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.prawa, 1);
                 wym.RysujWgBBox2(liPolKrawGorna[0], liPolKrawGorna[liPolKrawGorna.Count - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.prawa, 1);
                 wym.RysujWgBBox2(KrawGornaZObrysem[0], liPolKrawGorna[liPolKrawGorna.Count - 1], s, rectF, cLiniaWymiarowa.enKrawedzRysunku.prawa, 2);
@@ -372,11 +372,11 @@ namespace SP_Data
                 for (int i = 0; i<tmp.Count; i++)
                 {
                     if (i == 0)
-                        wym.RysujMiareKata(tmp[tmp.Count - 1], tmp[i], tmp[i + 1]);
+                        wym.RysujMiareKata(tmp[tmp.Count - 1], tmp[i], tmp[i + 1], false);
                     else if (i == tmp.Count - 1)
-                        wym.RysujMiareKata(tmp[i - 1], tmp[i], tmp[0]);
+                        wym.RysujMiareKata(tmp[i - 1], tmp[i], tmp[0], false);
                     else
-                        wym.RysujMiareKata(tmp[i - 1], tmp[i], tmp[i + 1]);
+                        wym.RysujMiareKata(tmp[i - 1], tmp[i], tmp[i + 1], false);
                 }
                 liPolKrawDolna.Reverse();
             }
