@@ -796,7 +796,18 @@ namespace SP_Data
                     g.DrawPolygon(penLB, new PointF[] { pK, pL, pP });
             }
 
-            // numeracja stopni - tekst rysowany bez odbicia, w punkcie przeliczonym na stronę
+            // otwór w stropie - okrąg o średnicy Srednica w osi schodów
+            if (OS.Pokaz)
+                g.DrawEllipse(GarbeLor.cOtworWstropie.penOtwor, -OS.Srednica / 2 * s, -OS.Srednica / 2 * s, OS.Srednica * s, OS.Srednica * s);
+
+            // wymiary (łuk schodów, promienie) i numeracja stopni - w układzie bez odwrócenia osi Y,
+            // tekst odbijany z powrotem dla schodów lewoskrętnych
+            UstawUkladWspolrzDlaLiniiWym(c, g, KierunekBiegu);
+            GarbeLor.cLiniaWymiarowa wym = new GarbeLor.cLiniaWymiarowa(g, KierunekBiegu, TypSchodow);
+            RectangleF boxZewn = new RectangleF(-PromienZewn * s, -PromienZewn * s, 2 * PromienZewn * s, 2 * PromienZewn * s);
+            wym.RysujLuk(KatSchodow, KatSchodow, s, boxZewn, 0);
+            wym.RysujPromien(KatSchodow, 0, PromienZewn, s, boxZewn);
+            wym.RysujPromien(KatSchodow, KatSchodow, PromienWewn, s, new RectangleF(-PromienWewn * s, -PromienWewn * s, 2 * PromienWewn * s, 2 * PromienWewn * s));
             if (Opis.NumeracjaStopni.Pokaz)
             {
                 Brush brNum = new SolidBrush(Podglad.KolorUzytk.NumeracjaStopni);
@@ -808,11 +819,12 @@ namespace SP_Data
                     liczbaNumerow--;
                 for (int i = 0; i < liczbaNumerow; i++)
                 {
-                    PointF[] pt = { PunktNaLuku((PromienWewn + Opis.NumeracjaStopni.OdstepOdKrawLewej) * s, katStart + (i + 0.5f) * KatStopnia) };
-                    g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pt);
+                    PointF pt = PunktNaLuku((PromienWewn + Opis.NumeracjaStopni.OdstepOdKrawLewej) * s, katStart + (i + 0.5f) * KatStopnia);
                     GraphicsState gs = g.Save();
-                    g.ResetTransform();
-                    g.DrawString((i + 1).ToString(), Opis.NumeracjaStopni.Czcionka, brNum, pt[0], sf);
+                    g.TranslateTransform(pt.X, -pt.Y);
+                    if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
+                        g.ScaleTransform(-1, 1);
+                    g.DrawString((i + 1).ToString(), Opis.NumeracjaStopni.Czcionka, brNum, 0, 0, sf);
                     g.Restore(gs);
                 }
             }
