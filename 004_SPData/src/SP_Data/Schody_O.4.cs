@@ -574,7 +574,7 @@ namespace SP_Data
 				ctrlHeight = r.Height - this.PreviewFormToolbarHeight - 2;
 
 			this.UstawUkladWspolrz(r, g);
-			// A right-hand flight is mirrored horizontally.
+			// A left-turning flight is mirrored horizontally.
 			if (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(ctrlWidth, 0);

@@ -34,8 +34,8 @@ namespace SP_Data
                 m_KierunekBiegu = (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne ? GarbeLor.enKierunekBiegu.Prawoskretne : GarbeLor.enKierunekBiegu.Lewoskretne);
             }
 
-            // A right-hand flight is drawn mirrored: shift by the drawing width, then flip X, so
-            // every later coordinate is written as if the flight were left-hand.
+            // A left-turning flight is drawn mirrored: shift by the drawing width, then flip X, so
+            // every later coordinate is written as if the flight were right-turning.
             if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(Wdrw, 0);

@@ -102,7 +102,7 @@ public partial class Schody_O : GarbeLor.Schody2D, ISerializable
             g.ScaleTransform(1, -1);
             if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
-                // A right-hand flight is drawn as a mirror image of the left one.
+                // A left-turning flight is drawn as a mirror image of the right-turning one.
                 g.ScaleTransform(-1, 1);
             }
         }
