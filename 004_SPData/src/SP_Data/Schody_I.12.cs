@@ -523,7 +523,7 @@ namespace SP_Data
 
                         if (LiniaBiegu.GrotStrzalki.Wypelnienie) g.FillPath(
                             new SolidBrush(Podglad.KolorUzytk.LiniaBiegu), gpLB);
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
 
                     GraphicsPath gpLB2 = new GraphicsPath();
                     Pen penLB = new Pen(Podglad.KolorUzytk.LiniaBiegu);
@@ -592,7 +592,7 @@ namespace SP_Data
                             gpLB2.Reset();
                             gpLB2.AddLine(arrKeyPointsLB[0].X, ptGrot1.Y, arrKeyPointsLB[1].X, arrKeyPointsLB[1].Y);
                             g.DrawPath(penLB, gpLB2);
-                        } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
+                        } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
                     } //if(LiniePrzekroju.Pokaz)
                     else
                     {
@@ -695,7 +695,7 @@ namespace SP_Data
                             // under it are hidden and it shows as an outline.
                             g.FillPath(new SolidBrush(Podglad.KolorUzytk.Tlo), gpLB1);
                         }
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
 
                     gpLB.AddLine(arrKeyPointsLB1[0], arrKeyPointsLB1[1]);
                     Pen penLB = new Pen(Podglad.KolorUzytk.LiniaBiegu);
@@ -749,7 +749,7 @@ namespace SP_Data
                         {
                             g.FillPath(new SolidBrush(Podglad.KolorUzytk.Tlo), gpLB1);
                         }
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
 
                     gpLB.AddLine(arrKeyPointsLB1[2], arrKeyPointsLB1[3]);
                     penLB = new Pen(Podglad.KolorUzytk.LiniaBiegu);
@@ -824,7 +824,7 @@ namespace SP_Data
                                 }
                             } //if(LiniePrzekroju.PolozenieWgBiegu == meldeFen.enPolozenieLPrzekr.Dolne)
                         }
-                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Trojkat)
+                    } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
 
                     if (LiniePrzekroju.Pokaz)
                     {

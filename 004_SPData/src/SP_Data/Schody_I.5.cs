@@ -41,8 +41,8 @@ namespace SP_Data
                 g.ScaleTransform(-1, 1);
             }
             int idxPoliczkaP;
-            // Pieces 0 and 2 take their stringer parameters from the left stringer, and every
-            // other value takes them from the right one.
+            // Pieces 0 and 2 take their stringer parameters from stringer 1 (right), and every
+            // other value takes them from stringer 0 (left), as the sibling drawings do.
             if (indexFragmPol == 0 || indexFragmPol == 2)
                 idxPoliczkaP = 1;
             else
@@ -115,7 +115,7 @@ namespace SP_Data
             // goes past those bounds.
             s = (s < MIN_S) ? MIN_S : s;
             s = (s > MAX_S) ? MAX_S : s;
-            // In print mode with automatic scale, the fitted and zoomed value is replaced by the
+            // In print mode with a fixed scale, the fitted and zoomed value is replaced by the
             // shared print factor.
             if (TrybRysowania == enTrybRysowania.Print)
                 if (UstawieniaWydruku.Wydruki[(int)UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)

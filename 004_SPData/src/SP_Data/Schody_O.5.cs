@@ -63,8 +63,8 @@ namespace SP_Data
             s = s > Schody2D.MAX_S ? Schody2D.MAX_S : s;
             if (TrybRysowania == enTrybRysowania.Print)
             {
-                // In print fit mode, WspSkalowania replaces s, and the clamp above does not apply
-                // to it.
+                // In print with a fixed scale, WspSkalowania replaces s, and the clamp above does
+                // not apply to it.
                 if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     s = WspSkalowania;
