@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using RaldeRio.SP_Presentation.Properties;
 using meldeFen;
 
-using SP_Data;
 using System.Windows;
 
 namespace SP_Presentation
