@@ -1908,7 +1908,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		// DoPage.
 		lblWybranaDrukarka.Text = _PrintDocument.PrinterSettings.PrinterName;
 
-		if ((currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+		if ((currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 		{
 			radSkala.Enabled = false;
 			lblSkala1.Enabled = false;
@@ -1923,7 +1923,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		switch (currWydruk.TrybSkali)
 		{
-			case enTrybSkaliWydruku.DOPASUJ_DO_STRONY:
+			case enTrybSkaliWydruku.DopasujDoStrony:
 				radSkala.Checked = false;
 				cboSkala.Enabled = false;
 				radDopasujDoStrony.Checked = true;
@@ -1931,7 +1931,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			default:
 				radDopasujDoStrony.Checked = false;
 
-				if ((currWydruk.TypWydruku == enTypWydruku.PODSTOPNIE_SUITCASE) | (currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+				if ((currWydruk.TypWydruku == enTypWydruku.Podstopnie) | (currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 				{
 					cboSkala.Enabled = false;
 				}
@@ -1965,7 +1965,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		// Splitting oversized drawings can be chosen only with a fixed scale and exactly one
 		// drawing per page.
-		if ((currWydruk.TrybSkali == enTrybSkaliWydruku.DOPASUJ_DO_STRONY | (!(currWydruk.LiczbaRysunkowNaStrone == 1))))
+		if ((currWydruk.TrybSkali == enTrybSkaliWydruku.DopasujDoStrony | (!(currWydruk.LiczbaRysunkowNaStrone == 1))))
 		{
 			lblPodzielPonadwymWydruk.Enabled = false;
 			cboPodzielPonadwymWydruk.Enabled = false;
@@ -1986,19 +1986,19 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		switch (currWydruk.TypWydruku)
 		{
-			case enTypWydruku.PONADWYMIAROWE:
+			case enTypWydruku.Rzut:
 				DoPage_Rzut(currWydruk);
 				break;
-			case enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE:
+			case enTypWydruku.Stopnie:
 				DoPage_Stopnie(currWydruk);
 				break;
-			case enTypWydruku.PODSTOPNIE_SUITCASE:
+			case enTypWydruku.Podstopnie:
 				DoPage_Podstopnie(currWydruk);
 				break;
-			case enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR:
+			case enTypWydruku.Policzki:
 				DoPage_Policzki(currWydruk);
 				break;
-			case enTypWydruku.PLIKWARSZTATOWY:
+			case enTypWydruku.Zestawienia:
 				DoPage_Zestawienia(currWydruk);
 				break;
 		}
@@ -2073,7 +2073,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		lblWyborStopni.Text = "Arkusze wydruku:";
 		// The sheet list is usable only when a fixed scale is combined with splitting. In every
 		// other case the plan view prints as one sheet.
-		if ((currWydruk.TrybSkali == enTrybSkaliWydruku.DOPASUJ_DO_STRONY | (!(currWydruk.PodzielPonadwymWydruk))))
+		if ((currWydruk.TrybSkali == enTrybSkaliWydruku.DopasujDoStrony | (!(currWydruk.PodzielPonadwymWydruk))))
 		{
 			panStopnie.Enabled = false;
 		}
@@ -2165,7 +2165,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		cboTypWydruku.SelectedIndex = _Data.UstawieniaWydruku.SelIndex;
 		lblWybranaDrukarka.Text = _PrintDocument.PrinterSettings.PrinterName;
 
-		if ((currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+		if ((currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 		{
 			radSkala.Enabled = false;
 			lblSkala1.Enabled = false;
@@ -2180,7 +2180,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		switch (currWydruk.TrybSkali)
 		{
-			case enTrybSkaliWydruku.DOPASUJ_DO_STRONY:
+			case enTrybSkaliWydruku.DopasujDoStrony:
 				radSkala.Checked = false;
 				cboSkala.Enabled = false;
 				radDopasujDoStrony.Checked = true;
@@ -2188,7 +2188,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			default:
 				radDopasujDoStrony.Checked = false;
 
-				if ((currWydruk.TypWydruku == enTypWydruku.PODSTOPNIE_SUITCASE) | (currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+				if ((currWydruk.TypWydruku == enTypWydruku.Podstopnie) | (currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 				{
 					cboSkala.Enabled = false;
 				}
@@ -2202,13 +2202,13 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		cboSkala.SelectedItem = currWydruk.Skala;
 
-		if ((currWydruk.TypWydruku == enTypWydruku.PODSTOPNIE_SUITCASE) | (currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+		if ((currWydruk.TypWydruku == enTypWydruku.Podstopnie) | (currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 		{
 			chkPodzPonadwymWydruk.Enabled = false;
 			lblPodzielPonadwymWydruk.Enabled = false;
 			cboPodzielPonadwymWydruk.Enabled = false;
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			if ((currWydruk.PodzielPonadwymWydruk))
 			{
@@ -2231,7 +2231,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		}
 
 
-		if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			lblPrintItemsNaStrone.Visible = false;
 			cboPrintItemsNaStrone.Visible = false;
@@ -2246,7 +2246,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			cboPodzielPonadwymWydruk.Location = new Point(161, 568);
 		}
 
-		if ((currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+		if ((currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 		{
 			lblPrintItemsNaStrone.Visible = false;
 			cboPrintItemsNaStrone.Visible = false;
@@ -2261,14 +2261,14 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			cboPodzielPonadwymWydruk.Visible = true;
 		}
 
-		if ((currWydruk.TypWydruku == enTypWydruku.PODSTOPNIE_SUITCASE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Podstopnie))
 		{
 			lblPrintItemsNaStrone.Location = new Point(14, (panWydrukBasics.Location.Y + panWydrukBasics.Height + 12));
 			cboPrintItemsNaStrone.Location = new Point(161, (panWydrukBasics.Location.Y + panWydrukBasics.Height + 16));
 			lblPodzielPonadwymWydruk.Visible = false;
 			cboPodzielPonadwymWydruk.Visible = false;
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 		{
 			lblPodzielPonadwymWydruk.Visible = false;
 			cboPodzielPonadwymWydruk.Visible = false;
@@ -2281,7 +2281,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			cboPodzielPonadwymWydruk.Visible = true;
 		}
 
-		if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			lblWyborStopni.Text = "Arkusze wydruku:";
 			if ((currWydruk.PodzielPonadwymWydruk))
@@ -2294,13 +2294,13 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			}
 			panStopnie.Visible = true;
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			lblWyborStopni.Text = "Stopnie:";
 			panStopnie.Enabled = true;
 			panStopnie.Visible = true;
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			lblWyborStopni.Text = "Policzki:";
 			panStopnie.Enabled = true;
@@ -2336,7 +2336,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		}
 
 		//pookreslamy czy mozemy wybrac podzielenie wydruku
-		if ((currWydruk.TrybSkali == enTrybSkaliWydruku.DOPASUJ_DO_STRONY))
+		if ((currWydruk.TrybSkali == enTrybSkaliWydruku.DopasujDoStrony))
 		{
 			chkPodzPonadwymWydruk.Enabled = false;
 			lblPodzielPonadwymWydruk.Enabled = false;
@@ -2434,15 +2434,15 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		// The tile counts depend on page size and margins, so they are recomputed for the types
 		// that can be split.
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopniXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkowXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujRzutXL_Print();
 		}
@@ -2466,19 +2466,19 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		// The drawing title printed on the sheets follows the name of the selected printout type.
 		_Data.myStairProject.ProjektInfo.TytulRysunku = currWydruk.Nazwa;
 
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			SetStopnie();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			SetPoliczki();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			SetArkuszeRzutu();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PLIKWARSZTATOWY))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Zestawienia))
 		{
 			SetZestawienia();
 		}
@@ -2503,15 +2503,15 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			SavePrintSetup();
 
 			cWydruk currWydruk = _Data.UstawieniaWydruku.Wydruki[_Data.UstawieniaWydruku.SelIndex];
-			if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+			if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 			{
 				AktualizujListeStopniXL_Print();
 			}
-			else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+			else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 			{
 				AktualizujListePoliczkowXL_Print();
 			}
-			else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+			else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 			{
 				AktualizujRzutXL_Print();
 			}
@@ -2524,17 +2524,17 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 	private void radSkala_Click(object sender, EventArgs e)
 	{
 		cWydruk currWydruk = _Data.UstawieniaWydruku.Wydruki[_Data.UstawieniaWydruku.SelIndex];
-		currWydruk.TrybSkali = enTrybSkaliWydruku.USTAL_SKALE;
+		currWydruk.TrybSkali = enTrybSkaliWydruku.Skala;
 
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopniXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkowXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujRzutXL_Print();
 		}
@@ -2552,17 +2552,17 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 	private void radDopasujDoStrony_Click(object sender, EventArgs e)
 	{
 		cWydruk currWydruk = _Data.UstawieniaWydruku.Wydruki[_Data.UstawieniaWydruku.SelIndex];
-		currWydruk.TrybSkali = enTrybSkaliWydruku.DOPASUJ_DO_STRONY;
+		currWydruk.TrybSkali = enTrybSkaliWydruku.DopasujDoStrony;
 
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopniXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkowXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujRzutXL_Print();
 		}
@@ -2594,15 +2594,15 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		currWydruk.Skala = f;
 
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopniXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkowXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujRzutXL_Print();
 		}
@@ -2724,15 +2724,15 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		}
 
 		cWydruk currWydruk = _Data.UstawieniaWydruku.Wydruki[_Data.UstawieniaWydruku.SelIndex];
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopni_Ext_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkow_Ext_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujListeArkuszyRzutu_Print();
 		}
@@ -2870,7 +2870,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		cWydruk currWydruk = _Data.UstawieniaWydruku.Wydruki[_Data.UstawieniaWydruku.SelIndex];
 		if ((cboPrintItemsNaStrone.SelectedIndex == (cboPrintItemsNaStrone.Items.Count - 1)))
 		{ //wszystkie
-			if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+			if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 			{
 				// "All" means the number of selected steps, or 1 when there are no steps at all.
 				if ((_Data.ListaStopni_Ext.Count == 0))
@@ -2882,7 +2882,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 					currWydruk.LiczbaRysunkowNaStrone = _Data.ListaStopni_Ext_Print.Count;
 				}
 			}
-			else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+			else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 			{
 				if ((_Data.ListaPoliczkow_Ext.Count == 0))
 				{
@@ -2893,7 +2893,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 					currWydruk.LiczbaRysunkowNaStrone = _Data.ListaPoliczkow_Ext_Print.Count;
 				}
 			}
-			else if ((currWydruk.TypWydruku == enTypWydruku.PODSTOPNIE_SUITCASE))
+			else if ((currWydruk.TypWydruku == enTypWydruku.Podstopnie))
 			{
 				// For this type "all" counts every riser entry, because no item tree is shown for
 				// it.
@@ -2917,7 +2917,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		// rule as DoPage.
 		if ((currWydruk.LiczbaRysunkowNaStrone == 1))
 		{
-			if ((currWydruk.TrybSkali == enTrybSkaliWydruku.USTAL_SKALE))
+			if ((currWydruk.TrybSkali == enTrybSkaliWydruku.Skala))
 			{
 				chkPodzPonadwymWydruk.Enabled = true;
 				lblPodzielPonadwymWydruk.Enabled = true;
@@ -2937,15 +2937,15 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			cboPodzielPonadwymWydruk.Enabled = false;
 		}
 
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopniXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkowXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujRzutXL_Print();
 		}
@@ -2964,7 +2964,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		_Data.RzutXL = new cWydrukXL(0);
 		// Splitting only applies with a fixed scale, one drawing per page and splitting switched
 		// on. Otherwise the view gets 0 rows and 0 columns, which leaves the sheet list empty.
-		if ((!(currWydruk.PodzielPonadwymWydruk)) | (!(currWydruk.LiczbaRysunkowNaStrone == 1)) | currWydruk.TrybSkali == enTrybSkaliWydruku.DOPASUJ_DO_STRONY)
+		if ((!(currWydruk.PodzielPonadwymWydruk)) | (!(currWydruk.LiczbaRysunkowNaStrone == 1)) | currWydruk.TrybSkali == enTrybSkaliWydruku.DopasujDoStrony)
 		{
 			_Data.RzutXL.Rows = 0;
 			_Data.RzutXL.Columns = 0;
@@ -3028,7 +3028,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		// This is the same condition as in AktualizujRzutXL_Print. When splitting does not apply,
 		// every step is one 1 x 1 sheet.
-		if ((!(currWydruk.PodzielPonadwymWydruk)) | (!(currWydruk.LiczbaRysunkowNaStrone == 1)) | currWydruk.TrybSkali == enTrybSkaliWydruku.DOPASUJ_DO_STRONY)
+		if ((!(currWydruk.PodzielPonadwymWydruk)) | (!(currWydruk.LiczbaRysunkowNaStrone == 1)) | currWydruk.TrybSkali == enTrybSkaliWydruku.DopasujDoStrony)
 		{
 			for (int i = 0; (i <= (_Data.ListaStopni_Ext.Count - 1)); i++)
 			{
@@ -3101,7 +3101,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		_Data.ListaPoliczkowXL_Print.Clear();
 
-		if ((!(currWydruk.PodzielPonadwymWydruk)) | (!(currWydruk.LiczbaRysunkowNaStrone == 1)) | currWydruk.TrybSkali == enTrybSkaliWydruku.DOPASUJ_DO_STRONY)
+		if ((!(currWydruk.PodzielPonadwymWydruk)) | (!(currWydruk.LiczbaRysunkowNaStrone == 1)) | currWydruk.TrybSkali == enTrybSkaliWydruku.DopasujDoStrony)
 		{
 			for (int i = 0; (i <= (_Data.ListaPoliczkow_Ext.Count - 1)); i++)
 			{
@@ -3443,7 +3443,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		}
 
 		cWydruk currWydruk = _Data.UstawieniaWydruku.Wydruki[_Data.UstawieniaWydruku.SelIndex];
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopni_Ext_Print();
 			Aktualizuj_chkZaznaczWszystkie();
@@ -3467,7 +3467,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 				currWydruk.LiczbaRysunkowNaStrone = Convert.ToInt32(cboPrintItemsNaStrone.SelectedItem);
 			}
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkow_Ext_Print();
 			Aktualizuj_chkZaznaczWszystkie();
@@ -3489,7 +3489,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 				currWydruk.LiczbaRysunkowNaStrone = Convert.ToInt32(cboPrintItemsNaStrone.SelectedItem);
 			}
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujListeArkuszyRzutu_Print();
 			Aktualizuj_chkZaznaczWszystkie();
@@ -3522,15 +3522,15 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 		SetOpcejWydrukuEnabled();
 
-		if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_WYKONAWCE))
+		if ((currWydruk.TypWydruku == enTypWydruku.Stopnie))
 		{
 			AktualizujListeStopniXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.XL_DO_WYDRUKU_PRZEZ_LANVANOR))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Policzki))
 		{
 			AktualizujListePoliczkowXL_Print();
 		}
-		else if ((currWydruk.TypWydruku == enTypWydruku.PONADWYMIAROWE))
+		else if ((currWydruk.TypWydruku == enTypWydruku.Rzut))
 		{
 			AktualizujRzutXL_Print();
 		}
