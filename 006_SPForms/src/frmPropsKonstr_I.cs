@@ -109,6 +109,32 @@ namespace SP_Forms
                 Changed(this, e);
         }
 
+		#region Typ schodow
+
+		private void radTypSchodow_Click(object sender, EventArgs e)
+		{
+			RadioButton radio = (RadioButton)sender;
+			if (radio.Checked)
+			{
+				if (radio.Equals(radBezSpocznika))
+					data.TypSchodow = enTypSchodow.I_BezSpocznika;
+				if (radio.Equals(radSpocznik))
+					data.TypSchodow = enTypSchodow.I_ZeSpocznikiem;
+				OnChanged(e);
+			}
+		}
+
+		private void chkSpocznik_I_Click(object sender, EventArgs e)
+		{
+			if (chkSpocznik.Checked)
+				data.TypSchodow = enTypSchodow.I_ZeSpocznikiem;
+			else
+				data.TypSchodow = enTypSchodow.I_BezSpocznika;
+			OnChanged(e);
+		}
+
+		#endregion
+
 		#region Parametry
 
 		private void numSzerSpocznika_I_Validated(object sender, EventArgs e)
