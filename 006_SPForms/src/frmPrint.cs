@@ -1,33 +1,15 @@
-using Converts;
-using CommandsBCL;
-using dkBaseDataObjects;
-using dkMyWinSettings;
 using dkWinControlsLib;
-using dkWinFontDialogs;
-using dkWinFormDialogs;
-using dkWinHelpAbout;
-using dkWinMessageBoxDialogs;
-using HlpDataPresentation;
 using GarbeLor;
-using SP_BL;
-using SP_DataAccess;
-using SP_FloorDataPresenters;
 using SP_Forms;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Printing;
 using System.Windows.Forms;
-using TestowyPodgladWydruku;
-using System.Drawing.PageSetup;
-using System.Drawing.PrintPreview;
 using System.Drawing.Printing;
 using System.Resources;
-using System.Drawing.Printing.Stairs;
-using adamEditGrid_DataSharp;
-using SP_PrintPreviewDialog;
+using RaldeRio.SP_PrintPreviewDialog;
 
 namespace SP_Forms
 {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using StairProject.Presenter;
 
 namespace SP_Forms
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarbeLor;
 using System.Resources;
-using SP_DrawingObjects;
 using dkWinControlsLib;
 
 
