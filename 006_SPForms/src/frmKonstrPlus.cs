@@ -35,7 +35,7 @@ namespace SP_Forms{
     /// Starts as Prosta. All sub-forms are already hidden at docking, so the first DoPage for a
     /// Prosta stair skips the hiding loop.
     /// </summary>
-    enTypSchodow typSchodowBackup = enTypSchodow.Prosta;
+    enTypSchodow typSchodowBackup = enTypSchodow.I_BezSpocznika;
 
 
 
@@ -109,18 +109,18 @@ namespace SP_Forms{
 
       // Returns null for any value not listed. GetDockedForm then finds no control.
       switch (typSchodow){
-        case enTypSchodow.Prosta           : dockedControlType = typeof(frmPropsKonstr_I); break;
-        case enTypSchodow.Ciegiem          : dockedControlType = typeof(frmPropsKonstr_I); break;
-        case enTypSchodow.LGora            : dockedControlType = typeof(frmPropsKonstr_L); break;
-        case enTypSchodow.LDol             : dockedControlType = typeof(frmPropsKonstr_L); break;
-        case enTypSchodow.UGora            : dockedControlType = typeof(frmPropsKonstr_U); break;
-        case enTypSchodow.UDol             : dockedControlType = typeof(frmPropsKonstr_U); break;
-        case enTypSchodow.CGora            : dockedControlType = typeof(frmPropsKonstr_C); break;
-        case enTypSchodow.CDol             : dockedControlType = typeof(frmPropsKonstr_C); break;
-        case enTypSchodow.CdGora           : dockedControlType = typeof(frmPropsKonstr_C); break;
-        case enTypSchodow.CdDol            : dockedControlType = typeof(frmPropsKonstr_C); break;
-        case enTypSchodow.OGora            : dockedControlType = typeof(frmPropsKonstr_O); break;
-        case enTypSchodow.ODol             : dockedControlType = typeof(frmPropsKonstr_O); break;
+        case enTypSchodow.I_BezSpocznika           : dockedControlType = typeof(frmPropsKonstr_I); break;
+        case enTypSchodow.I_ZeSpocznikiem          : dockedControlType = typeof(frmPropsKonstr_I); break;
+        case enTypSchodow.L_ZeSpocznikiem            : dockedControlType = typeof(frmPropsKonstr_L); break;
+        case enTypSchodow.L_Zabiegowe             : dockedControlType = typeof(frmPropsKonstr_L); break;
+        case enTypSchodow.U_ZeSpocznikiem            : dockedControlType = typeof(frmPropsKonstr_U); break;
+        case enTypSchodow.U_Zabiegowe             : dockedControlType = typeof(frmPropsKonstr_U); break;
+        case enTypSchodow.C_SpocznikSpocznik            : dockedControlType = typeof(frmPropsKonstr_C); break;
+        case enTypSchodow.C_SpocznikZabieg             : dockedControlType = typeof(frmPropsKonstr_C); break;
+        case enTypSchodow.C_ZabiegSpocznik           : dockedControlType = typeof(frmPropsKonstr_C); break;
+        case enTypSchodow.C_ZabiegZabieg            : dockedControlType = typeof(frmPropsKonstr_C); break;
+        case enTypSchodow.O_ZeSpocznikiem            : dockedControlType = typeof(frmPropsKonstr_O); break;
+        case enTypSchodow.O_BezSpocznika             : dockedControlType = typeof(frmPropsKonstr_O); break;
       }
       return dockedControlType;
     }

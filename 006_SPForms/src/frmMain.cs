@@ -213,21 +213,21 @@ namespace SP_Forms
               return;
           }
           //STOPNIE
-          if (data.TypPodgladu == GarbeLor.enTypPodgladu.Stopien)
+          if (data.TypPodgladu == GarbeLor.enTypPodgladu.Stopnie)
           {
               myForm.tsBtnRzut_Click(myForm.tsBtnStopnie, EventArgs.Empty);
               myForm.tsCboDrawings.SelectedIndex = data.SelIndexStopnia;
               return;
           }
           //PODSTOPNIE
-          if (data.TypPodgladu == GarbeLor.enTypPodgladu.Podstopien)
+          if (data.TypPodgladu == GarbeLor.enTypPodgladu.Podstopnie)
           {
               myForm.tsBtnRzut_Click(myForm.tsBtnPodstopnie, EventArgs.Empty);
               myForm.tsCboDrawings.SelectedIndex = data.SelIndexPodstopnia;
               return;
           }
           //POLICZKI
-          if (data.TypPodgladu == GarbeLor.enTypPodgladu.Policzek)
+          if (data.TypPodgladu == GarbeLor.enTypPodgladu.Policzki)
           {
               myForm.tsBtnRzut_Click(myForm.tsBtnPoliczki, EventArgs.Empty);
               myForm.tsCboDrawings.SelectedIndex = data.SelIndexPoliczka;
@@ -417,26 +417,26 @@ namespace SP_Forms
       /// </summary>
       private void tsmi_TypSchodow_Click(object sender, EventArgs e)
       {
-          GarbeLor.enTypSchodow wTypSchodow = GarbeLor.enTypSchodow.I;
+          GarbeLor.enTypSchodow wTypSchodow = GarbeLor.enTypSchodow.I_BezSpocznika;
           if (sender.Equals(tsmi_Type_I))
           {
-              wTypSchodow = GarbeLor.enTypSchodow.I;
+              wTypSchodow = GarbeLor.enTypSchodow.I_BezSpocznika;
           }
           if (sender.Equals(tsmi_Type_L))
           {
-              wTypSchodow = GarbeLor.enTypSchodow.L;
+              wTypSchodow = GarbeLor.enTypSchodow.L_ZeSpocznikiem;
           }
           if (sender.Equals(tsmi_Type_U))
           {
-              wTypSchodow = GarbeLor.enTypSchodow.U;
+              wTypSchodow = GarbeLor.enTypSchodow.U_ZeSpocznikiem;
           }
           if (sender.Equals(tsmi_Type_C))
           {
-              wTypSchodow = GarbeLor.enTypSchodow.C;
+              wTypSchodow = GarbeLor.enTypSchodow.C_SpocznikSpocznik;
           }
           if (sender.Equals(tsmi_Type_O))
           {
-              wTypSchodow = GarbeLor.enTypSchodow.O;
+              wTypSchodow = GarbeLor.enTypSchodow.O_BezSpocznika;
           }
 
           //przygotowanie nowej nazwy dla wprowadzanego dokumentu
@@ -898,7 +898,7 @@ namespace SP_Forms
 
           cKoloryPodgladu kolorPrev = new GarbeLor.cKoloryPodgladu(myAppSettings.KoloryPodgladu);
 
-          this.myActiveMDIForm.Data.TrybRysowania = enTrybRysowania.Drukarka;
+          this.myActiveMDIForm.Data.TrybRysowania = enTrybRysowania.Print;
           System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(Thread.CurrentThread.CurrentCulture.Name);
           System.Globalization.CultureInfo ui = new System.Globalization.CultureInfo(Thread.CurrentThread.CurrentUICulture.Name);
           Thread.CurrentThread.CurrentUICulture = ci;
@@ -908,7 +908,7 @@ namespace SP_Forms
           myDlg.ShowDialog();
 
           Thread.CurrentThread.CurrentUICulture = ui;
-          this.myActiveMDIForm.Data.TrybRysowania = enTrybRysowania.Monitor;
+          this.myActiveMDIForm.Data.TrybRysowania = enTrybRysowania.Preview;
 
           myAppSettings.KoloryPodgladu = kolorPrev;
 

@@ -19,7 +19,7 @@ namespace SP_Forms
         private Size myDefaultSize;
 
         GarbeLor.enKierunekBiegu kierunekBieguBackup;
-        private GarbeLor.enTypSchodow typSchodowBackup = GarbeLor.enTypSchodow.UNDEFINED;
+        private GarbeLor.enTypSchodow typSchodowBackup = default(GarbeLor.enTypSchodow);
         private int selectedTabDolnyGornyBackup;
         List<Size> liDockedFormsDefSizes = new List<Size>();
 
@@ -80,13 +80,13 @@ namespace SP_Forms
             {
                 switch (((SP_Data.Schody_C)data).KierunekBiegu)
                 {
-                    case GarbeLor.enKierunekBiegu.Lewo:
+                    case GarbeLor.enKierunekBiegu.Lewoskretne:
                         radSpoczSpocz.ImageList = imgWyborLewo;
                         radSpoczZab.ImageList = imgWyborLewo;
                         radZabSpocz.ImageList = imgWyborLewo;
                         radZabZab.ImageList = imgWyborLewo;
                         break;
-                    case GarbeLor.enKierunekBiegu.Prawo:
+                    case GarbeLor.enKierunekBiegu.Prawoskretne:
                         radSpoczSpocz.ImageList = imgWyborPrawo;
                         radSpoczZab.ImageList = imgWyborPrawo;
                         radZabSpocz.ImageList = imgWyborPrawo;
@@ -142,7 +142,7 @@ namespace SP_Forms
 
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.Spocznik_Spocznik:
+                case GarbeLor.enTypSchodow.C_SpocznikSpocznik:
                     // Keeps the checked button in step with TypSchodow when the layout was set
                     // somewhere other than by clicking here.
                     if (!radSpoczSpocz.Checked) radSpoczSpocz.Checked = true;
@@ -161,7 +161,7 @@ namespace SP_Forms
 
                     ((IDockableForm) liDockedForms[0]).DoPage();
                     break;
-                case GarbeLor.enTypSchodow.Spocznik_Zabieg:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (!radSpoczZab.Checked) radSpoczZab.Checked = true;
 
                     lblTypSchodow_C.Text = "Spocznik + Zabieg";
@@ -186,7 +186,7 @@ namespace SP_Forms
                     radZabSpocz.BackColor = System.Drawing.SystemColors.Control;
                     radZabZab.BackColor = System.Drawing.SystemColors.Control;
                     break;
-                case GarbeLor.enTypSchodow.Zabieg_Spocznik:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (!radZabSpocz.Checked) radZabSpocz.Checked = true;
 
                     lblTypSchodow_C.Text = "Zabieg + Spocznik";
@@ -211,7 +211,7 @@ namespace SP_Forms
                     radZabSpocz.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
                     radZabZab.BackColor = System.Drawing.SystemColors.Control;
                     break;
-                case GarbeLor.enTypSchodow.Zabieg_Zabieg:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (!radZabZab.Checked) radZabZab.Checked = true;
 
                     lblTypSchodow_C.Text = "Zabieg + Zabieg";
@@ -236,12 +236,12 @@ namespace SP_Forms
         {
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.Spocznik_Spocznik:
+                case GarbeLor.enTypSchodow.C_SpocznikSpocznik:
                     // Padding.Top (146) keeps room for the layout buttons and the tab strip above
                     // the docked panel. For example, a panel built at 260 x 300 gives 260 x 446.
                     myDefaultSize = new System.Drawing.Size(liDockedFormsDefSizes[0].Width, liDockedFormsDefSizes[0].Height + this.Padding.Top);
                     break;
-                case GarbeLor.enTypSchodow.Spocznik_Zabieg:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (tabControlSpoczZab.SelectedTab == tabSpoczZab_Dolny)
                     {
                         myDefaultSize = new System.Drawing.Size(liDockedFormsDefSizes[0].Width, liDockedFormsDefSizes[0].Height + this.Padding.Top);
@@ -251,7 +251,7 @@ namespace SP_Forms
                         myDefaultSize = new System.Drawing.Size(liDockedFormsDefSizes[1].Width, liDockedFormsDefSizes[1].Height + this.Padding.Top);
                     }
                     break;
-                case GarbeLor.enTypSchodow.Zabieg_Spocznik:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (tabControlSpoczZab.SelectedTab == tabSpoczZab_Dolny)
                     {
                         myDefaultSize = new System.Drawing.Size(liDockedFormsDefSizes[1].Width, liDockedFormsDefSizes[1].Height + this.Padding.Top);
@@ -261,7 +261,7 @@ namespace SP_Forms
                         myDefaultSize = new System.Drawing.Size(liDockedFormsDefSizes[0].Width, liDockedFormsDefSizes[0].Height + this.Padding.Top);
                     }
                     break;
-                case GarbeLor.enTypSchodow.Zabieg_Zabieg:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     myDefaultSize = new System.Drawing.Size(liDockedFormsDefSizes[1].Width, liDockedFormsDefSizes[1].Height + this.Padding.Top);
                     break;
                 default:
@@ -365,19 +365,19 @@ namespace SP_Forms
             // selZabieg 2 or 3. Whichever kind is not on the chosen tab gets -1.
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.Spocznik_Spocznik:
+                case GarbeLor.enTypSchodow.C_SpocznikSpocznik:
                     data.selSpocznik = tabControlSpoczZab.SelectedIndex == 0 ? 0 : 1;
                     data.selZabieg = -1;
                     break;
-                case GarbeLor.enTypSchodow.Spocznik_Zabieg:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     data.selSpocznik = tabControlSpoczZab.SelectedIndex == 0 ? 2 : -1;
                     data.selZabieg = tabControlSpoczZab.SelectedIndex == 1 ? 0 : -1;
                     break;
-                case GarbeLor.enTypSchodow.Zabieg_Spocznik:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     data.selSpocznik = tabControlSpoczZab.SelectedIndex == 1 ? 3 : -1;
                     data.selZabieg = tabControlSpoczZab.SelectedIndex == 0 ? 1 : -1;
                     break;
-                case GarbeLor.enTypSchodow.Zabieg_Zabieg:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     data.selSpocznik = -1;
                     data.selZabieg = tabControlSpoczZab.SelectedIndex == 0 ? 2 : 3;
                     break;
@@ -401,19 +401,19 @@ namespace SP_Forms
             {
                 if (rad.Equals(radSpoczSpocz))
                 {
-                    data.TypSchodow = GarbeLor.enTypSchodow.Spocznik_Spocznik;
+                    data.TypSchodow = GarbeLor.enTypSchodow.C_SpocznikSpocznik;
                 }
                 if (rad.Equals(radSpoczZab))
                 {
-                    data.TypSchodow = GarbeLor.enTypSchodow.Spocznik_Zabieg;
+                    data.TypSchodow = GarbeLor.enTypSchodow.C_SpocznikZabieg;
                 }
                 if (rad.Equals(radZabSpocz))
                 {
-                    data.TypSchodow = GarbeLor.enTypSchodow.Zabieg_Spocznik;
+                    data.TypSchodow = GarbeLor.enTypSchodow.C_ZabiegSpocznik;
                 }
                 if (rad.Equals(radZabZab))
                 {
-                    data.TypSchodow = GarbeLor.enTypSchodow.Zabieg_Zabieg;
+                    data.TypSchodow = GarbeLor.enTypSchodow.C_ZabiegZabieg;
                 }
 
                 OnChanged(e);

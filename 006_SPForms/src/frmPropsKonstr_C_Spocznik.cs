@@ -621,7 +621,7 @@ namespace SP_Forms
 			// refreshed and the old values stay.
 			switch(data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					// This cast requires the panel to be parented directly by frmPropsKonstr_C;
 					// any other parent throws. Tab 0 edits the first landing and tab 1 the second.
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)  // Spocznik C
@@ -642,7 +642,7 @@ namespace SP_Forms
 						// Grafika
 						switch(data.KierunekBiegu)
 						{
-							case enKierunekBiegu.wbiegPrawy :
+							case enKierunekBiegu.Prawoskretne :
 								this.picStopniePrzedSpocz.Image = imgListStopniePrawo_ss.Images[0];
 								this.picStopnieZaSpocz.Image = imgListStopniePrawo_ss.Images[1];
 								this.picSpocznik.Image = imgListSpocznik_ss.Images[0];
@@ -653,7 +653,7 @@ namespace SP_Forms
 								this.lblRys_Sa.Location = new Point(20, 65);
 								this.lblRys_Sb.Location = new Point(58, 24);
 								break;
-							case enKierunekBiegu.wbiegLewy :
+							case enKierunekBiegu.Lewoskretne :
 								this.picStopniePrzedSpocz.Image = imgListStopnieLewo_ss.Images[0];
 								this.picStopnieZaSpocz.Image = imgListStopnieLewo_ss.Images[1];
 								this.picSpocznik.Image = imgListSpocznik_ss.Images[2];
@@ -676,7 +676,7 @@ namespace SP_Forms
 						// Grafika
 						switch(data.KierunekBiegu)
 						{
-							case enKierunekBiegu.wbiegPrawy :
+							case enKierunekBiegu.Prawoskretne :
 								// The second landing reuses the image at index 1 for its steps
 								// before. It is the same picture the first landing shows for its
 								// steps after, matching the shared count.
@@ -688,7 +688,7 @@ namespace SP_Forms
 								this.lblRys_Sb.Location = new Point(64, 65);
 								this.lblRys_Sa.Location = new Point(26, 24);
 								break;
-							case enKierunekBiegu.wbiegLewy :
+							case enKierunekBiegu.Lewoskretne :
 								this.picStopniePrzedSpocz.Image = imgListStopnieLewo_ss.Images[1];
 								this.picStopnieZaSpocz.Image = imgListStopnieLewo_ss.Images[2];
 								this.picSpocznik.Image = imgListSpocznik_ss.Images[3];
@@ -698,7 +698,7 @@ namespace SP_Forms
 						}						
 					}
 					break;
-				case enTypSchodow.sz1ramie:
+				case enTypSchodow.C_SpocznikZabieg:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)  
 					{
 						// Parametryi spoczniak
@@ -713,14 +713,14 @@ namespace SP_Forms
 						// Grafika
 						switch(data.KierunekBiegu)
 						{
-							case enKierunekBiegu.wbiegPrawy :
+							case enKierunekBiegu.Prawoskretne :
 								this.picStopniePrzedSpocz.Image = imgListStopniePrawo_sz.Images[0];
 								this.picStopnieZaSpocz.Image = imgListStopniePrawo_sz.Images[1];
 								this.picSpocznik.Image = imgListSpocznik_sz.Images[0];
 								this.lblRys_Sa.Location = new Point(20, 65);
 								this.lblRys_Sb.Location = new Point(58, 24);
 								break;
-							case enKierunekBiegu.wbiegLewy :
+							case enKierunekBiegu.Lewoskretne :
 								this.picStopniePrzedSpocz.Image = imgListStopnieLewo_sz.Images[0];
 								this.picStopnieZaSpocz.Image = imgListStopnieLewo_sz.Images[1];
 								this.picSpocznik.Image = imgListSpocznik_sz.Images[1];
@@ -730,7 +730,7 @@ namespace SP_Forms
 						}						
 					}
 					break;
-				case enTypSchodow.zs1ramie:
+				case enTypSchodow.C_ZabiegSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 1)  // Spocznik Z
 					{
 						// Parametryi spoczniak
@@ -745,14 +745,14 @@ namespace SP_Forms
 						// Grafika
 						switch(data.KierunekBiegu)
 						{
-							case enKierunekBiegu.wbiegPrawy :
+							case enKierunekBiegu.Prawoskretne :
 								this.picStopniePrzedSpocz.Image = imgListStopniePrawo_zs.Images[0];
 								this.picStopnieZaSpocz.Image = imgListStopniePrawo_zs.Images[1];
 								this.picSpocznik.Image = imgListSpocznik_zs.Images[0];
 								this.lblRys_Sb.Location = new Point(64, 65);
 								this.lblRys_Sa.Location = new Point(26, 24);
 								break;
-							case enKierunekBiegu.wbiegLewy :
+							case enKierunekBiegu.Lewoskretne :
 								this.picStopniePrzedSpocz.Image = imgListStopnieLewo_zs.Images[0];
 								this.picStopnieZaSpocz.Image = imgListStopnieLewo_zs.Images[1];
 								this.picSpocznik.Image = imgListSpocznik_zs.Images[1];
@@ -824,7 +824,7 @@ namespace SP_Forms
 		{
 			switch (this.data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 // Spocznik C'
 					{
 						int LaczLiczbaStopni = ((Spocznik2D)data.Spoczniki[0]).LiczbaStopniPrzed + ((Spocznik2D)data.Spoczniki[0]).LiczbaStopniZa ;
@@ -860,7 +860,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.sz1ramie:
+				case enTypSchodow.C_SpocznikZabieg:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 // Spocznik C''
 					{
 						int LaczLiczbaStopni = ((Spocznik2D)data.Spoczniki[2]).LiczbaStopniPrzed + ((Spocznik2D)data.Spoczniki[2]).LiczbaStopniZa ;
@@ -877,7 +877,7 @@ namespace SP_Forms
 						}
 				   }
 					break;
-				case enTypSchodow.zs1ramie:
+				case enTypSchodow.C_ZabiegSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 1)	 // Spocznik Z''
 					{
 						int LaczLiczbaStopni = ((Spocznik2D)data.Spoczniki[3]).LiczbaStopniPrzed + ((Spocznik2D)data.Spoczniki[3]).LiczbaStopniZa ;
@@ -909,7 +909,7 @@ namespace SP_Forms
 		{
 			switch (this.data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					int LiczbaStopniWbiegu = ((Bieg2D)data.Biegi[0]).LiczbaStopni;
 					Spocznik2D SpoczPrzed = (Spocznik2D)data.Spoczniki[0];
 					Spocznik2D SpoczPo = (Spocznik2D)data.Spoczniki[1];
@@ -943,7 +943,7 @@ namespace SP_Forms
 						SpoczPrzed.LiczbaStopniZa = SpoczPo.LiczbaStopniPrzed;
 					}
 					break;
-				case enTypSchodow.sz1ramie:
+				case enTypSchodow.C_SpocznikZabieg:
 					LiczbaStopniWbiegu = ((Bieg2D)data.Biegi[0]).LiczbaStopni;
 					SpoczPrzed = (Spocznik2D)data.Spoczniki[2];
 					Zabieg2D ZabiegTemp = (Zabieg2D)data.Zabiegi[0];
@@ -963,7 +963,7 @@ namespace SP_Forms
 						ZabiegTemp.LiczbaStopniPrzed = SpoczPrzed.LiczbaStopniZa;
 					}
 					break;
-				case enTypSchodow.zs1ramie:
+				case enTypSchodow.C_ZabiegSpocznik:
 					LiczbaStopniWbiegu = ((Bieg2D)data.Biegi[0]).LiczbaStopni;
 					SpoczPrzed = (Spocznik2D)data.Spoczniki[3];
 					ZabiegTemp = (Zabieg2D)data.Zabiegi[1];
@@ -1011,7 +1011,7 @@ namespace SP_Forms
 		{
 			switch (this.data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 // Spocznik C'
 					{
 						int LaczLiczbaStopni = ((Spocznik2D)data.Spoczniki[0]).LiczbaStopniPrzed + ((Spocznik2D)data.Spoczniki[0]).LiczbaStopniZa ;
@@ -1043,7 +1043,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.sz1ramie:	
+				case enTypSchodow.C_SpocznikZabieg:	
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 // Spocznik C''
 					{
 						int LaczLiczbaStopni = ((Spocznik2D)data.Spoczniki[2]).LiczbaStopniPrzed + ((Spocznik2D)data.Spoczniki[2]).LiczbaStopniZa ;
@@ -1060,7 +1060,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.zs1ramie:	
+				case enTypSchodow.C_ZabiegSpocznik:	
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 1)	 // Spocznik Z''
 					{
 						int LaczLiczbaStopni = ((Spocznik2D)data.Spoczniki[3]).LiczbaStopniPrzed + ((Spocznik2D)data.Spoczniki[3]).LiczbaStopniZa ;
@@ -1092,7 +1092,7 @@ namespace SP_Forms
 		{
 			switch (this.data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					int LiczbaStopniWbiegu = ((Bieg2D)data.Biegi[0]).LiczbaStopni;
 					Spocznik2D SpoczPrzed = (Spocznik2D)data.Spoczniki[0];
 					Spocznik2D SpoczPo = (Spocznik2D)data.Spoczniki[1];
@@ -1117,7 +1117,7 @@ namespace SP_Forms
 						SpoczPrzed.LiczbaStopniZa = SpoczPo.LiczbaStopniPrzed;
 					}
 					break;
-				case enTypSchodow.sz1ramie:	
+				case enTypSchodow.C_SpocznikZabieg:	
 					LiczbaStopniWbiegu = ((Bieg2D)data.Biegi[0]).LiczbaStopni;					
 					SpoczPrzed = (Spocznik2D)data.Spoczniki[2];
 					Zabieg2D ZabiegTemp = (Zabieg2D)data.Zabiegi[0];
@@ -1135,7 +1135,7 @@ namespace SP_Forms
 						ZabiegTemp.LiczbaStopniPrzed = SpoczPrzed.LiczbaStopniZa;
 					}
 					break;
-				case enTypSchodow.zs1ramie:	
+				case enTypSchodow.C_ZabiegSpocznik:	
 					LiczbaStopniWbiegu = ((Bieg2D)data.Biegi[0]).LiczbaStopni;
 					SpoczPrzed = (Spocznik2D)data.Spoczniki[3];
 					ZabiegTemp = (Zabieg2D)data.Zabiegi[1];
@@ -1176,7 +1176,7 @@ namespace SP_Forms
 		{
 			switch (this.data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 
 					{
 						((Spocznik2D)data.Spoczniki[0]).SzerDodatkowaPrzed = (float) this.numSzerDodPrzedSpocz.Value;
@@ -1196,7 +1196,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.sz1ramie:
+				case enTypSchodow.C_SpocznikZabieg:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 
 					{
 						((Spocznik2D)data.Spoczniki[2]).SzerDodatkowaPrzed = (float) this.numSzerDodPrzedSpocz.Value;
@@ -1206,7 +1206,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.zs1ramie:
+				case enTypSchodow.C_ZabiegSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 1)	 
 					{
 						((Spocznik2D)data.Spoczniki[3]).SzerDodatkowaPrzed = (float) this.numSzerDodPrzedSpocz.Value;
@@ -1235,7 +1235,7 @@ namespace SP_Forms
 		{
 			switch (this.data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 
 					{
 						((Spocznik2D)data.Spoczniki[0]).SzerDodatkowaZa = (float) this.numSzerDodZaSpocz.Value;
@@ -1255,7 +1255,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.sz1ramie:
+				case enTypSchodow.C_SpocznikZabieg:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 
 					{
 						((Spocznik2D)data.Spoczniki[2]).SzerDodatkowaZa = (float) this.numSzerDodZaSpocz.Value;
@@ -1265,7 +1265,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.zs1ramie:
+				case enTypSchodow.C_ZabiegSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 1)	 
 					{
 						((Spocznik2D)data.Spoczniki[3]).SzerDodatkowaZa = (float) this.numSzerDodZaSpocz.Value;
@@ -1297,7 +1297,7 @@ namespace SP_Forms
 		{
 			switch (this.data.TypSchodow)
 			{
-				case enTypSchodow.ss1ramie:
+				case enTypSchodow.C_SpocznikSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 
 					{
             // Checking the box copies Przed into Za, so the width before the landing wins.
@@ -1325,7 +1325,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.sz1ramie:
+				case enTypSchodow.C_SpocznikZabieg:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 0)	 
 					{
 						if (this.chkJednSzerDodatkowa_Spocznik.Checked)
@@ -1339,7 +1339,7 @@ namespace SP_Forms
 						}
 					}
 					break;
-				case enTypSchodow.zs1ramie:
+				case enTypSchodow.C_ZabiegSpocznik:
 					if(((frmPropsKonstr_C) this.Parent).tabControlSpoczZab.SelectedIndex == 1)	 
 					{
 						if (this.chkJednSzerDodatkowa_Spocznik.Checked)

@@ -74,7 +74,7 @@ namespace SP_Forms
             // handler below uses the same mapping, so a change here must be made in all of them.
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     // this.Parent must be a frmPropsKonstr_C. The cast throws for any other
                     // parent, so the panel works only when it is hosted directly inside that form.
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
@@ -97,7 +97,7 @@ namespace SP_Forms
                         // to stay over the matching parts of the drawing.
                         switch (data.KierunekBiegu)
                         {
-                            case enKierunekBiegu.Prawo:
+                            case enKierunekBiegu.Prawoskretne:
                                 picStopniePrzedZab.Image = imgListStopniePrawo_sz.Images[0];
                                 picStopnieZab.Image = imgListStopniePrawo_sz.Images[1];
                                 picStopnieZaZab.Image = imgListStopniePrawo_sz.Images[2];
@@ -105,7 +105,7 @@ namespace SP_Forms
                                 lblRys_Sz.Location = new System.Drawing.Point(71, 20);
                                 lblRys_Rz.Location = new System.Drawing.Point(45, 82);
                                 break;
-                            case enKierunekBiegu.Lewo:
+                            case enKierunekBiegu.Lewoskretne:
                                 picStopniePrzedZab.Image = imgListStopnieLewo_sz.Images[0];
                                 picStopnieZab.Image = imgListStopnieLewo_sz.Images[1];
                                 picStopnieZaZab.Image = imgListStopnieLewo_sz.Images[2];
@@ -118,7 +118,7 @@ namespace SP_Forms
                         Odswiez_lvSzerStopniZab();
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         numStopnieZaZabiegiem.Value = ((GarbeLor.Zabieg2D)data.Zabiegi[1]).LiczbaStopniZa;
@@ -132,7 +132,7 @@ namespace SP_Forms
                         lblRys_Sz.BackColor = Color.FromArgb(255, 204, 153);
                         switch (data.KierunekBiegu)
                         {
-                            case enKierunekBiegu.Prawo:
+                            case enKierunekBiegu.Prawoskretne:
                                 picStopniePrzedZab.Image = imgListStopniePrawo_zs.Images[0];
                                 picStopnieZab.Image = imgListStopniePrawo_zs.Images[1];
                                 picStopnieZaZab.Image = imgListStopniePrawo_zs.Images[2];
@@ -140,7 +140,7 @@ namespace SP_Forms
                                 lblRys_Sz.Location = new System.Drawing.Point(30, 20);
                                 lblRys_Rz.Location = new System.Drawing.Point(57, 82);
                                 break;
-                            case enKierunekBiegu.Lewo:
+                            case enKierunekBiegu.Lewoskretne:
                                 picStopniePrzedZab.Image = imgListStopnieLewo_zs.Images[0];
                                 picStopnieZab.Image = imgListStopnieLewo_zs.Images[1];
                                 picStopnieZaZab.Image = imgListStopnieLewo_zs.Images[2];
@@ -153,7 +153,7 @@ namespace SP_Forms
                         Odswiez_lvSzerStopniZab();
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         numStopnieZaZabiegiem.Value = ((GarbeLor.Zabieg2D)data.Zabiegi[2]).LiczbaStopniZa;
@@ -167,7 +167,7 @@ namespace SP_Forms
                         lblRys_Sz.BackColor = Color.FromArgb(255, 204, 153);
                         switch (data.KierunekBiegu)
                         {
-                            case enKierunekBiegu.Prawo:
+                            case enKierunekBiegu.Prawoskretne:
                                 picStopniePrzedZab.Image = imgListStopniePrawo_zz.Images[0];
                                 picStopnieZab.Image = imgListStopniePrawo_zz.Images[1];
                                 picStopnieZaZab.Image = imgListStopniePrawo_zz.Images[2];
@@ -175,7 +175,7 @@ namespace SP_Forms
                                 lblRys_Sz.Location = new System.Drawing.Point(30, 20);
                                 lblRys_Rz.Location = new System.Drawing.Point(57, 82);
                                 break;
-                            case enKierunekBiegu.Lewo:
+                            case enKierunekBiegu.Lewoskretne:
                                 picStopniePrzedZab.Image = imgListStopnieLewo_zz.Images[0];
                                 picStopnieZab.Image = imgListStopnieLewo_zz.Images[1];
                                 picStopnieZaZab.Image = imgListStopnieLewo_zz.Images[2];
@@ -203,7 +203,7 @@ namespace SP_Forms
                         lblRys_Sz.BackColor = Color.FromArgb(255, 204, 153);
                         switch (data.KierunekBiegu)
                         {
-                            case enKierunekBiegu.Prawo:
+                            case enKierunekBiegu.Prawoskretne:
                                 // The second winder of C_C_2 uses images 2 to 4 of the _zz lists.
                                 // Image 2 therefore appears both as its before part and as the
                                 // after part of the first winder.
@@ -214,7 +214,7 @@ namespace SP_Forms
                                 lblRys_Sz.Location = new System.Drawing.Point(71, 20);
                                 lblRys_Rz.Location = new System.Drawing.Point(45, 82);
                                 break;
-                            case enKierunekBiegu.Lewo:
+                            case enKierunekBiegu.Lewoskretne:
                                 picStopniePrzedZab.Image = imgListStopnieLewo_zz.Images[2];
                                 picStopnieZab.Image = imgListStopnieLewo_zz.Images[3];
                                 picStopnieZaZab.Image = imgListStopnieLewo_zz.Images[4];
@@ -372,7 +372,7 @@ namespace SP_Forms
             // at each entry, so it never carries a value over from another box.
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[0]).LiczbaStopniZa;
@@ -412,7 +412,7 @@ namespace SP_Forms
                         }
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[1]).LiczbaStopniZa;
@@ -450,7 +450,7 @@ namespace SP_Forms
                         }
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[2]).LiczbaStopniZa;
@@ -541,7 +541,7 @@ namespace SP_Forms
             switch (data.TypSchodow)
             {
                 #region C_A
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                     {
                         if (!radStopnieZaZabiegiem.Checked)
@@ -597,7 +597,7 @@ namespace SP_Forms
                     break;
                 #endregion //================================================== ^ C_A ^ ==========================================
                 #region C_C_1
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         if (!radStopnieZaZabiegiem.Checked)
@@ -641,7 +641,7 @@ namespace SP_Forms
 
 
                 #region C_C_2
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         if (!radStopnieZaZabiegiem.Checked)
@@ -755,7 +755,7 @@ namespace SP_Forms
             int numStopnieZastosMin = 3;
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[0]).LiczbaStopniZabiegowych;
@@ -792,7 +792,7 @@ namespace SP_Forms
                         }
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[1]).LiczbaStopniZabiegowych;
@@ -827,7 +827,7 @@ namespace SP_Forms
                         }
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[2]).LiczbaStopniZabiegowych;
@@ -910,7 +910,7 @@ namespace SP_Forms
             switch (data.TypSchodow)
             {
                 #region C_A
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                     {
                         if (!radStopnieZabiegowe.Checked)
@@ -962,7 +962,7 @@ namespace SP_Forms
 
                 #endregion //================================================== ^ C_A ^ ==========================================
                 #region C_C_1
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         if (!radStopnieZabiegowe.Checked)
@@ -1005,7 +1005,7 @@ namespace SP_Forms
                 #endregion
 
                 #region C_C_2
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         if (!radStopnieZabiegowe.Checked)
@@ -1106,7 +1106,7 @@ namespace SP_Forms
         {
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[0]).LiczbaStopniPrzed;
@@ -1144,7 +1144,7 @@ namespace SP_Forms
                         }
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[1]).LiczbaStopniPrzed;
@@ -1180,7 +1180,7 @@ namespace SP_Forms
                         }
                     }
                     break;
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         BackupValue = ((GarbeLor.Zabieg2D)data.Zabiegi[2]).LiczbaStopniPrzed;
@@ -1266,7 +1266,7 @@ namespace SP_Forms
             switch (data.TypSchodow)
             {
                 #region C_A
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                     {
                         if (!radStopniePrzedZabiegiem.Checked)
@@ -1318,7 +1318,7 @@ namespace SP_Forms
 
                 #endregion //================================================== ^ C_A ^ ==========================================
                 #region C_C_1
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         if (!radStopniePrzedZabiegiem.Checked)
@@ -1363,7 +1363,7 @@ namespace SP_Forms
                 #endregion
 
                 #region C_C_2
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                     {
                         if (!radStopniePrzedZabiegiem.Checked)
@@ -1468,15 +1468,15 @@ namespace SP_Forms
         {
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[0]).PokazSciezke = chkPokazSciezkeZabiegu.Checked;
                     break;
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[1]).PokazSciezke = chkPokazSciezkeZabiegu.Checked;
                     break;
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[2]).PokazSciezke = chkPokazSciezkeZabiegu.Checked;
                     else if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
@@ -1502,15 +1502,15 @@ namespace SP_Forms
         {
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[0]).SzerokoscStopniaZabiegowego = (float)numSzerStopniaZabiegowego.Value;
                     break;
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[1]).SzerokoscStopniaZabiegowego = (float)numSzerStopniaZabiegowego.Value;
                     break;
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[2]).SzerokoscStopniaZabiegowego = (float)numSzerStopniaZabiegowego.Value;
                     else if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
@@ -1543,15 +1543,15 @@ namespace SP_Forms
             myValue = (float)numOdlegloscOdWewnPoliczka.Value <= ((GarbeLor.Bieg2D)data.Biegi[0]).Szerokosc ? (float)numOdlegloscOdWewnPoliczka.Value : ((GarbeLor.Bieg2D)data.Biegi[0]).Szerokosc;
             switch (data.TypSchodow)
             {
-                case GarbeLor.enTypSchodow.C_A:
+                case GarbeLor.enTypSchodow.C_SpocznikZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[0]).OdstepOdWewnPoliczka = myValue;
                     break;
-                case GarbeLor.enTypSchodow.C_C_1:
+                case GarbeLor.enTypSchodow.C_ZabiegSpocznik:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[1]).OdstepOdWewnPoliczka = myValue;
                     break;
-                case GarbeLor.enTypSchodow.C_C_2:
+                case GarbeLor.enTypSchodow.C_ZabiegZabieg:
                     if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 0)
                         ((GarbeLor.Zabieg2D)data.Zabiegi[2]).OdstepOdWewnPoliczka = myValue;
                     else if (((frmPropsKonstr_C)this.Parent).tabControlSpoczZab.SelectedIndex == 1)

@@ -15,7 +15,7 @@ namespace SP_Forms
 		GarbeLor.Schody2D data;
 		Size				myDefaultSize;
 		decimal				BackupValue;
-		enTypSchodow		typSchodowBackup = enTypSchodow.Schody2D;
+		enTypSchodow		typSchodowBackup = default(enTypSchodow);
 
 		public frmPropsKonstr_I(GarbeLor.Schody2D myData)
 		{
@@ -33,7 +33,7 @@ namespace SP_Forms
 		private void DoPage()
 		{
 			// Type of construction
-			if (data.TypSchodow == enTypSchodow.Schody2D_Z_Przestrzenie)
+			if (data.TypSchodow == enTypSchodow.I_ZeSpocznikiem)
 			{
 				// The radio button is checked only when it isn't already, so loading the page
 				// doesn't produce a needless check change.

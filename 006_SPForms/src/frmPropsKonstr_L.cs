@@ -29,7 +29,7 @@ namespace SP_Forms
         /// Starts as a non-L type, so the first DoPage for an L stair always hides every docked
         /// form before showing one.
         /// </summary>
-        private enTypSchodow typSchodowBackup = enTypSchodow.SchodyProste;
+        private enTypSchodow typSchodowBackup = enTypSchodow.I_BezSpocznika;
         #endregion
 
         public event System.EventHandler Changed;
@@ -98,7 +98,7 @@ namespace SP_Forms
                 {
                 }
 
-                SP_Presentation.cUtilities.DockWinInControl(myForm, this);
+                cUtilities.DockWinInControl(myForm, this);
                 myForm.Visible = false;
                 this.liDockedForms.Add(myForm);
             }
@@ -118,11 +118,11 @@ namespace SP_Forms
             {
                 if (radio.Equals(this.radSpocznik))
                 {
-                    this.data.TypSchodow = enTypSchodow.SchodyLZeSpocznikiem;
+                    this.data.TypSchodow = enTypSchodow.L_ZeSpocznikiem;
                 }
                 if (radio.Equals(this.radZabieg))
                 {
-                    this.data.TypSchodow = enTypSchodow.SchodyLZabiegiem;
+                    this.data.TypSchodow = enTypSchodow.L_Zabiegowe;
                 }
                 this.OnChanged(e);
             }
@@ -142,11 +142,11 @@ namespace SP_Forms
             {
                 switch (schodyL.KierunekBiegu)
                 {
-                    case enKierunekBiegu.Lewo:
+                    case enKierunekBiegu.Lewoskretne:
                         this.radSpocznik.ImageList = this.imgWyborLewo;
                         this.radZabieg.ImageList = this.imgWyborLewo;
                         break;
-                    case enKierunekBiegu.Prawo:
+                    case enKierunekBiegu.Prawoskretne:
                         this.radSpocznik.ImageList = this.imgWyborPrawo;
                         this.radZabieg.ImageList = this.imgWyborPrawo;
                         break;
@@ -179,7 +179,7 @@ namespace SP_Forms
             // were.
             switch (this.data.TypSchodow)
             {
-                case enTypSchodow.SchodyLZeSpocznikiem:
+                case enTypSchodow.L_ZeSpocznikiem:
                     // Setting Checked in code does not raise Click, so this does not re-enter
                     // radSpoczZab_Click or raise Changed.
                     if (!this.radSpocznik.Checked)
@@ -195,7 +195,7 @@ namespace SP_Forms
                     this.radZabieg.BackColor = System.Drawing.SystemColors.Control;
                     ((IDockableForm)(object)this.liDockedForms[0]).DoPage();
                     break;
-                case enTypSchodow.SchodyLZabiegiem:
+                case enTypSchodow.L_Zabiegowe:
                     if (!this.radZabieg.Checked)
                     {
                         this.radZabieg.Checked = true;
@@ -217,12 +217,12 @@ namespace SP_Forms
         {
             switch (this.data.TypSchodow)
             {
-                case enTypSchodow.SchodyLZeSpocznikiem:
+                case enTypSchodow.L_ZeSpocznikiem:
                     // Height adds the top padding that holds the selector. With a sub-panel 300
                     // high and Padding.Top 101 the result is 401.
                     this.myDefaultSize = new System.Drawing.Size(this.liDockedFormsDefSizes[0].Width, this.liDockedFormsDefSizes[0].Height + this.Padding.Top);
                     break;
-                case enTypSchodow.SchodyLZabiegiem:
+                case enTypSchodow.L_Zabiegowe:
                     this.myDefaultSize = new System.Drawing.Size(this.liDockedFormsDefSizes[1].Width, this.liDockedFormsDefSizes[1].Height + this.Padding.Top);
                     break;
             }

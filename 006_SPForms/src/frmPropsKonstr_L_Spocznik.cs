@@ -96,7 +96,7 @@ namespace SP_Forms
 			// label positions.
 			switch (data.KierunekBiegu)
 			{
-				case enKierunekBiegu.Prawo :
+				case enKierunekBiegu.Prawoskretne :
 					picStopniePrzedSpocz.Image = imgListStopniePrawo.Images[0];
 					picStopnieZaSpocz.Image = imgListStopniePrawo.Images[1];
 					picSpocznik.Image = imgListSpocznik.Images[0];
@@ -105,7 +105,7 @@ namespace SP_Forms
 					lblRys_Sa.Location = new Point(20,65);
 					lblRys_Sb.Location = new Point(58,24);
 					break;
-				case enKierunekBiegu.Lewo :
+				case enKierunekBiegu.Lewoskretne :
 					picStopniePrzedSpocz.Image = imgListStopnieLewo.Images[0];
 					picStopnieZaSpocz.Image = imgListStopnieLewo.Images[1];
 					picSpocznik.Image = imgListSpocznik.Images[1];

@@ -597,7 +597,7 @@ namespace SP_Forms
             // the previous pictures in place.
             switch (data.KierunekBiegu)
             {
-                case GarbeLor.enKierunekBiegu.left:
+                case GarbeLor.enKierunekBiegu.Prawoskretne:
                     {
                         picStopniePrzedZab.Image = imgListStopniePrawo.Images[0];
                         picStopnieZab.Image = imgListStopniePrawo.Images[1];
@@ -607,7 +607,7 @@ namespace SP_Forms
                         lblRys_Rz.Location = new System.Drawing.Point(57, 82);
                         break;
                     }
-                case GarbeLor.enKierunekBiegu.right:
+                case GarbeLor.enKierunekBiegu.Lewoskretne:
                     {
                         picStopniePrzedZab.Image = imgListStopnieLewo.Images[0];
                         picStopnieZab.Image = imgListStopnieLewo.Images[1];

@@ -101,14 +101,14 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		// previous image and label positions.
 		switch (this.data.KierunekBiegu)
 		{
-			case GarbeLor.enKierunekBiegu.WSTECZNY:
+			case GarbeLor.enKierunekBiegu.Prawoskretne:
 				this.picPramsO.Image = this.imageListParamsO.Images[0];
 				this.lblRys_Ks.Location = new System.Drawing.Point(30, 96);
 				this.lblRys_Lz.Location = new System.Drawing.Point(78, 148);
 				this.lblRys_Rz.Location = new System.Drawing.Point(192, 88);
 				this.lblRys_Rw.Location = new System.Drawing.Point(128, 137);
 				break;
-			case GarbeLor.enKierunekBiegu.NAPRZOD:
+			case GarbeLor.enKierunekBiegu.Lewoskretne:
 				this.picPramsO.Image = this.imageListParamsO.Images[1];
 				this.lblRys_Ks.Location = new System.Drawing.Point(234, 96);
 				this.lblRys_Lz.Location = new System.Drawing.Point(188, 148);
@@ -160,7 +160,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		this.radKaty.ImageIndex = 1;
 		// KAT disables the two radii, PROMIEN disables tread width and edge offset, and STOPIEN
 		// disables both angles. Increment 0 stops the spin arrows from changing a disabled field.
-		if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.KAT)
+		if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.Katy)
 		{
 			this.numPromienWewn.Enabled = false;
 			this.numPromienWewn.Increment = 0;
@@ -178,7 +178,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 			this.radPromienie.Checked = true;
 			this.radPromienie.ImageIndex = 0;
 		}
-		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.PROMIEN)
+		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.Promienie)
 		{
 			this.numPromienWewn.Enabled = true;
 			this.numPromienWewn.Increment = 1;
@@ -195,7 +195,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 			this.radSzerStopnia.Checked = true;
 			this.radSzerStopnia.ImageIndex = 0;
 		}
-		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.STOPIEN)
+		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.SzerStopnia)
 		{
 			this.numPromienWewn.Enabled = true;
 			this.numPromienWewn.Increment = 1;
@@ -359,7 +359,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		{
 			return;
 		}
-		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.KAT;
+		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.Katy;
 		this.DoPage();
 	}
 	
@@ -369,7 +369,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		{
 			return;
 		}
-		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.PROMIEN;
+		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.Promienie;
 		this.DoPage();
 	}
 	
@@ -379,7 +379,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		{
 			return;
 		}
-		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.STOPIEN;
+		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.SzerStopnia;
 		this.DoPage();
 	}
 	#endregion

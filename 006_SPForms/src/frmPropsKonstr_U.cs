@@ -31,8 +31,8 @@ namespace SP_Forms
 		List<Form> liDockedForms = new List<Form>();
 		List<System.Drawing.Size > liDockedFormsDefSizes = new List<Size>();
 		private Size myDefaultSize;
-		private enTypSchodow typSchodowBackup = enTypSchodow.ZabiegiemUS;
-		private enKierunekBiegu kierunekBieguBackup = enKierunekBiegu.GoraLewo;
+		private enTypSchodow typSchodowBackup = enTypSchodow.U_Zabiegowe;
+		private enKierunekBiegu kierunekBieguBackup = enKierunekBiegu.Lewoskretne;
 		decimal BackupValue = 0;
 
 		private System.ComponentModel.IContainer components;
@@ -102,7 +102,7 @@ lblRys_Sb.BackColor = Color.FromArgb(255, 204, 153);
 			switch (this.data.KierunekBiegu)
 			{
 
-				case enKierunekBiegu.GoraPrawo:
+				case enKierunekBiegu.Prawoskretne:
 
 					// In both image lists index 0 is the flight before the landing and index 1 the
 					// flight after it.
@@ -119,7 +119,7 @@ lblRys_Sb.Location = new Point(162,65);
 
 					break;
 
-				case enKierunekBiegu.GoraLewo:
+				case enKierunekBiegu.Lewoskretne:
 
 					picStopniePrzedSpocz.Image = imgListStopnieLewo.Images[0];
 					picStopnieZaSpocz.Image = imgListStopnieLewo.Images[1];

@@ -108,7 +108,7 @@ namespace SP_Forms
 
 			// Free placement uses line spacing and not the offset from the walking line; placement
 			// along the walking line is the reverse.
-			if (data.Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolny)
+			if (data.Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne)
 			{
 				this.radPolTekstu_Dowolne.Checked = true;
 				numOdstepTekstuOdLiniiBiegu.Enabled = false;
@@ -122,9 +122,9 @@ namespace SP_Forms
 			}
 
 			// A value that is neither TAk nor Nie leaves both rotation buttons as they were.
-			if (data.Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.TAk)
+			if (data.Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 				this.radObrotTekstu_L.Checked = true;
-			else if (data.Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Nie)
+			else if (data.Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Prawo)
 				this.radObrotTekstu_P.Checked = true;
 
 
@@ -216,7 +216,7 @@ namespace SP_Forms
 			// option was already selected.
 			if (this.radPolTekstu_Dowolne.Checked)
 			{
-				this.data.Opis.Etykieta.PolozenieTekstu = GarbeLor.enPolozenieTekstu.Dowolny;
+				this.data.Opis.Etykieta.PolozenieTekstu = GarbeLor.enPolozenieTekstu.Dowolne;
 			}
 			this.OnChanged(e);
 		}
@@ -252,7 +252,7 @@ namespace SP_Forms
 		{
 			if (this.radObrotTekstu_L.Checked)
 			{
-				this.data.Opis.Etykieta.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.TAk;
+				this.data.Opis.Etykieta.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.Lewo;
 			}
 			this.OnChanged(e);
 		}
@@ -261,7 +261,7 @@ namespace SP_Forms
 		{
 			if (this.radObrotTekstu_P.Checked)
 			{
-				this.data.Opis.Etykieta.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.Nie;
+				this.data.Opis.Etykieta.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.Prawo;
 			}
 			this.OnChanged(e);
 		}

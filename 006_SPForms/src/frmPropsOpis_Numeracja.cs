@@ -356,20 +356,20 @@ namespace SP_Forms
 			}
 
 			// Układ tekstu
-			if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.eNormalny)
+			if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Normalnie)
 			{
 				// A rotation matching none of the four values leaves the buttons as they were.
 				radObrotTekstu_Num_0.Checked = true;
 			}
-			else if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.eOdwrocony)
+			else if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.DoGoryNogami)
 			{
 				radObrotTekstu_Num_180.Checked = true;
 			}
-			else if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.ePionowyUp)
+			else if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 			{
 				radObrotTekstu_Num_90.Checked = true;
 			}
-			else if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.ePionowyDown)
+			else if (data.Opis.NumeracjaStopni.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Prawo)
 			{
 				radObrotTekstu_Num_270.Checked = true;
 			}
@@ -507,7 +507,7 @@ namespace SP_Forms
 		{
 			if (radObrotTekstu_Num_0.Checked)
 			{
-				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.eNormalny;
+				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.Normalnie;
 			}
 			OnChanged(e);
 		}
@@ -516,7 +516,7 @@ namespace SP_Forms
 		{
 			if (radObrotTekstu_Num_180.Checked)
 			{
-				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.eOdwrocony;
+				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.DoGoryNogami;
 			}
 			OnChanged(e);
 		}
@@ -525,7 +525,7 @@ namespace SP_Forms
 		{
 			if (radObrotTekstu_Num_90.Checked)
 			{
-				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.ePionowyUp;
+				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.Lewo;
 			}
 			OnChanged(e);
 		}
@@ -534,7 +534,7 @@ namespace SP_Forms
 		{
 			if (radObrotTekstu_Num_270.Checked)
 			{
-				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.ePionowyDown;
+				data.Opis.NumeracjaStopni.ObrotTekstu = GarbeLor.enObrotTekstuOpisu.Prawo;
 			}
 			OnChanged(e);
 		}

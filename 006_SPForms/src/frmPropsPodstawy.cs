@@ -1153,7 +1153,7 @@ namespace SP_Forms
         public void DoPage()
         {
             #region panel - schody biologiczne / rodzaj schodów
-            if (data.TypSchodow == GarbeLor.enTypSchodow.Schody_biologiczne || data.TypSchodow == GarbeLor.enTypSchodow.Schody_ewolwentowe)
+            if (data.TypSchodow == GarbeLor.enTypSchodow.I_BezSpocznika || data.TypSchodow == GarbeLor.enTypSchodow.I_ZeSpocznikiem)
             {
                 panKierunekBiegu.Visible = false;
             }
@@ -1173,7 +1173,7 @@ namespace SP_Forms
             numWysStopnia.Value = (decimal)((GarbeLor.Bieg2D)data.Biegi[0]).Stopien.Wysokosc;
             // Fan stairs do not take a step width from this field. It is still loaded so the value
             // is shown.
-            if (data.TypSchodow == GarbeLor.enTypSchodow.Schody_wachlarzowe_zwykle || data.TypSchodow == GarbeLor.enTypSchodow.Schody_wachlarzowe_frezarka)
+            if (data.TypSchodow == GarbeLor.enTypSchodow.O_ZeSpocznikiem || data.TypSchodow == GarbeLor.enTypSchodow.O_BezSpocznika)
             {
                 numSzerStopnia.Enabled = false;
             }
@@ -1188,7 +1188,7 @@ namespace SP_Forms
             float reg2hs;
             // Fan stairs take the rule from the whole stair rather than the first step. These
             // types must be Schody_O instances or the cast throws.
-            if (data.TypSchodow == GarbeLor.enTypSchodow.Schody_wachlarzowe_zwykle || data.TypSchodow == GarbeLor.enTypSchodow.Schody_wachlarzowe_frezarka)
+            if (data.TypSchodow == GarbeLor.enTypSchodow.O_ZeSpocznikiem || data.TypSchodow == GarbeLor.enTypSchodow.O_BezSpocznika)
             {
                 reg2hs = ((SP_Data.Schody_O)data).Regula2hsWachlarz;
             }
@@ -1221,7 +1221,7 @@ namespace SP_Forms
             // than these three leaves all fields editable.
             this.radLiczbaStopni.ImageIndex = 1;
             this.radWysStopnia.ImageIndex = 1;
-            if (((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora == GarbeLor.enBlokadaKalkulatora.WysokoscSchodow)
+            if (((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora == GarbeLor.enBlokadaKalkulatora.WysSchodow)
             {
                 // Setting Checked in code raises CheckedChanged but not Click, so this does not
                 // re-enter the lock click handlers.
@@ -1249,7 +1249,7 @@ namespace SP_Forms
             {
                 this.numLiczbaStopni.Enabled = true;
             }
-            if (((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora == GarbeLor.enBlokadaKalkulatora.WysokoscStopnia)
+            if (((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora == GarbeLor.enBlokadaKalkulatora.WysStopnia)
             {
                 if (this.radWysStopnia.Checked == false)
                 {
@@ -1513,7 +1513,7 @@ namespace SP_Forms
             {
                 return;
             }
-            ((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora = GarbeLor.enBlokadaKalkulatora.WysokoscSchodow;
+            ((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora = GarbeLor.enBlokadaKalkulatora.WysSchodow;
             this.DoPage();
         }
 
@@ -1533,7 +1533,7 @@ namespace SP_Forms
             {
                 return;
             }
-            ((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora = GarbeLor.enBlokadaKalkulatora.WysokoscStopnia;
+            ((GarbeLor.Bieg2D)data.Biegi[0]).BlokadaKalkulatora = GarbeLor.enBlokadaKalkulatora.WysStopnia;
             this.DoPage();
         }
 

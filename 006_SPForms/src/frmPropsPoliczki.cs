@@ -50,7 +50,7 @@ namespace SP_Forms
 
 
             // okreslenie tekstu na zakladkach
-            if (data.TypSchodow == enTypSchodow.LW || data.TypSchodow == enTypSchodow.Strychowe)
+            if (data.TypSchodow == enTypSchodow.I_BezSpocznika || data.TypSchodow == enTypSchodow.I_ZeSpocznikiem)
             {
                 tabPoliczekZewn.Text = "Lewy";
                 tabPoliczekWewn.Text = "Prawy";
@@ -88,7 +88,7 @@ namespace SP_Forms
                     // texts.
                     switch (data.KierunekBiegu)
                     {
-                        case enKierunekBiegu.Prawy:
+                        case enKierunekBiegu.Prawoskretne:
                             lblRys_Sl.Text = "Sz";
                             lblRys_Sp.Text = "Sw";
                             lblRys_Wl.Text = "Wz";
@@ -97,7 +97,7 @@ namespace SP_Forms
                             lblWciecieNaStop_Skrot.Text = "Wz :";
                             break;
 
-                        case enKierunekBiegu.Lewy:
+                        case enKierunekBiegu.Lewoskretne:
                             lblRys_Sl.Text = "Sw";
                             lblRys_Sp.Text = "Sz";
                             lblRys_Wl.Text = "Ww";
@@ -111,7 +111,7 @@ namespace SP_Forms
                 {
                     switch (data.KierunekBiegu)
                     {
-                        case enKierunekBiegu.Prawy:
+                        case enKierunekBiegu.Prawoskretne:
                             lblRys_Sl.Text = "Sz";
                             lblRys_Sp.Text = "Sw";
                             lblRys_Wl.Text = "Wz";
@@ -120,7 +120,7 @@ namespace SP_Forms
                             lblWciecieNaStop_Skrot.Text = "Ww :";
                             break;
 
-                        case enKierunekBiegu.Lewy:
+                        case enKierunekBiegu.Lewoskretne:
                             lblRys_Sl.Text = "Sw";
                             lblRys_Sp.Text = "Sz";
                             lblRys_Wl.Text = "Ww";
@@ -170,7 +170,7 @@ namespace SP_Forms
             // inner-only and outer-only images swap between the two directions.
             switch (data.KierunekBiegu)
             {
-                case enKierunekBiegu.Prawy:
+                case enKierunekBiegu.Prawoskretne:
                     if (bPokazPolWewn && bPokazPolZewn == true)
                     {
                         picKonstrPol_Rzut.Image = imageListKonstrPol_Rzut.Images[0];
@@ -205,7 +205,7 @@ namespace SP_Forms
                     }
                     break;
 
-                case enKierunekBiegu.Lewy:
+                case enKierunekBiegu.Lewoskretne:
 
                     if (bPokazPolWewn && bPokazPolZewn == true)
                     {

@@ -82,7 +82,7 @@ namespace SP_Forms
 
             // These stair types use left/right captions. The others use outer/inner, and which
             // side is outer depends on direction.
-            if (data.TypSchodow == enTypSchodow.Podwews || data.TypSchodow == enTypSchodow.Dwubiegowe)
+            if (data.TypSchodow == enTypSchodow.I_BezSpocznika || data.TypSchodow == enTypSchodow.I_ZeSpocznikiem)
             {
                 chkPokazPor_L.Text = "Lewa";
                 chkPokazPor_P.Text = "Prawa";
@@ -90,12 +90,12 @@ namespace SP_Forms
             else
             {
                 //Zewnetrzna_wewnetrzna
-                if (data.KierunekBiegu == enKierunekBiegu.doPrawej)
+                if (data.KierunekBiegu == enKierunekBiegu.Prawoskretne)
                 {
                     chkPokazPor_L.Text = "Zewnętrzna";
                     chkPokazPor_P.Text = "Wewnętrzna";
                 }
-                if (data.KierunekBiegu == enKierunekBiegu.doLewej)
+                if (data.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     chkPokazPor_L.Text = "Wewnętrzna";
                     chkPokazPor_P.Text = "Zewnętrzna";
@@ -106,11 +106,11 @@ namespace SP_Forms
             // other direction leaves the checkboxes as they were.
             switch (data.KierunekBiegu)
             {
-                case enKierunekBiegu.doPrawej:
+                case enKierunekBiegu.Prawoskretne:
                     chkPokazPor_L.Checked = data.Porecze.PoreczeCollection[0].Pokaz;
                     chkPokazPor_P.Checked = data.Porecze.PoreczeCollection[1].Pokaz;
                     break;
-                case enKierunekBiegu.doLewej:
+                case enKierunekBiegu.Lewoskretne:
                     chkPokazPor_L.Checked = data.Porecze.PoreczeCollection[1].Pokaz;
                     chkPokazPor_P.Checked = data.Porecze.PoreczeCollection[0].Pokaz;
                     break;
@@ -243,11 +243,11 @@ namespace SP_Forms
         {
             switch (data.KierunekBiegu)
             {
-                case enKierunekBiegu.doPrawej:
+                case enKierunekBiegu.Prawoskretne:
                     data.Porecze.PoreczeCollection[0].Pokaz = chkPokazPor_L.Checked;
                     OnChanged(e);
                     break;
-                case enKierunekBiegu.doLewej:
+                case enKierunekBiegu.Lewoskretne:
                     data.Porecze.PoreczeCollection[1].Pokaz = chkPokazPor_L.Checked;
                     OnChanged(e);
                     break;
@@ -260,11 +260,11 @@ namespace SP_Forms
 
             switch (data.KierunekBiegu)
             {
-                case enKierunekBiegu.doPrawej:
+                case enKierunekBiegu.Prawoskretne:
                     data.Porecze.PoreczeCollection[1].Pokaz = chkPokazPor_P.Checked;
                     OnChanged(e);
                     break;
-                case enKierunekBiegu.doLewej:
+                case enKierunekBiegu.Lewoskretne:
                     data.Porecze.PoreczeCollection[0].Pokaz = chkPokazPor_P.Checked;
                     OnChanged(e);
                     break;

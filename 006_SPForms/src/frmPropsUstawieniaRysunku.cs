@@ -891,11 +891,11 @@ namespace SP_Forms
             // still raises Changed.
             if (cboSeparatorMiejscDzies.SelectedIndex == 0)
             {
-                data.Opis.Etykieta.SeparatorMiejscDzies = GarbeLor.enSeparatorMiejscDzies.kropka;
+                data.Opis.Etykieta.SeparatorMiejscDzies = GarbeLor.enSeparatorMiejscDzies.Kropka;
             }
             if (cboSeparatorMiejscDzies.SelectedIndex == 1)
             {
-                data.Opis.Etykieta.SeparatorMiejscDzies = GarbeLor.enSeparatorMiejscDzies.przecinek;
+                data.Opis.Etykieta.SeparatorMiejscDzies = GarbeLor.enSeparatorMiejscDzies.Przecinek;
             }
             OnChanged(e);
         }
