@@ -1028,8 +1028,10 @@ namespace SP_Forms
 
         private void listBoxKolory_DrawItem(object sender, DrawItemEventArgs e)
         {
-            // DrawItem can be called with index -1 when there is no item to draw.
-            if (e.Index == -1)
+            // DrawItem can be called with index -1 when there is no item to draw. The colours come
+            // with the first DoPage that has data; Mono paints the list of a collapsed, still empty
+            // panel before that.
+            if (e.Index == -1 || e.Index >= liKoloryRys.Count)
             {
                 return;
             }
