@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GarbeLor;
-using SP_BasicLib;
 using dkWinControlsLib;
 
 namespace SP_Forms
@@ -16,7 +15,7 @@ namespace SP_Forms
 		GarbeLor.Schody2D data;
 		Size				myDefaultSize;
 		decimal				BackupValue;
-		enTypSchodow		typSchodowBackup = enTypSchodow.Schody2D;
+		enTypSchodow		typSchodowBackup = default(enTypSchodow);
 
 		public frmPropsKonstr_I(GarbeLor.Schody2D myData)
 		{
@@ -34,7 +33,7 @@ namespace SP_Forms
 		private void DoPage()
 		{
 			// Type of construction
-			if (data.TypSchodow == enTypSchodow.Schody2D_Z_Przestrzenie)
+			if (data.TypSchodow == enTypSchodow.I_ZeSpocznikiem)
 			{
 				// The radio button is checked only when it isn't already, so loading the page
 				// doesn't produce a needless check change.
@@ -108,6 +107,32 @@ namespace SP_Forms
             if (Changed != null)
                 Changed(this, e);
         }
+
+		#region Typ schodow
+
+		private void radTypSchodow_Click(object sender, EventArgs e)
+		{
+			RadioButton radio = (RadioButton)sender;
+			if (radio.Checked)
+			{
+				if (radio.Equals(radBezSpocznika))
+					data.TypSchodow = enTypSchodow.I_BezSpocznika;
+				if (radio.Equals(radSpocznik))
+					data.TypSchodow = enTypSchodow.I_ZeSpocznikiem;
+				OnChanged(e);
+			}
+		}
+
+		private void chkSpocznik_I_Click(object sender, EventArgs e)
+		{
+			if (chkSpocznik.Checked)
+				data.TypSchodow = enTypSchodow.I_ZeSpocznikiem;
+			else
+				data.TypSchodow = enTypSchodow.I_BezSpocznika;
+			OnChanged(e);
+		}
+
+		#endregion
 
 		#region Parametry
 
