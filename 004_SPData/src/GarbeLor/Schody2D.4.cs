@@ -767,7 +767,7 @@ namespace GarbeLor
 			//resetowanie macierzy transformacji
 			g.ResetTransform();
 
-			if (this.gsOrigin == null)
+			if (this.gsOrigin == null || this.gsGraphics != g)
 			{
 				this.gsOrigin = g.Save();
 			}
@@ -776,6 +776,7 @@ namespace GarbeLor
 			// once, or the next call would restore a stale token.
 			g.Restore(this.gsOrigin);
 			this.gsOrigin = g.Save();
+			this.gsGraphics = g;
 
 			// In preview the drawing is shifted down by the toolbar height so it starts below the
 			// toolbar. Print has no toolbar offset.

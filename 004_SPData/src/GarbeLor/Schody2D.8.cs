@@ -325,6 +325,8 @@ namespace GarbeLor
 		public float WspSkalowania = 1.0f;
 		protected GraphicsState gsOrigin;
 		protected GraphicsState gsPanOrigin;
+		// Graphics, na którym zapisano gsOrigin (stan zapisany na innym Graphics nie jest do odtworzenia)
+		protected Graphics gsGraphics;
 		// odstęp kolejnych linii wymiarowych
 		protected int baseDimLineOffset = cLiniaWymiarowa.OdstepLiniiWym;
 

@@ -455,10 +455,11 @@ namespace SP_Data
         protected void UstawUkladWspolrz(Rectangle r, Graphics g)
         {
             g.ResetTransform();
-            if (gsOrigin == null)
+            if (gsOrigin == null || gsGraphics != g)
                 gsOrigin = g.Save();
             g.Restore(gsOrigin);
             gsOrigin = g.Save();
+            gsGraphics = g;
             // Printing draws without the toolbar, so only screen drawing is shifted down by the
             // toolbar height.
             if (TrybRysowania == enTrybRysowania.Print)

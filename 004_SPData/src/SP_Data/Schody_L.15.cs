@@ -13,13 +13,14 @@ namespace SP_Data {
 			
 			g.ResetTransform();
 
-			if (this.gsOrigin == null) {
+			if (this.gsOrigin == null || this.gsGraphics != g) {
 				this.gsOrigin = g.Save();
 			}
 			// Restore then Save again, because restoring consumes the saved state and a new token
 			// is needed for the next call.
 			g.Restore(this.gsOrigin);
 			this.gsOrigin = g.Save();
+			this.gsGraphics = g;
 
 			// Only print mode skips the preview toolbar offset.
 			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print) {

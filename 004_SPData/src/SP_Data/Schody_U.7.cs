@@ -509,12 +509,13 @@ namespace SP_Data
         protected void UstawUkladWspolrz(Rectangle r, Graphics g)
         {
             g.ResetTransform();
-            if (gsOrigin == null)
+            if (gsOrigin == null || gsGraphics != g)
             {
                 gsOrigin = g.Save();
             }
             g.Restore(gsOrigin);
             gsOrigin = g.Save();
+            gsGraphics = g;
 
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
             {
