@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RaldeRio.SP_Presentation;
+using SP_Forms;
+using Xunit;
+
+// WinForms under Mono share one X11 driver: forms tests must not run beside other tests.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace StairProject.Tests
+{
+    /// <summary>
+    /// The program's main window shown on the test thread, with its user data files cleared
+    /// before and after, and helpers to reach its private parts and answer its modal dialogs.
+    /// </summary>
+    public sealed class MainWindow : IDisposable
+    {
+        public static readonly string UserDir = Application.UserAppDataPath;
+        public static readonly string SettingsFile = Path.Combine(UserDir, "sp_AppSettings.cfg");
+        public static readonly string StateFile = Path.Combine(UserDir, "sp_LastStairProject.stp");
+        public readonly frmMain Form;
+
+        public MainWindow(bool clearUserData = true)
+        {
+            if (clearUserData) { ClearUserData(); }
+            Form = new frmMain();
+            Form.Show();
+            Pump();
+        }
+
+        public static void ClearUserData()
+        {
+            File.Delete(SettingsFile);
+            File.Delete(StateFile);
+        }
+
+        public void Dispose()
+        {
+            if (!Form.IsDisposed) { Form.Close(); Form.Dispose(); }
+            Pump();
+            ClearUserData();
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 5; i++) { Application.DoEvents(); }
+        }
+
+        public T Get<T>(string field) { return Priv.Get<T>(Form, field); }
+        public object Call(string method, params object[] args) { return Priv.Call(Form, method, args); }
+
+        /// <summary>Clicks a menu item or toolbar button of the main window by its field name.</summary>
+        public void Click(string item)
+        {
+            Get<ToolStripItem>(item).PerformClick();
+            Pump();
+        }
+
+        public frmStairPreview Active { get { return (frmStairPreview)Form.ActiveMdiChild; } }
+        public frmStairPreview Single { get { return Get<frmStairPreview>("wPreviewMax"); } }
+        public ListView Explorer { get { return Get<ListView>("listViewDocuments"); } }
+        public string[] ExplorerNames { get { return Explorer.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); } }
+
+        public frmStairPreview NewStair(char type)
+        {
+            Click("tsmi_Type_" + type);
+            return Active;
+        }
+
+        /// <summary>Pixels of the bitmap that differ from its corner (background) pixel.</summary>
+        public static int Ink(Bitmap bmp)
+        {
+            Color bg = bmp.GetPixel(0, bmp.Height - 1);
+            int n = 0;
+            for (int y = 0; y < bmp.Height; y += 2)
+                for (int x = 0; x < bmp.Width; x += 2)
+                    if (bmp.GetPixel(x, y) != bg) { n++; }
+            return n;
+        }
+
+        /// <summary>The preview window's picture, drawn by its own paint code.</summary>
+        public static Bitmap Picture(Control preview)
+        {
+            Bitmap bmp = new Bitmap(Math.Max(preview.Width, 100), Math.Max(preview.Height, 100));
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Priv.Call(preview, "OnPaint", new PaintEventArgs(g, new Rectangle(Point.Empty, bmp.Size)));
+            }
+            return bmp;
+        }
+    }
+
+    public static class Priv
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, All);
+                if (f != null) { return (T)f.GetValue(o); }
+                PropertyInfo p = t.GetProperty(name, All);
+                if (p != null) { return (T)p.GetValue(o, null); }
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+                if (m != null)
+                {
+                    try { return m.Invoke(o, args); }
+                    catch (TargetInvocationException e) { throw e.InnerException; }
+                }
+            }
+            throw new MissingMethodException(o.GetType().Name, name);
+        }
+    }
+
+    /// <summary>
+    /// Answers a modal window: runs open() and, from a timer inside the modal loop, hands the
+    /// first new visible form to answer() and closes it if still open.
+    /// </summary>
+    public static class Modal
+    {
+        public static Form Seen;
+
+        public static T Answer<T>(Action open, Func<Form, T> answer)
+        {
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            T result = default(T);
+            Form seen = null;
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !before.Contains(x) && x.Visible);
+                if (f == null) { return; }
+                timer.Stop();
+                seen = f;
+                try { result = answer(f); }
+                catch (Exception e) { error = e; }
+                if (!f.IsDisposed && f.Visible) { f.Close(); }
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            MainWindow.Pump();
+            if (error != null) { throw new Exception("in the dialog: " + error.Message, error); }
+            Seen = seen;
+            Assert.True(seen != null, "no dialog was shown");
+            return result;
+        }
+
+        /// <summary>Runs open(), which must show a message box; returns its text.</summary>
+        public static string Message(Action open)
+        {
+            return Answer(open, f => MessageText(f));
+        }
+
+        public static string MessageText(Form f)
+        {
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return text == null ? f.Text : (string)text.GetValue(f);
+        }
+    }
+}
