@@ -59,5 +59,110 @@ namespace StairProject.Tests
                 Assert.Equal("/tmp/earlier.stp", read.RecentFiles[0]);
             }
         }
+    
+        // Job 2
+        [Fact]
+        public void NewStairsOfEveryTypeFromMenuAndToolbarOpenAPlanAndAreListed()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                string[] expected = { "I", "L", "U", "C", "O" };
+                Type[] types = { typeof(SP_Data.Schody_I), typeof(SP_Data.Schody_L), typeof(SP_Data.Schody_U), typeof(SP_Data.Schody_C), typeof(SP_Data.Schody_O) };
+                for (int n = 1; n <= 2; n++)
+                {
+                    for (int i = 0; i < 5; i++)
+                    {
+                        if (n == 1) { w.Click("tsmi_Type_" + expected[i]); }
+                        else { w.Click("Typ_" + expected[i] + "_ToolStripButton"); }
+                        string name = "Schody " + expected[i] + " " + n;
+                        Assert.Equal(name, w.Active.Text);
+                        Assert.IsType(types[i], w.Active.Data);
+                        Assert.Equal(name, w.ExplorerNames.Last());
+                        Assert.Same(w.Active.Data, w.Single.Data);
+                        Assert.True(MainWindow.Ink(MainWindow.Picture(w.Single)) > 500, name + " draws no plan");
+                    }
+                }
+                Assert.Equal(10, w.Form.MdiChildren.Length);
+                Assert.Equal(10, w.Form.myStairProject.Docs.Count);
+            }
+        }
+
+        // Job 3: the element views and the picker of which element
+        [Fact]
+        public void PreviewDrawsTreadsRisersAndStringersOfThePickedElement()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('L');
+                frmStairPreview p = w.Single;
+                Schody2D d = p.Data;
+                int plan = MainWindow.Ink(MainWindow.Picture(p));
+
+                p.tsBtnStopnie.PerformClick();
+                Assert.Equal(enTypPodgladu.Stopnie, d.TypPodgladu);
+                Assert.True(p.tsCboDrawings.Visible);
+                Assert.True(p.tsCboDrawings.Items.Count > 2, "the picker lists no treads");
+                p.tsCboDrawings.SelectedIndex = 2;
+                Assert.Equal(2, d.SelIndexStopnia);
+                int tread = MainWindow.Ink(MainWindow.Picture(p));
+                Assert.True(tread > 200, "no tread drawn");
+                Assert.NotEqual(plan, tread);
+
+                p.tsBtnPodstopnie.PerformClick();
+                Assert.Equal(enTypPodgladu.Podstopnie, d.TypPodgladu);
+                Assert.True(p.tsCboDrawings.Items.Count > 0, "the picker lists no risers");
+                Assert.True(MainWindow.Ink(MainWindow.Picture(p)) > 200, "no riser drawn");
+
+                p.tsBtnPoliczki.PerformClick();
+                Assert.Equal(enTypPodgladu.Policzki, d.TypPodgladu);
+                Assert.True(p.tsBtnStdView.Visible && p.tsBtnOptView.Visible);
+                int std = MainWindow.Ink(MainWindow.Picture(p));
+                Assert.True(std > 200, "no stringer drawn");
+                p.tsBtnOptView.PerformClick();
+                Assert.True(d.PoliczekAdvView);
+                Assert.NotEqual(std, MainWindow.Ink(MainWindow.Picture(p)));
+                Assert.True(p.tsCboDrawings.Items.Count > 1, "the picker lists no stringers");
+                w.NoErrors();
+            }
+        }
+
+        // Job 3: zoom, pan, single- and multi-document view
+        [Fact]
+        public void PreviewZoomsPansAndSwitchesBetweenSingleAndMultiDocumentView()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('L');
+                frmStairPreview p = w.Single;
+                Schody2D d = p.Data;
+                int plan = MainWindow.Ink(MainWindow.Picture(p));
+
+                Priv.Get<ToolStripItem>(p, "tsBtnZoomIn").PerformClick();
+                Assert.True(d.ZoomFactor > 1.05f);
+                Assert.True(MainWindow.Ink(MainWindow.Picture(p)) > plan);
+                Priv.Get<ToolStripItem>(p, "tsBtnZoomAll").PerformClick();
+                Assert.Equal(1f, d.ZoomFactor);
+                Assert.Equal(plan, MainWindow.Ink(MainWindow.Picture(p)));
+
+                Bitmap before = MainWindow.Picture(p);
+                Priv.Get<ToolStripItem>(p, "tsBtnPan").PerformClick();
+                Priv.Call(p, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Priv.Call(p, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 130, 120, 0));
+                Assert.Equal(new PointF(30, 20), d.PanOrigin);
+                Bitmap after = MainWindow.Picture(p);
+                Assert.Equal(before.GetPixel(300, 300), after.GetPixel(330, 320));
+
+                // multi-document view shows the document's own window, single view the shared one
+                w.Click("tsBtnMultiView");
+                Assert.False(w.Form.IsSingleView);
+                Assert.False(p.Visible);
+                Assert.True(w.Active.Visible);
+                Assert.True(MainWindow.Ink(MainWindow.Picture(w.Active)) > 500);
+                w.Active.tsBtnViewMode.PerformClick();
+                Assert.True(w.Form.IsSingleView);
+                Assert.True(p.Visible);
+                w.NoErrors();
+            }
+        }
     }
 }

@@ -24,10 +24,13 @@ namespace StairProject.Tests
         public static readonly string SettingsFile = Path.Combine(UserDir, "sp_AppSettings.cfg");
         public static readonly string StateFile = Path.Combine(UserDir, "sp_LastStairProject.stp");
         public readonly frmMain Form;
+        /// <summary>Exceptions the program's event handlers raised inside the message loop.</summary>
+        public readonly List<Exception> Errors = new List<Exception>();
 
         public MainWindow(bool clearUserData = true)
         {
             if (clearUserData) { ClearUserData(); }
+            Application.ThreadException += OnError;
             Form = new frmMain();
             Form.Show();
             Pump();
@@ -39,10 +42,35 @@ namespace StairProject.Tests
             File.Delete(StateFile);
         }
 
+        /// <summary>Records the exception, then ends as Mono does without a handler (prints and exits).</summary>
+        void OnError(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            Errors.Add(e.Exception);
+            Application.Exit();
+        }
+
+        /// <summary>Fails on the first exception a handler raised in the message loop.</summary>
+        public void NoErrors()
+        {
+            if (Errors.Count > 0) { throw new Exception("handler failed: " + Errors[0].Message, Errors[0]); }
+        }
+
+        /// <summary>Closes the window (faults on closing are the close tests' business) and
+        /// disposes whatever it left open.</summary>
         public void Dispose()
         {
-            if (!Form.IsDisposed) { Form.Close(); Form.Dispose(); }
-            Pump();
+            try
+            {
+                if (!Form.IsDisposed) { Form.Close(); }
+                Pump();
+            }
+            catch (Exception e) { Console.WriteLine("closing: " + e.Message); }
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                try { f.Dispose(); } catch (Exception e) { Console.WriteLine("disposing: " + e.Message); }
+            }
+            if (!Form.IsDisposed) { Form.Dispose(); }
+            Application.ThreadException -= OnError;
             ClearUserData();
         }
 
