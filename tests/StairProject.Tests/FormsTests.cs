@@ -164,5 +164,106 @@ namespace StairProject.Tests
                 w.NoErrors();
             }
         }
+    
+        // Job 4: basics, handrails, stringers and drawing settings recompute and redraw
+        [Fact]
+        public void PropertyPanelsChangeTheStairAndRedrawIt()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('I');
+                Schody2D d = w.Single.Data;
+                Bieg2D bieg = (Bieg2D)d.Biegi[0];
+                SP_Forms.frmPropsPodstawy basics = w.Panel<SP_Forms.frmPropsPodstawy>();
+                int before = MainWindow.Ink(MainWindow.Picture(w.Single));
+
+                MainWindow.Type(Priv.Get<NumericUpDown>(basics, "numLiczbaStopni"), 12);
+                Assert.Equal(12, bieg.LiczbaStopni);
+                // the floor height is the computed value (its box is locked): 12 steps of 17.5
+                Assert.Equal(12 * 17.5f, bieg.Wysokosc, 2);
+                Assert.Equal(210m, Priv.Get<NumericUpDown>(basics, "numWysSchodow").Value);
+                int fewer = MainWindow.Ink(MainWindow.Picture(w.Single));
+                Assert.NotEqual(before, fewer);
+
+                SP_Forms.frmPropsPorecze rails = w.Panel<SP_Forms.frmPropsPorecze>();
+                bool[] shown = d.Porecze.PoreczeCollection.Select(r => r.Pokaz).ToArray();
+                MainWindow.Tick(Priv.Get<CheckBox>(rails, "chkPokazPor_L"));
+                Assert.NotEqual(shown, d.Porecze.PoreczeCollection.Select(r => r.Pokaz).ToArray());
+                int noRail = MainWindow.Ink(MainWindow.Picture(w.Single));
+                Assert.NotEqual(fewer, noRail);
+
+                SP_Forms.frmPropsPoliczki stringers = w.Panel<SP_Forms.frmPropsPoliczki>();
+                bool outer = d.Policzki.PoliczkiCollection[0].Pokaz;
+                MainWindow.Tick(Priv.Get<CheckBox>(stringers, "chkPokazPoliczek"));
+                Assert.NotEqual(outer, d.Policzki.PoliczkiCollection[0].Pokaz);
+                int noStringer = MainWindow.Ink(MainWindow.Picture(w.Single));
+                Assert.NotEqual(noRail, noStringer);
+
+                SP_Forms.frmPropsUstawieniaRysunku drawing = w.Panel<SP_Forms.frmPropsUstawieniaRysunku>();
+                MainWindow.Tick(Priv.Get<CheckBox>(drawing, "chkPokazNumStopni"));
+                Assert.False(d.Opis.NumeracjaStopni.Pokaz);
+                Assert.True(MainWindow.Ink(MainWindow.Picture(w.Single)) < noStringer, "step numbers still drawn");
+                w.NoErrors();
+            }
+        }
+
+        // Job 4: a value the validator refuses is refused (tread thicker than the step height)
+        [Fact]
+        public void ValidatorRefusesATreadThickerThanTheStepIsHigh()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('I');
+                Stopien2D step = ((Bieg2D)w.Single.Data.Biegi[0]).Stopien;
+                NumericUpDown box = Priv.Get<NumericUpDown>(w.Panel<SP_Forms.frmPropsPodstawy>(), "numRys_B_GrubStopnicy");
+                MainWindow.Type(box, (decimal)step.Wysokosc + 10);
+                Assert.Equal(step.Wysokosc, step.GruboscStopnicy);
+                Assert.Equal((decimal)step.Wysokosc, box.Value, 1);
+                w.NoErrors();
+            }
+        }
+
+        // Job 4: the construction panel follows the type; L and C switch between landing and winders
+        [Fact]
+        public void ConstructionPanelShowsTheTypesOwnEditorAndSwitchesLandingAndWinders()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('L');
+                SP_Forms.frmPropsKonstr_L l = w.Panel<SP_Forms.frmPropsKonstr_L>();
+                Assert.True(l.Visible);
+                Assert.False(w.Panel<SP_Forms.frmPropsKonstr_I>().Visible);
+                Assert.True(MainWindow.Find<SP_Forms.frmPropsKonstr_L_Spocznik>(l).Visible);
+                int landing = MainWindow.Ink(MainWindow.Picture(w.Single));
+                RadioButton winders = Priv.Get<RadioButton>(l, "radZabieg");
+                winders.PerformClick();
+                MainWindow.Pump();
+                Assert.Equal(enTypSchodow.L_Zabiegowe, w.Single.Data.TypSchodow);
+                Assert.True(MainWindow.Find<SP_Forms.frmPropsKonstr_L_Zabieg>(l).Visible);
+                Assert.False(MainWindow.Find<SP_Forms.frmPropsKonstr_L_Spocznik>(l).Visible);
+                Assert.NotEqual(landing, MainWindow.Ink(MainWindow.Picture(w.Single)));
+
+                w.NewStair('C');
+                SP_Forms.frmPropsKonstr_C c = w.Panel<SP_Forms.frmPropsKonstr_C>();
+                Assert.True(c.Visible);
+                Assert.False(l.Visible);
+                int cLanding = MainWindow.Ink(MainWindow.Picture(w.Single));
+                foreach (RadioButton r in new[] { "radZabSpocz", "radZabZab" }.Select(n => Priv.Get<RadioButton>(c, n)))
+                {
+                    r.PerformClick();
+                    MainWindow.Pump();
+                }
+                Assert.Equal(enTypSchodow.C_ZabiegZabieg, w.Single.Data.TypSchodow);
+                Assert.NotEqual(cLanding, MainWindow.Ink(MainWindow.Picture(w.Single)));
+
+                foreach (char t in "UO")
+                {
+                    w.NewStair(t);
+                    Control own = t == 'U' ? (Control)w.Panel<SP_Forms.frmPropsKonstr_U>() : w.Panel<SP_Forms.frmPropsKonstr_O>();
+                    Assert.True(own.Visible, t + " has no construction panel");
+                }
+                w.NoErrors();
+            }
+        }
     }
 }

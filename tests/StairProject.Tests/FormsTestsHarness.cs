@@ -94,6 +94,39 @@ namespace StairProject.Tests
         public ListView Explorer { get { return Get<ListView>("listViewDocuments"); } }
         public string[] ExplorerNames { get { return Explorer.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); } }
 
+        /// <summary>The docked property panel of the given type (inside the property window).</summary>
+        public T Panel<T>() where T : Control
+        {
+            return Find<T>(Get<Control>("wProps"));
+        }
+
+        public static T Find<T>(Control c) where T : Control
+        {
+            if (c is T) { return (T)c; }
+            foreach (Control child in c.Controls)
+            {
+                T found = Find<T>(child);
+                if (found != null) { return found; }
+            }
+            return null;
+        }
+
+        /// <summary>Types a value into a number box as a user does: focus, then the new value.</summary>
+        public static void Type(NumericUpDown box, decimal value)
+        {
+            box.Focus();
+            Assert.True(box.Focused, box.Name + " takes no focus");
+            box.Value = value;
+            Pump();
+        }
+
+        /// <summary>A user's click on a check box or radio button.</summary>
+        public static void Tick(ButtonBase box)
+        {
+            Priv.Call(box, "OnClick", EventArgs.Empty);
+            Pump();
+        }
+
         public frmStairPreview NewStair(char type)
         {
             Click("tsmi_Type_" + type);
