@@ -120,6 +120,24 @@ namespace StairProject.Tests
             Pump();
         }
 
+        /// <summary>
+        /// Saves the project with the program's own writer, stamped as a released version stamps
+        /// it: the demo's assembly carries no version (0.0.0.0), which the reader refuses.
+        /// </summary>
+        public void SaveProject(string file)
+        {
+            Call("SaveToFile", file);
+            byte[] bytes = File.ReadAllBytes(file);
+            byte[] demo = System.Text.Encoding.ASCII.GetBytes("\u00070.0.0.0");
+            for (int i = 0; i + demo.Length <= bytes.Length; i++)
+            {
+                int n = 0;
+                while (n < demo.Length && bytes[i + n] == demo[n]) { n++; }
+                if (n == demo.Length) { bytes[i + 1] = (byte)'2'; bytes[i + 3] = (byte)'2'; }
+            }
+            File.WriteAllBytes(file, bytes);
+        }
+
         /// <summary>A user's click on a check box or radio button.</summary>
         public static void Tick(ButtonBase box)
         {
@@ -189,7 +207,8 @@ namespace StairProject.Tests
 
     /// <summary>
     /// Answers a modal window: runs open() and, from a timer inside the modal loop, hands the
-    /// first new visible form to answer() and closes it if still open.
+    /// first new visible form to answer() and closes it if still open. Any other window that
+    /// open() shows afterwards is closed and fails the call with its text.
     /// </summary>
     public static class Modal
     {
@@ -200,17 +219,27 @@ namespace StairProject.Tests
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             T result = default(T);
             Form seen = null;
+            bool busy = false;
             Exception error = null;
+            string unexpected = null;
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !before.Contains(x) && x.Visible);
+                if (busy) { return; }
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !before.Contains(x) && x.Visible && x != seen);
                 if (f == null) { return; }
-                timer.Stop();
+                if (seen != null)
+                {
+                    unexpected = unexpected ?? MessageText(f);
+                    f.Close();
+                    return;
+                }
                 seen = f;
+                busy = true;
                 try { result = answer(f); }
                 catch (Exception e) { error = e; }
+                busy = false;
                 if (!f.IsDisposed && f.Visible) { f.Close(); }
             };
             timer.Start();
@@ -218,6 +247,7 @@ namespace StairProject.Tests
             finally { timer.Stop(); timer.Dispose(); }
             MainWindow.Pump();
             if (error != null) { throw new Exception("in the dialog: " + error.Message, error); }
+            Assert.True(unexpected == null, "unexpected window: " + unexpected);
             Seen = seen;
             Assert.True(seen != null, "no dialog was shown");
             return result;
@@ -227,6 +257,16 @@ namespace StairProject.Tests
         public static string Message(Action open)
         {
             return Answer(open, f => MessageText(f));
+        }
+
+        /// <summary>Picks a file in Mono's open-file dialog: its name typed in, then Open.</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            Label label = dialog.Controls.OfType<Label>().First(l => l.Text == "File name:");
+            ComboBox box = dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox))
+                .OrderBy(c => Math.Abs(c.Top - label.Top)).First();
+            box.Text = path;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
         }
 
         public static string MessageText(Form f)
