@@ -1139,7 +1139,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       myStairProject.CurrFileName = fileName;
                       formatter.Serialize(stream, myStairProject);
                       SetFormCaption();
@@ -1167,7 +1167,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(lastProjectFilePath))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       m_LastProjectState = null;
                       m_LastProjectState = (GarbeLor.cStairProject)formatter.Deserialize(stream);
                   }
@@ -1192,7 +1192,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(lastProjectFilePath))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       formatter.Serialize(stream, myStairProject);
 
                   }
@@ -1219,7 +1219,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(appSetiingsFile))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       formatter.Serialize(stream, myAppSettings);
 
                   }
@@ -1243,7 +1243,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(appSetiingsFile))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       myAppSettings = (cAppSettings)formatter.Deserialize(stream);
 
                   }
@@ -1264,7 +1264,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       myStairProject = null;
                       myStairProject = (GarbeLor.cStairProject)formatter.Deserialize(stream);
                       myStairProject.CurrFileName = fileName;
@@ -1442,7 +1442,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       formatter.Serialize(stream, mySchody);
                   }
               }
@@ -1485,7 +1485,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       schody = (GarbeLor.Schody2D)formatter.Deserialize(stream);
                   }
               }
