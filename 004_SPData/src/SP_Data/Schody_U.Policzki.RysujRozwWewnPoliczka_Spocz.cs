@@ -39,7 +39,7 @@ namespace SP_Data
                 i_c_Height = c.Height - PreviewFormToolbarHeight - 2;
             }
 
-            // For stairs running right and up the X axis is mirrored around the usable width, so
+            // For left-turning stairs the X axis is mirrored around the usable width, so
             // every X computed below grows leftward on screen for that direction.
             UstawUkladWspolrz(c, g);
             if (KierunekBiegu == enKierunekBiegu.Lewoskretne)			//dla schodów biegnących w kierunku "w prawo - w górę" odwraca układ współ.

@@ -27,8 +27,8 @@ namespace SP_Data
       // rectangle is used.
       int _cH = TrybRysowania == enTrybRysowania.Print ? c.Height - 2 : c.Height - PreviewFormToolbarHeight - 2;
       UstawUkladWspolrz(c , g);
-      // For a right-hand flight the drawing is mirrored about a vertical axis so the same
-      // left-hand geometry can be used. The same transform is applied again before the dimensions,
+      // For a left-turning stair the drawing is mirrored about a vertical axis so the same
+      // right-turning geometry can be used. The same transform is applied again before the dimensions,
       // because UstawUkladWspolrz is called a second time there.
       if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
