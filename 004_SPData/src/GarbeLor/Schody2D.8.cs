@@ -218,7 +218,7 @@ namespace GarbeLor
 
 		// projekt, do którego należą schody, i otwór w stropie wspólny dla projektu
 		public cStairProject myStairProject;
-		public cOtworWstropie OS;
+		public cOtworWstropie OS = new cOtworWstropie();
 
 		protected List<Bieg2D> m_Biegi = new List<Bieg2D>();
 		public List<Bieg2D> Biegi
@@ -304,6 +304,14 @@ namespace GarbeLor
 
 		// indeks poręczy, której dotyczy walidacja
 		public int SelectedPorecz;
+
+		// spocznik i zabieg wybrane w panelu konstrukcji schodów C (-1 - żaden)
+		public int selSpocznik;
+		public int selZabieg;
+		// blokady liczb stopni zabiegu wybrane w panelu zabiegu
+		public bool blokStoPrzedZab;
+		public bool blokStoZab;
+		public bool blokStoZaZab;
 
 		#endregion
 
