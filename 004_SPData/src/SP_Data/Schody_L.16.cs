@@ -31,9 +31,9 @@ using GarbeLor;
             // The coordinate system must be set before the mirror below is applied, because the
             // mirror is appended to whatever transform is current.
             UstawUkladWspolrz(c, g);
-            // A right-hand flight is drawn as the mirror image of the left-hand one. Everything
-            // that follows is computed for the left-hand layout and flipped here.
-            if (KierunekBiegu == enKierunekSchodow.Prawe)
+            // A left-hand flight is drawn as the mirror image of the right-hand one. Everything
+            // that follows is computed for the right-hand layout and flipped here.
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Translating by the width first and then scaling X by -1 maps x to r - x, so the
                 // mirrored drawing stays inside the same rectangle.
@@ -250,7 +250,7 @@ using GarbeLor;
             {
                 // In print mode with scale set to match the screen, the stored screen scale
                 // replaces the computed one. This overrides even the clamp above.
-                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.WgEkranu)
+                if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     skala = base.WspSkalowania;
                 }
@@ -1012,12 +1012,12 @@ using GarbeLor;
                 switch (polozenieOpisu)
                 {
                     case enPolozenieOpisu.Dolne:
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Wolne)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     // The number is formatted with the current culture. When a dot
                                     // separator is chosen, commas are swapped for dots.
@@ -1027,11 +1027,11 @@ using GarbeLor;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
                                 // The label is drawn at the origin after translating and rotating
                                 // to its anchor. The extra X flip undoes the mirror applied to
-                                // right-hand flights, so the text is not reversed.
+                                // left-hand flights, so the text is not reversed.
                                 g.TranslateTransform(pointf.X, pointf.Y);
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(-90f);
@@ -1043,7 +1043,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(90f);
@@ -1060,7 +1060,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1069,20 +1069,20 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pointf.X, pointf.Y);
                                         g.ScaleTransform(-1f, 1f);
@@ -1096,7 +1096,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pointf.X, pointf.Y);
                                         g.ScaleTransform(-1f, 1f);
@@ -1112,16 +1112,16 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // The second row is offset by the line spacing in font
                                         // units. Its sign flips with the direction and rotation,
@@ -1140,7 +1140,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = pointf.X + Opis.Etykieta.OdstepMiedzyWierszami * wielkoscczcionki;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1158,7 +1158,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1170,19 +1170,19 @@ using GarbeLor;
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok = s_dok.Replace(",", ".");
                                 }
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     // Along the walking line, the label goes on the longer leg:
                                     // the second leg when it has at least as many steps, otherwise
                                     // rotated along the first leg.
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[1].X + (arrPktGeomSched[2].X - arrPktGeomSched[1].X) / 2.0f;
                                             pointf.Y = arrPktGeomSched[1].Y - ((LiniaBiegu.OdstepOdKrawWewn) / 2.0f) * skala;
@@ -1198,7 +1198,7 @@ using GarbeLor;
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[0].X - (LiniaBiegu.OdstepOdKrawWewn / 2.0f) * skala;
                                             pointf.Y = arrPktGeomSched[0].Y - (arrPktGeomSched[0].Y - arrPktGeomSched[1].Y) / 2.0f;
@@ -1217,7 +1217,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1235,7 +1235,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1244,21 +1244,21 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = String.Format(strFormat_2, w_stopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[1].X + (arrPktGeomSched[2].X - arrPktGeomSched[1].X) / 2.0f;
                                             pointf.Y = arrPktGeomSched[1].Y - (arrPktGeomSched[1].Y - arrPktGeomSched[6].Y) / 2.0f - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
@@ -1274,7 +1274,7 @@ using GarbeLor;
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * paaa;
                                             pointf.Y = arrPktGeomSched[0].Y - (arrPktGeomSched[0].Y - arrPktGeomSched[1].Y) / 2.0f;
@@ -1293,7 +1293,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1314,17 +1314,17 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
                                 }
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Zabieg2D)Zabiegi[0]).LiczbaStopniZa >= ((Zabieg2D)Zabiegi[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[1].X + (arrPktGeomSched[2].X - arrPktGeomSched[1].X) / 2.0f;
                                             pointf.Y = arrPktGeomSched[1].Y - (arrPktGeomSched[1].Y - arrPktGeomSched[6].Y) / 2.0f + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.9f * paaa;
@@ -1340,7 +1340,7 @@ using GarbeLor;
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.9f * paaa;
                                             pointf.Y = arrPktGeomSched[0].Y - (arrPktGeomSched[0].Y - arrPktGeomSched[1].Y) / 2.0f;
@@ -1359,7 +1359,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.X = arrPktGeomSched[0].X - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.9f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1378,7 +1378,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1388,21 +1388,21 @@ using GarbeLor;
                         break;
 
                     case enPolozenieOpisu.Srodkowe:
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Wolne)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok = s_dok.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                     }
@@ -1410,7 +1410,7 @@ using GarbeLor;
                                 else
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(180f);
@@ -1424,7 +1424,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1433,21 +1433,21 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = (String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                     }
@@ -1455,7 +1455,7 @@ using GarbeLor;
                                 else
                                 {
                                     g.TranslateTransform(pointf.X, pointf.Y);
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1f, 1f);
                                         g.RotateTransform(180f);
@@ -1469,16 +1469,16 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pointf.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = pointf.Y + Opis.Etykieta.OdstepMiedzyWierszami * wielkoscczcionki;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1492,7 +1492,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = pointf.Y - Opis.Etykieta.OdstepMiedzyWierszami * wielkoscczcionki;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1510,7 +1510,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1522,14 +1522,14 @@ using GarbeLor;
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 s_dok = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia) + "/" + String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok = s_dok.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1543,7 +1543,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1562,7 +1562,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
@@ -1571,19 +1571,19 @@ using GarbeLor;
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 s_dok2 = (l_stopni.ToString() + "x" + String.Format(strFormat_1, h_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok2 = s_dok2.Replace(",", ".");
                                 }
                                 s_dok3 = (String.Format(strFormat_2, w_stopnia));
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDziesietnych.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     s_dok3 = s_dok3.Replace(",", ".");
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1597,7 +1597,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1616,15 +1616,15 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);
                                 }
                                 pointf.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuEtykiety.ZeZboczem)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.8f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1638,7 +1638,7 @@ using GarbeLor;
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekSchodow.Prawe)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pointf.Y = arrPktGeomSched[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.8f * paaa;
                                         g.TranslateTransform(pointf.X, pointf.Y);
@@ -1657,7 +1657,7 @@ using GarbeLor;
                                 UstawUkladWspolrz(c, g);
                                 g.Restore(gsPanOrigin);
                                 gsPanOrigin = g.Save();
-                                if (KierunekBiegu == enKierunekSchodow.Prawe) // odbicie lustrzane
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne) // odbicie lustrzane
                                 {
                                     g.TranslateTransform(Convert.ToSingle(r), 0f);
                                     g.ScaleTransform(-1f, 1f);

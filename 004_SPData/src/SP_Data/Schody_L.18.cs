@@ -45,10 +45,10 @@ public partial class Schody_L : Schody2D, ISerializable
 		}
 		RectangleF BBox = GetBBox(Podglad.arrKeyPoints_MaxObrysWymiar);
 		UstawUkladWspolrz(c, g);
-		// For LewyDolny the whole drawing is mirrored horizontally: shift by the area width, then
+		// For a left-turning stair the whole drawing is mirrored horizontally: shift by the area width, then
 		// scale X by -1. Every later UstawUkladWspolrz call resets this, so the same two
 		// transforms are re-applied right after each reset.
-		if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+		if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 		{
 			g.TranslateTransform(szerokoscObszaru, 0f);
 			g.ScaleTransform(-1f, 1f);
@@ -260,7 +260,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// The label is drawn at the local origin after translating to pktOpisu, so the
 				// rotation below turns it about its anchor.
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 					// Once the run is mirrored, the alignment stays Far for every later label,
@@ -293,7 +293,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// Resets the coordinate system after each label, so its translate and rotate do
 				// not pile up into the next one.
 				UstawUkladWspolrz(c, g);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);
@@ -391,7 +391,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				}
 
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 					stringFormat.Alignment = StringAlignment.Far;
@@ -402,7 +402,7 @@ public partial class Schody_L : Schody2D, ISerializable
 					case enObrotTekstuOpisu.Normalnie:
 						// "Normalnie" here still turns the text by 90°, so the numbers follow the
 						// second flight. The sign flips when the drawing is mirrored.
-						if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+						if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 						{
 							g.RotateTransform(-90f);
 						}
@@ -430,7 +430,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				opis = ((!Opis.NumeracjaStopni.PokazKotyWys) ? numer : (numer + " +" + kotaWys + ""));
 				g.DrawString(opis, czcionka, solidBrush, new PointF(0f, 0f), stringFormat);
 				UstawUkladWspolrz(c, g);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);
@@ -595,7 +595,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				}
 
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 				}
@@ -604,7 +604,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// 57.2957… converts radians to degrees. Example: roznicaY 30, run width 90 gives
 				// atan(1/3) ≈ 18.43°, so the label lies along the winder edge.
 				float katObrotu = (float)(Math.Atan(roznicaY / szerBiegu) * 57.29577951308232);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.RotateTransform(0f - katObrotu);
 				}
@@ -623,7 +623,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// hold a state saved on this Graphics.
 				g.Restore(gsPanOrigin);
 				gsPanOrigin = g.Save();
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);
@@ -655,7 +655,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				}
 
 				g.TranslateTransform(pktOpisu.X, pktOpisu.Y);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.ScaleTransform(-1f, 1f);
 				}
@@ -664,7 +664,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				// On the second leg the edge runs mostly along Y, so the ratio is inverted
 				// compared with the first half.
 				float katObrotu = (float)(Math.Atan(szerBiegu / roznicaX) * 57.29577951308232);
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.RotateTransform(0f - katObrotu);
 				}
@@ -681,7 +681,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				UstawUkladWspolrz(c, g);
 				g.Restore(gsPanOrigin);
 				gsPanOrigin = g.Save();
-				if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+				if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform(szerokoscObszaru, 0f);
 					g.ScaleTransform(-1f, 1f);
@@ -782,7 +782,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				ptsLiniaBiegu[2].X = arrKeyPoints[2].X;
 				ptsLiniaBiegu[2].Y = ptsLiniaBiegu[1].Y;
 			}
-			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 			{
 				// A triangular head ends the shaft Wysokosc earlier, so the tip of the triangle
 				// lands where a two-line head would.
@@ -855,7 +855,7 @@ public partial class Schody_L : Schody2D, ISerializable
 				c2dLine = new c2dLine(p, ptPocz, ptKon);
 				c2dGeometry.Add(c2dLine);
 			}
-			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+			else if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 			{
 				PointF[] ptsGrot = new PointF[3];
 				ptPocz = new PointF(Podglad.arrKeyPoints_LiniaBiegu[2].X + LiniaBiegu.GrotStrzalki.Wysokosc * s, Podglad.arrKeyPoints_LiniaBiegu[2].Y);
@@ -884,8 +884,8 @@ public partial class Schody_L : Schody2D, ISerializable
 			}
 			if (LiniePrzekroju.Pokaz)
 			{
-				ptStart = new PointF(LiniePrzekroju.arrKeyPoints[0].X, LiniePrzekroju.arrKeyPoints[0].Y);
-				ptEnd = new PointF(LiniePrzekroju.arrKeyPoints[1].X, LiniePrzekroju.arrKeyPoints[1].Y);
+				PointF ptStart = new PointF(LiniePrzekroju.arrKeyPoints[0].X, LiniePrzekroju.arrKeyPoints[0].Y);
+				PointF ptEnd = new PointF(LiniePrzekroju.arrKeyPoints[1].X, LiniePrzekroju.arrKeyPoints[1].Y);
 				c2dLine = new c2dLine(ptStart, ptEnd);
 				c2dLine liniaPrzekroju = c2dLine;
 				PointF ptIsection = new PointF(0f, 0f);
@@ -925,7 +925,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X - LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -951,7 +951,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine = new c2dLine(p, ptStart, ptEnd);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -978,7 +978,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1010,7 +1010,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection2);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1036,7 +1036,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine = new c2dLine(p, ptStart, ptEnd);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1063,7 +1063,7 @@ public partial class Schody_L : Schody2D, ISerializable
 						c2dLine.Rotate(180f, ptIsection2);
 						c2dGeometry.Add(c2dLine);
 						ptsGrot[2] = c2dLine.EndPt;
-						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+						if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 						{
 							ptStart = ptEnd;
 							ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1103,7 +1103,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(katLinii, ptIsection);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X - LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1133,7 +1133,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(90f + katLinii, ptIsection);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1166,7 +1166,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(katLinii, ptIsection2);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1194,7 +1194,7 @@ public partial class Schody_L : Schody2D, ISerializable
 							c2dLine.Rotate(90f + katLinii, ptIsection2);
 							c2dGeometry.Add(c2dLine);
 							ptsGrot[2] = c2dLine.EndPt;
-							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+							if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 							{
 								ptStart = ptEnd;
 								ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1231,7 +1231,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(katLinii - 270f, ptIsection);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1259,7 +1259,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(180f - (360f - katLinii), ptIsection);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);
@@ -1292,7 +1292,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(katLinii - 270f, ptIsection2);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X, ptStart.Y - LiniaBiegu.GrotStrzalki.Szerokosc * s);
@@ -1320,7 +1320,7 @@ public partial class Schody_L : Schody2D, ISerializable
 								c2dLine.Rotate(180f - (360f - katLinii), ptIsection2);
 								c2dGeometry.Add(c2dLine);
 								ptsGrot[2] = c2dLine.EndPt;
-								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkatny)
+								if (LiniaBiegu.GrotStrzalki.Typ == enGrotStrzalki.Trojkat)
 								{
 									ptStart = ptEnd;
 									ptEnd = new PointF(ptStart.X + LiniaBiegu.GrotStrzalki.Szerokosc * s, ptStart.Y);

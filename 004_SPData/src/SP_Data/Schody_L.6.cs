@@ -41,7 +41,7 @@ namespace SP_Data
             UstawUkladWspolrz(c, g);
             // For a left-hand flight the whole picture is mirrored about the vertical centre, so
             // all geometry below is computed once, as for a right-hand flight.
-            if (KierunekBiegu == enKierunekBiegu.lewy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(nWidth, 0);
                 g.ScaleTransform(-1, 1);
@@ -122,7 +122,7 @@ namespace SP_Data
             // fitted one; the manual print scale below then overrides both.
             scrSize = scrSize < MIN_S ? MIN_S : scrSize;
             scrSize = scrSize > MAX_S ? MAX_S : scrSize;
-            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.RecznySkalaListw))
+            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
                 scrSize = WspSkalowania;
 
             // The preview receives the display scale before it is replaced by 1 for panel output.
@@ -482,7 +482,7 @@ namespace SP_Data
             // extra vertices.
             for (int iX = 1; iX < liLin_l1.Count; iX++)
             {
-                if (liLin_l1[iX].IntersectInvinit(liLin_l1[iX - 1], ref PtSearch, ref PtPointrpS2) != enSystemGeometryrycznyAutoCadowskiIntersectings.Zaden)
+                if (liLin_l1[iX].IntersectInvinit(liLin_l1[iX - 1], ref PtSearch, ref PtPointrpS2) != 0)
                 {
                     a2 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l1[iX].EndPt.Y - liLin_l1[iX].StartPt.Y) / (liLin_l1[iX].EndPt.X - liLin_l1[iX].StartPt.X));
                     a3 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l1[iX - 1].EndPt.Y - liLin_l1[iX - 1].StartPt.Y) / (liLin_l1[iX - 1].EndPt.X - liLin_l1[iX - 1].StartPt.X));
@@ -496,7 +496,7 @@ namespace SP_Data
 
             for (int iX = 1; iX < liLin_l2.Count; iX++)
             {
-                if (liLin_l2[iX].IntersectInvinit(liLin_l2[iX - 1], ref PtSearch, ref PtPointrpS2) != enSystemGeometryrycznyAutoCadowskiIntersectings.Zaden)
+                if (liLin_l2[iX].IntersectInvinit(liLin_l2[iX - 1], ref PtSearch, ref PtPointrpS2) != 0)
                 {
                     a2 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l2[iX].EndPt.Y - liLin_l2[iX].StartPt.Y) / (liLin_l2[iX].EndPt.X - liLin_l2[iX].StartPt.X));
                     a3 = (float)(180 / Math.PI) * (float)Math.Atan((liLin_l2[iX - 1].EndPt.Y - liLin_l2[iX - 1].StartPt.Y) / (liLin_l2[iX - 1].EndPt.X - liLin_l2[iX - 1].StartPt.X));
@@ -796,7 +796,7 @@ namespace SP_Data
                 // The coordinate system and left-hand mirroring are set again here because the
                 // dimension lines are drawn with freshly prepared transforms.
                 UstawUkladWspolrz(c, g);
-                if (KierunekBiegu == enKierunekBiegu.lewy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(nWidth, 0);
                     g.ScaleTransform(-1, 1);

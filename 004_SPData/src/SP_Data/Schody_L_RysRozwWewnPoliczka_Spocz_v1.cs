@@ -38,9 +38,9 @@ namespace SP_Data
 
             //ustawienie ukladu wspolrzednych
             UstawUkladWspolrz(ClientRectangle, grx);
-            // For a right-hand flight the picture is mirrored about the vertical axis: translate
-            // by width, then flip X. All later coordinates are written as for a left-hand flight.
-            if (KierunekBiegu == enKierunekBiegu.W_prawo)
+            // For a left-hand flight the picture is mirrored about the vertical axis: translate
+            // by width, then flip X. All later coordinates are written as for a right-hand flight.
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 grx.TranslateTransform(width, 0);
                 grx.ScaleTransform(-1, 1);
@@ -158,7 +158,7 @@ namespace SP_Data
 
             // When printing with a fixed scale factor, the fitted scale is replaced by
             // WspSkalowania and the MIN_S/MAX_S limits no longer apply.
-            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkalowania.Skala_wsp))
+            if ((TrybRysowania == enTrybRysowania.Print) && (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala))
             {
                 s = WspSkalowania;
             }
@@ -844,7 +844,7 @@ namespace SP_Data
                     // The coordinate frame is set up again, with the mirror, before dimensioning,
                     // because the drawing calls above may have changed it.
                     UstawUkladWspolrz(ClientRectangle, grx);
-                    if (KierunekBiegu == enKierunekBiegu.W_prawo)
+                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                     {
                         grx.TranslateTransform(width, 0);
                         grx.ScaleTransform(-1, 1); //3/4h

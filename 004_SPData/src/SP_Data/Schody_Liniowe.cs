@@ -38,7 +38,7 @@ namespace SP_Data
             UstawUkladWspolrz(recDrawingRectangle, g);
 
             //Jeżeli kierunek biegu jest w lewo to odbijam rysunek w poziomie
-            if (KierunekBiegu == enKierunekBiegu.left)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Translate first, then scale by -1. Together they map x to width - x, which
                 // mirrors the drawing about the middle of the area. In the other order the drawing
@@ -313,7 +313,7 @@ namespace SP_Data
             //Gdyby to był wydruk wówczas nadpiszę skalę odpowiednia wartością wyznaczoną
             //w oknie dialogowym: DialogPageSetup.
             if (TrybRysowania == enTrybRysowania.Print &&
-                UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.NaPodstAreaPrintu)
+                UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
             {
                 // A print using the area-based scale mode takes WspSkalowania as is, bypassing
                 // zoom and the clamp.
@@ -1377,7 +1377,7 @@ namespace SP_Data
                     case enPolozenieOpisu.Dolne:
 
                         //Ułożenie powyżej i poniżej.
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgProstejOSx)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
@@ -1385,7 +1385,7 @@ namespace SP_Data
                                 // and 28 with F1 and F0 give "12x17.5/28".
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     // The number format comes from the current culture. Replacing
                                     // commas forces a dot when Kropka is chosen.
@@ -1402,9 +1402,9 @@ namespace SP_Data
                                 // not about the area origin.
                                 g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // In a left-running view the whole view is already
                                         // mirrored. Scaling by -1 again keeps the text readable.
@@ -1422,7 +1422,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1F);
                                         g.RotateTransform(90);
@@ -1440,7 +1440,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1452,14 +1452,14 @@ namespace SP_Data
                                 // is the tread depth alone.
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
@@ -1467,9 +1467,9 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
                                         g.ScaleTransform(-1, 1F);
@@ -1483,7 +1483,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
                                         g.ScaleTransform(-1, 1F);
@@ -1503,7 +1503,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1512,9 +1512,9 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                        // The second line is moved by OdstepMiedzyWierszami font
                                        // sizes. The direction depends on the rotation and the
@@ -1533,7 +1533,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.X = ptMaxNarozKlawiat.X + Opis.Etykieta.OdstepMiedzyWierszami * em2;
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
@@ -1555,7 +1555,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1568,7 +1568,7 @@ namespace SP_Data
                             {
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
@@ -1577,13 +1577,13 @@ namespace SP_Data
                                 // defined value if no branch sets it.
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     // Along the walking line, the label goes on the longer leg,
                                     // measured by steps. On a tie it goes on the upper leg.
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             // Centred along the upper leg, half the walking-line
                                             // offset in from the inner edge.
@@ -1603,7 +1603,7 @@ namespace SP_Data
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             // On the lower leg the label is rotated to run along
                                             // the leg and centred between points 0 and 1.
@@ -1626,7 +1626,7 @@ namespace SP_Data
                                 }
                                 else  //UKŁAD SKOŚNY
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // With slanted text the anchor sits on the walking line,
                                         // OdstepTekstuOdLiniiBiegu off it. The 1.1 × fStrLevel
@@ -1654,7 +1654,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1664,25 +1664,25 @@ namespace SP_Data
                             {
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
 
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[1].X + (arrShapeKeyPoints[2].X - arrShapeKeyPoints[1].X) / 2;
                                             // The first line sits above the walking line: half the
@@ -1702,7 +1702,7 @@ namespace SP_Data
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 1.1F * fStrLevel;
                                             ptMaxNarozKlawiat.Y = arrShapeKeyPoints[0].Y - (arrShapeKeyPoints[0].Y - arrShapeKeyPoints[1].Y) / 2;
@@ -1723,7 +1723,7 @@ namespace SP_Data
                                 }
                                 else  //UKŁAD SKOŚNY
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 1.1F * fStrLevel;
 
@@ -1751,7 +1751,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1759,11 +1759,11 @@ namespace SP_Data
 
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     if (((Spocznik2D)Spoczniki[0]).LiczbaStopniZa >= ((Spocznik2D)Spoczniki[0]).LiczbaStopniPrzed)
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[1].X + (arrShapeKeyPoints[2].X - arrShapeKeyPoints[1].X) / 2;
                                             // The second line is placed on the other side of the
@@ -1784,7 +1784,7 @@ namespace SP_Data
                                     }
                                     else
                                     {
-                                        if (KierunekBiegu == enKierunekBiegu.left)
+                                        if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         {
                                             ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 0.9F * fStrLevel;
                                             ptMaxNarozKlawiat.Y = arrShapeKeyPoints[0].Y - (arrShapeKeyPoints[0].Y - arrShapeKeyPoints[1].Y) / 2;
@@ -1805,7 +1805,7 @@ namespace SP_Data
                                 }
                                 else  //UKŁAD SKOŚNY
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.X = arrShapeKeyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 0.9F * fStrLevel;
 
@@ -1834,7 +1834,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1847,13 +1847,13 @@ namespace SP_Data
                     case enPolozenieOpisu.Srodkowe:
 
                         //Ułożenie powyżej i poniżej.
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgProstejOSx)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
                             if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
@@ -1863,18 +1863,18 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         g.ScaleTransform(-1, 1F);
                                 }
                                 else
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1F);
                                         // The flipped setting turns the text 180° instead of 90°
@@ -1894,7 +1894,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1904,13 +1904,13 @@ namespace SP_Data
                             {
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
@@ -1918,18 +1918,18 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                         g.ScaleTransform(-1, 1F);
                                 }
                                 else
                                 {
                                     g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
 
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1F);
                                         g.RotateTransform(180);
@@ -1947,7 +1947,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1956,9 +1956,9 @@ namespace SP_Data
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
                                 ptMaxNarozKlawiat.Y = arrShapeKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // In the horizontal layout the second line moves down in Y
                                         // by the line spacing, or up when the text is turned 180°.
@@ -1974,7 +1974,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = ptMaxNarozKlawiat.Y - Opis.Etykieta.OdstepMiedzyWierszami * em2;
                                         g.TranslateTransform(ptMaxNarozKlawiat.X, ptMaxNarozKlawiat.Y);
@@ -1996,7 +1996,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2009,16 +2009,16 @@ namespace SP_Data
                             {
                                 szDopisek = String.Format("{0}{1}{2}{3}{4}", iStepsNr_Lower, 'x', String.Format(szFormatText1, fLowerTreadHeight), '/', String.Format(szFormatText2, fLowerFloorWidth));
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // Along the walking line of the upper leg, the label sits
                                         // OdstepTekstuOdLiniiBiegu above the line, corrected by
@@ -2037,7 +2037,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 1.1F * fStrLevel;
 
@@ -2065,7 +2065,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2075,23 +2075,23 @@ namespace SP_Data
                             {
                                 szDopisek = iStepsNr_Lower + "x" + String.Format(szFormatText1, fLowerTreadHeight);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisek = szDopisek.Replace(",", ".");
                                 }
 
                                 szDopisekA2 = String.Format(szFormatText2, fLowerFloorWidth);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == enTypSeparatoraMiejscDz.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     szDopisekA2 = szDopisekA2.Replace(",", ".");
                                 }
 
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 1.1F * fStrLevel;
 
@@ -2107,7 +2107,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo - 1.1F * fStrLevel;
 
@@ -2134,7 +2134,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2142,9 +2142,9 @@ namespace SP_Data
 
                                 ptMaxNarozKlawiat.X = arrShapeKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * ANG_DoSkalo;
 
-                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.Prosto)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // The second line goes to the other side of the walking
                                         // line. The correction is 0.8 × fStrLevel here, where the
@@ -2163,7 +2163,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.left)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         ptMaxNarozKlawiat.Y = arrShapeKeyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * ANG_DoSkalo - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * ANG_DoSkalo + 0.8F * fStrLevel;
 
@@ -2190,7 +2190,7 @@ namespace SP_Data
                                 UstawUkladWspolrz(recDrawingRectangle, g);
 
                                 //Jeżeli bieg jest w lewo to wykonuję kod
-                                if (KierunekBiegu == enKierunekBiegu.left)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(iDrawingAreaWidth, 0);
                                     g.ScaleTransform(-1, 1);
