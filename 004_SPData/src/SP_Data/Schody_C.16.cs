@@ -52,11 +52,11 @@ namespace SP_Data
             // The run direction is swapped for the whole call because the outer stringer is drawn
             // as seen from the opposite side. The original value kb is written back at the end.
             // KierunekBiegu below reads this swapped value.
-            m_KierunekBiegu = (kb != enKierunekBiegu.P) ? enKierunekBiegu.P : enKierunekBiegu.L;
+            m_KierunekBiegu = (kb != enKierunekBiegu.Lewoskretne) ? enKierunekBiegu.Lewoskretne : enKierunekBiegu.Prawoskretne;
 
 
 
-            if (KierunekBiegu == enKierunekBiegu.P)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 
             {
 
@@ -247,7 +247,7 @@ namespace SP_Data
 
             // When printing with manual scaling, the fitted value is replaced by the user's scale
             // factor. The MIN_S/MAX_S clamp does not apply to it.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == PageSettings.TrybSkali.ReczneSkalowanie) z = WspSkalowania;
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala) z = WspSkalowania;
 
 
 
@@ -1917,7 +1917,7 @@ namespace SP_Data
                 // space as the geometry.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu.P)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
 
                 {
 

@@ -29,8 +29,8 @@ namespace SP_Data
             // as a mirror of the inner one, and it is restored before every return, including the
             // early one.
             enKierunekBiegu kierunek_bkp = this.KierunekBiegu;
-            this.m_KierunekBiegu = (this.KierunekBiegu == enKierunekBiegu.Prawy ? enKierunekBiegu.Lewy : enKierunekBiegu.Prawy);
-            if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+            this.m_KierunekBiegu = (this.KierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne);
+            if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // Mirror the X axis about the middle of the area, so all later X arithmetic can
                 // run as if for one direction.
@@ -55,7 +55,7 @@ namespace SP_Data
             float p_Stopni_Bieg1 = ((Bieg2D)this.Biegi[indexBieg]).Stopien.SzerokoscPlus;
 
             float d_Krawedzi_od_PKG_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].WystepDolny;
-            bool firstTread_isBlock_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].Info_Podstawa;
+            float firstTread_isBlock_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].Info_Podstawa;
             float delOdstepUkGorny_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].OdstepPionStopKrawGorna;
             float Wys_PionowyKat_Policz_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].WysokoscPion;
             float Wys_Bieg1_Policz_Bieg1 = this.Policzki.PoliczkiCollection[indexBieg].Wysokosc;
@@ -113,7 +113,7 @@ namespace SP_Data
             if (this.TrybRysowania == enTrybRysowania.Print)
             {
                 // A print with a fixed scale overrides both the fit and the zoom.
-                if (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.wgPrzyjetaSkala)
+                if (this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 {
                     scaleY = scaleX = this.WspSkalowania;
                 }
@@ -520,7 +520,7 @@ namespace SP_Data
             float angleUp = 0, angleDown = 0, fMaxtan = 0;
             for (i = 1; i < LineCollGora.Count; i++)
             {
-                if (LineCollGora[i].IntersectInvinit(LineCollGora[i - 1], ref cross, ref prev) != eIntersectStyle.None)
+                if (LineCollGora[i].IntersectInvinit(LineCollGora[i - 1], ref cross, ref prev) != 0)
                 {
                     // 57.295776 converts radians to degrees. A vertical line gives a division by
                     // zero, and float Atan of infinity gives plus or minus 90 degrees, so closing
@@ -536,7 +536,7 @@ namespace SP_Data
             }
             for (i = 1; i < LineCollDol.Count; i++)
             {
-                if (LineCollDol[i].IntersectInvinit(LineCollDol[i - 1], ref cross, ref prev) != eIntersectStyle.None)
+                if (LineCollDol[i].IntersectInvinit(LineCollDol[i - 1], ref cross, ref prev) != 0)
                 {
                     angleUp = 57.295776F * (float)Math.Atan((LineCollDol[i].EndPt.Y - LineCollDol[i].StartPt.Y) / (LineCollDol[i].EndPt.X - LineCollDol[i].StartPt.X));
                     angleDown = 57.295776F * (float)Math.Atan((LineCollDol[i - 1].EndPt.Y - LineCollDol[i - 1].StartPt.Y) / (LineCollDol[i - 1].EndPt.X - LineCollDol[i - 1].StartPt.X));
@@ -843,7 +843,7 @@ namespace SP_Data
                 // again and mirrored the same way after the clip.
                 bIBBDimLines = new RectangleF(pt_Start_rys.X, pt_Start_rys.Y, wTotal_resel * scaleX, hTotal_resel * scaleY);
                 UstawUkladWspolrz(c, g);
-                if (this.KierunekBiegu == enKierunekBiegu.Prawy)
+                if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(w, 0);
                     g.ScaleTransform(-1, 1);
@@ -859,13 +859,13 @@ namespace SP_Data
                 for (int j = 1; j < liDimGorne.Count; j++)
                 {
                     bIBBDimLines = new RectangleF(liDimGorne[j].X, liDimGorne[j].Y, Math.Abs(liDimGorne[j - 1].X - liDimGorne[j].X), Math.Abs(liDimGorne[j - 1].Y - liDimGorne[j].Y));
-                    liniaWym.RysujWgBBox2(liDimGorne[j], liDimGorne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+                    liniaWym.RysujWgBBox2(liDimGorne[j], liDimGorne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
                 }
 
                 for (int j = 1; j < liDimDolne.Count; j++)
                 {
                     bIBBDimLines = new RectangleF(liDimDolne[j].X, liDimDolne[j].Y, Math.Abs(liDimDolne[j - 1].X - liDimDolne[j].X), Math.Abs(liDimDolne[j - 1].Y - liDimDolne[j].Y));
-                    liniaWym.RysujWgBBox2(liDimDolne[j], liDimDolne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                    liniaWym.RysujWgBBox2(liDimDolne[j], liDimDolne[j - 1], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                 }
 
                 bIBBDimLines = new RectangleF(pt_Start_rys.X, pt_Start_rys.Y, wTotal_resel * scaleX, hTotal_resel * scaleY);
@@ -874,11 +874,11 @@ namespace SP_Data
                 // Bottom dimensions run in a chain: the last lower point, the second joint, the
                 // first joint, and then the bottom-right corner, followed by the overall length
                 // and the left height.
-                liniaWym.RysujWgBBox2(liDimDolne[liDimDolne.Count - 1], new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                liniaWym.RysujWgBBox2(new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-                liniaWym.RysujWgBBox2(new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), liPt_Rys1[0], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+                liniaWym.RysujWgBBox2(liDimDolne[liDimDolne.Count - 1], new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                liniaWym.RysujWgBBox2(new PointF(ptPodest.X - szerBiegu * scaleX, ptPodest.Y), new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                liniaWym.RysujWgBBox2(new PointF(ptZabPocz.X - szerBiegu * scaleX, ptZabPocz.Y), liPt_Rys1[0], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
                 liniaWym.RysujWgBBox2(liDimDolne[liDimDolne.Count - 1], liPt_Rys1[0], scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
-                liniaWym.RysujWgBBox2(liPt_Rys1[0], new PointF(pt_Start_rys.X, pt_Start_rys.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+                liniaWym.RysujWgBBox2(liPt_Rys1[0], new PointF(pt_Start_rys.X, pt_Start_rys.Y), scaleX, bIBBDimLines, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
 
                 // Curved mode draws smooth splines through the edge vertices with their own
                 // tensions; otherwise a polyline is drawn.

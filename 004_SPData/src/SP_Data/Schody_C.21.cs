@@ -43,7 +43,7 @@ namespace SP_Data
 
 			this.UstawUkladWspolrz(rCanvas, g);
 			//przy przejściu na drugi bieg zmieniamy kierunek rysowania
-			if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+			if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform((float) d1, 0);
 				g.ScaleTransform(-1, 1);
@@ -115,7 +115,7 @@ namespace SP_Data
 
 			// In print mode with TrybSkali_0 the fixed WspSkalowania replaces the fitted, zoomed
 			// and clamped factor, and no clamp is applied to it.
-			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.TrybSkali_0)
+			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && this.UstawieniaWydruku.Wydruki[this.UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
 			{
 				wspSkaliPodgladu = this.WspSkalowania;
 			}
@@ -306,7 +306,7 @@ namespace SP_Data
 				// outline.
 				this.UstawUkladWspolrz(rCanvas, g);
 				//przy przejściu na drugi bieg zmieniamy kierunek rysowania
-				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform((float)d1, 0);
 					g.ScaleTransform(-1, 1);
@@ -429,7 +429,7 @@ namespace SP_Data
 
 				this.UstawUkladWspolrz(rCanvas, g);
 				//przy przejściu na drugi bieg zmieniamy kierunek rysowania
-				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Prawy)
+				if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 				{
 					g.TranslateTransform((float)d1, 0);
 					g.ScaleTransform(-1, 1);

@@ -39,7 +39,7 @@ namespace SP_Data
             UstawUkladWspolrz(r, g);
             // A right-hand flight is drawn mirrored about the vertical axis. Every later call to
             // UstawUkladWspolrz has to repeat this mirror.
-            if (KierunekBiegu == enKierunekBiegu.Prawy)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(iW, 0);
                 g.ScaleTransform(-1, 1);
@@ -88,7 +88,7 @@ namespace SP_Data
             skalaRys = skalaRys < Schody2D.MIN_S ? Schody2D.MIN_S : skalaRys;
             skalaRys = skalaRys > Schody2D.MAX_S ? Schody2D.MAX_S : skalaRys;
             // Printing with the reserved A4 scale overrides the fit, the zoom and the clamp.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkalowania.Zarezerwuj_FormatA4)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
                 skalaRys = WspSkalowania;
 
             Podglad.WspSkaliPodgladu = skalaRys;
@@ -214,7 +214,7 @@ namespace SP_Data
                 // The coordinate system is set up again before the dimensions are drawn, and the
                 // mirror has to follow it.
                 UstawUkladWspolrz(r, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(iW, 0);
                     g.ScaleTransform(-1, 1);
@@ -298,7 +298,7 @@ namespace SP_Data
                 R = new RectangleF(insertionPoint.X, insertionPoint.Y,
                     skalaZ1 * skalaRys, skalaZ2 * skalaRys);
                 UstawUkladWspolrz(r, g);
-                if (KierunekBiegu == enKierunekBiegu.Prawy)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
 
                     g.TranslateTransform(iW, 0);

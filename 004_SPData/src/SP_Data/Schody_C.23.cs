@@ -29,10 +29,10 @@ namespace SP_Data
             int ls_za1 = ((Spocznik2D)Spoczniki[index_zab]).LiczbaStopniZa;
             int ls_za2 = ((Spocznik2D)Spoczniki[index_sopo]).LiczbaStopniZa;
 
-            int szDodat_zab_pr = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaPrzed;
-            int szDodat_zab_za = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaZa;
-            int szDodat_spo_pr = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaPrzed;
-            int szDodat_spo_za = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaZa;
+            float szDodat_zab_pr = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaPrzed;
+            float szDodat_zab_za = ((Spocznik2D)Spoczniki[index_zab]).SzerDodatkowaZa;
+            float szDodat_spo_pr = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaPrzed;
+            float szDodat_spo_za = ((Spocznik2D)Spoczniki[index_sopo]).SzerDodatkowaZa;
 
             #endregion
 
@@ -49,7 +49,7 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
             // lustro na wejsciu dolnym
-            if (KierunekBiegu == enKierunekBiegu.BiegWPrawo)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 // A run turning right is drawn mirrored: move the origin to the right edge, then
                 // flip X, so all later coordinates can be worked out as for a left-turning run.
@@ -112,7 +112,7 @@ namespace SP_Data
             scale = (scale < Schody2D.MIN_S) ? Schody2D.MIN_S : scale;
             scale = (scale > Schody2D.MAX_S) ? Schody2D.MAX_S : scale;
             // ustawienie skali rzeczywistej jeśli dla wydruku jest tryb realna skala (niezależny od wielkości strony)
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Realna)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 // Real-scale printing ignores page fit, zoom and the clamp, so the drawing may run
                 // past the page.
@@ -277,7 +277,7 @@ namespace SP_Data
                 // g; the drawing calls below rely on the same coordinate frame as the outline.
                 UstawUkladWspolrz(c, g);
                 // lustro na wejsciu dolnym
-                if (KierunekBiegu == enKierunekBiegu.BiegWPrawo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(Width, 0);
                     g.ScaleTransform(-1, 1);
@@ -348,7 +348,7 @@ namespace SP_Data
                 #region inicjalizacja ukladu wspolrzednych- ponownie
                 UstawUkladWspolrz(c, g);
                 // lustro na wejsciu dolnym
-                if (KierunekBiegu == enKierunekBiegu.BiegWPrawo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(Width, 0);
                     g.ScaleTransform(-1, 1);

@@ -36,8 +36,8 @@ namespace SP_Data
 			// The run direction is swapped for the whole method because the outer board is drawn
 			// as the mirror of the inner one. The saved value is restored only at the end, so no
 			// return may be added before that point.
-			this.m_KierunekBiegu = this.KierunekBiegu == enKierunekBiegu.Lewy ? enKierunekBiegu.Prawy : enKierunekBiegu.Lewy;
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			this.m_KierunekBiegu = this.KierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				// For a left-hand run the drawing is flipped horizontally about the middle of the
 				// client area. This transform is set again after every UstawUkladWspolrz call so
@@ -85,7 +85,7 @@ namespace SP_Data
 			wsppodglad = wsppodglad > MAX_S ? MAX_S : wsppodglad;
 			// A manual print scale replaces the fitted, zoomed and clamped factor completely.
 			if (TrybRysowania == enTrybRysowania.Print)
-				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkali.Reczny)
+				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
 					wsppodglad = WspSkalowania;
 			Podglad.WspSkaliPodgladu = wsppodglad;
 			// This centres the enlarged block, balustrade included, in the client area.
@@ -229,7 +229,7 @@ namespace SP_Data
 					// The coordinate system is reset and mirrored again before the dimension
 					// object captures the Graphics.
 					UstawUkladWspolrz(c, g);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(clWidth, 0);
 						g.ScaleTransform(-1f, 1f);
@@ -247,12 +247,12 @@ namespace SP_Data
 						// Each box spans two neighbouring points. Abs keeps the width and height
 						// non-negative whichever way the points run.
 						bboxDim = new RectangleF(liCopyGorne[i].X, liCopyGorne[i].Y, Math.Abs(liCopyGorne[i - 1].X - liCopyGorne[i].X), Math.Abs(liCopyGorne[i - 1].Y - liCopyGorne[i].Y));
-						lw.RysujWgBBox2(liCopyGorne[i], liCopyGorne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+						lw.RysujWgBBox2(liCopyGorne[i], liCopyGorne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
 					}
 					for (int i = 1; i < liCopyDolne.Count; i++)
 					{
 						bboxDim = new RectangleF(liCopyDolne[i].X, liCopyDolne[i].Y, Math.Abs(liCopyDolne[i - 1].X - liCopyDolne[i].X), Math.Abs(liCopyDolne[i - 1].Y - liCopyDolne[i].Y));
-						lw.RysujWgBBox2(liCopyDolne[i], liCopyDolne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(liCopyDolne[i], liCopyDolne[i - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 					}
 					bboxDim = new RectangleF(pInsertion.X, pInsertion.Y, wspSkalSzer * wsppodglad, wspSkalWys * wsppodglad);
 					lw.IloscMiejscPoPrzecinku = 2;
@@ -265,11 +265,11 @@ namespace SP_Data
 					{
 						// This needs at least two points in liPol_KrawPionowa and at least one in
 						// liCopyDolne.
-						lw.RysujWgBBox2(liCopyDolne[liCopyDolne.Count - 1], liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[0], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(liCopyDolne[liCopyDolne.Count - 1], liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[0], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 						lw.RysujWgBBox2(liCopyDolne[liCopyDolne.Count - 1], liKrawPionowa[liKrawPionowa.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
-						lw.RysujWgBBox2(liKrawPionowa[liKrawPionowa.Count - 1], new PointF(pInsertion.X, pInsertion.Y), wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+						lw.RysujWgBBox2(liKrawPionowa[liKrawPionowa.Count - 1], new PointF(pInsertion.X, pInsertion.Y), wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
 
 						lw.RysujWgBBox2(pkpciagu2, pkpciagu1, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
 
@@ -280,9 +280,9 @@ namespace SP_Data
 					}
 					else
 					{
-						lw.RysujWgBBox2(pkpciagu1, liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
-						lw.RysujWgBBox2(liPol_KrawPionowa[0], pkpciagu2, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(pkpciagu1, liPol_KrawPionowa[1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[1], liPol_KrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+						lw.RysujWgBBox2(liPol_KrawPionowa[0], pkpciagu2, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 						lw.RysujWgBBox2(pkpciagu1, pkpciagu2, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 
 						lw.RysujWgBBox2(pkpciagu2, pkpciagu1, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
@@ -295,7 +295,7 @@ namespace SP_Data
 				{
 					bboxDim = new RectangleF(pInsertion.X, pInsertion.Y, wspSkalSzer * wsppodglad, wspSkalWys * wsppodglad);
 					UstawUkladWspolrz(c, g);
-					if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+					if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 					{
 						g.TranslateTransform(clWidth, 0);
 						g.ScaleTransform(-1f, 1f);
@@ -309,22 +309,22 @@ namespace SP_Data
 					// Trailing numbers passed to RysujWgBBox2 select further dimension rows for
 					// overall sizes.
 					for (int i = 0; i < liPolKrawDolna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna);
+						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
 					lw.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], liPolKrawDolna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[0], liKrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], liKrawPionowa[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.dolna, 2);
 					for (int i = 0; i < liPolKrawGorna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna);
+						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 0);
 					lw.RysujWgBBox2(pInsertion, liPolKrawGorna[liPolKrawGorna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 1);
 					lw.RysujWgBBox2(liPolKrawGorna[liPolKrawGorna.Count - 1], liPolKrawGorna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 1);
 					lw.RysujWgBBox2(pInsertion, liPolKrawGorna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.gorna, 2);
 					for (int i = 0; i < liPolKrawDolna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa);
+						lw.RysujWgBBox2(liPolKrawDolna[i], liPolKrawDolna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 0);
 					lw.RysujWgBBox2(liPolKrawDolna[0], liPolKrawDolna[liPolKrawDolna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[liPolKrawDolna.Count - 1], pInsertion, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 1);
 					lw.RysujWgBBox2(liPolKrawDolna[0], pInsertion, wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.lewa, 2);
 					for (int i = 0; i < liPolKrawGorna.Count - 1; i++)
-						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa);
+						lw.RysujWgBBox2(liPolKrawGorna[i], liPolKrawGorna[i + 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 0);
 					lw.RysujWgBBox2(liKrawPionowa[0], liPolKrawGorna[0], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 1);
 					lw.RysujWgBBox2(liPolKrawGorna[0], liPolKrawGorna[liPolKrawGorna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 1);
 					lw.RysujWgBBox2(liKrawPionowa[0], liPolKrawGorna[liPolKrawGorna.Count - 1], wsppodglad, bboxDim, cLiniaWymiarowa.enKrawedzRysunku.prawa, 2);
@@ -373,11 +373,11 @@ namespace SP_Data
 					for (int i = 0; i < liRysKrawZew.Count; i++)
 					{
 						if (i == 0)
-							lw.RysujMiareKata(liRysKrawZew[liRysKrawZew.Count - 1], liRysKrawZew[i], liRysKrawZew[i + 1]);
+							lw.RysujMiareKata(liRysKrawZew[liRysKrawZew.Count - 1], liRysKrawZew[i], liRysKrawZew[i + 1], false);
 						else if (i == liRysKrawZew.Count - 1)
-							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[0]);
+							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[0], false);
 						else
-							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[i + 1]);
+							lw.RysujMiareKata(liRysKrawZew[i - 1], liRysKrawZew[i], liRysKrawZew[i + 1], false);
 					}
 					liPolKrawDolna.Reverse();
 				}
@@ -468,7 +468,7 @@ namespace SP_Data
 			// it.
 			m_KierunekBiegu = skap;
 			UstawUkladWspolrz(c, g);
-			if (this.KierunekBiegu == enKierunekBiegu.Lewy)
+			if (this.KierunekBiegu == enKierunekBiegu.Lewoskretne)
 			{
 				g.TranslateTransform(clWidth, 0);
 				g.ScaleTransform(-1f, 1f);

@@ -35,7 +35,7 @@ namespace SP_Data
 
 			#region Odbicia
 			//odbicia jezeli schody sa lewobiezne
-			if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+			if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 			{
 				// For the clockwise direction the whole plan is mirrored about the vertical centre
 				// of the drawing area. All coordinates below are computed as for the other
@@ -229,7 +229,7 @@ namespace SP_Data
 			// fitted value and also bypasses the clamp above.
 			if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
 			{
-				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.RecznyWBiezacyZoom)
+				if (UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
 					wsp_Skalowania = WspSkalowania;
 			}
 			//wyniki zwracame w tablicy [0]
@@ -1175,11 +1175,11 @@ namespace SP_Data
 
 				// The number of decimals for riser height and tread width is set separately. Any
 				// other enum value falls back to two decimals.
-				if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == enIloscMiejscPoPrzecinku.Zadnego)
+				if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == 0)
 				{
 					convForm1 = "{0:F0}";
 				}
-				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == enIloscMiejscPoPrzecinku.Jednego)
+				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_WysStopnia == 1)
 				{
 					convForm1 = "{0:F1}";
 				}
@@ -1188,11 +1188,11 @@ namespace SP_Data
 					convForm1 = "{0:F2}";
 				}
 
-				if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == enIloscMiejscPoPrzecinku.Zadnego)
+				if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == 0)
 				{
 					convForm2 = "{0:F0}";
 				}
-				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == enIloscMiejscPoPrzecinku.Jednego)
+				else if (Opis.Etykieta.IloscMiejscPoPrzecinku_SzerStopnia == 1)
 				{
 					convForm2 = "{0:F1}";
 				}
@@ -1214,7 +1214,7 @@ namespace SP_Data
 						switch (Opis.Etykieta.PolozenieTekstu)
 						{
 							#region W km. dolnym
-							case GarbeLor.enPolozenieTekstu.WKierunkuDolnegoBoku:
+							case GarbeLor.enPolozenieTekstu.Dowolne:
 								//wyr. do kierunku dolnego boku strony
 								switch (Opis.Etykieta.UkladTekstu)
 								{
@@ -1226,7 +1226,7 @@ namespace SP_Data
 										// Numbers are formatted with the current culture. When a
 										// dot separator is chosen, commas are swapped for dots,
 										// which also affects any comma inside the count.
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 										// The bottom label is anchored inside the first run,
@@ -1238,12 +1238,12 @@ namespace SP_Data
 										//transormacja ukladu wspolrzednych
 										grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											// In the mirrored plan an extra ScaleTransform(-1, 1)
 											// undoes the global mirror, so the text is not printed
 											// backwards. The rotation then turns it along the run.
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(-90);
@@ -1255,7 +1255,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(90);
@@ -1274,7 +1274,7 @@ namespace SP_Data
 										// branch must end this way, or the next drawing is placed
 										// in the rotated frame.
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1285,19 +1285,19 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 												grfx.ScaleTransform(-1, 1);
@@ -1311,7 +1311,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 												grfx.ScaleTransform(-1, 1);
@@ -1327,7 +1327,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1338,9 +1338,9 @@ namespace SP_Data
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The second row moves by the row spacing times the
 												// font size. The sign depends on the rotation and on
@@ -1360,7 +1360,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X += Opis.Etykieta.OdstepMiedzyWierszami * findDV;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1378,7 +1378,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1398,17 +1398,17 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// Horizontal text along the walking line is centred
 												// between the inner corners of the landing band,
@@ -1431,7 +1431,7 @@ namespace SP_Data
 										else
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// Rotated text is placed beside the walking line.
 												// The text offset and the 1.1× descent nudge change
@@ -1457,7 +1457,7 @@ namespace SP_Data
 
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1468,18 +1468,18 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[1].X + (pkt_schodow[2].X - pkt_schodow[1].X) / 2;
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
@@ -1497,7 +1497,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[0].X - LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 
@@ -1523,7 +1523,7 @@ namespace SP_Data
 
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1532,9 +1532,9 @@ namespace SP_Data
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[1].X + (pkt_schodow[2].X - pkt_schodow[1].X) / 2;
 												// The second row moves to the other side of the
@@ -1555,7 +1555,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[0].X - LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 0.9f * secGrnDwnZoomC;
 
@@ -1577,7 +1577,7 @@ namespace SP_Data
 
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1602,14 +1602,14 @@ namespace SP_Data
 						switch (Opis.Etykieta.PolozenieTekstu)
 						{
 							#region W km. dolnym
-							case GarbeLor.enPolozenieTekstu.WKierunkuDolnegoBoku:
+							case GarbeLor.enPolozenieTekstu.Dowolne:
 								//wyr. do kierunku dolnego boku strony
 								switch (Opis.Etykieta.UkladTekstu)
 								{
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 										// The middle label sits on the landing band, measured
@@ -1619,10 +1619,10 @@ namespace SP_Data
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 
 										//transormacja ukladu wspolrzednych
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 											}
@@ -1630,7 +1630,7 @@ namespace SP_Data
 										else
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												// The vertical option turns the text upside down,
@@ -1647,7 +1647,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1657,21 +1657,21 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 											}
@@ -1679,7 +1679,7 @@ namespace SP_Data
 										else
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(180);
@@ -1693,7 +1693,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1702,9 +1702,9 @@ namespace SP_Data
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// In the middle position the second row moves
 												// vertically, since the text runs horizontally.
@@ -1720,7 +1720,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y -= Opis.Etykieta.OdstepMiedzyWierszami * findDV;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1738,7 +1738,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1757,16 +1757,16 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 
@@ -1783,7 +1783,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1804,7 +1804,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1815,19 +1815,19 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 
@@ -1843,7 +1843,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 1.1f * secGrnDwnZoomC;
 
@@ -1865,16 +1865,16 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
 										}
 
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The second row goes to the other side of the
 												// walking line with a 0.8× nudge. The sign flips
@@ -1892,7 +1892,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.Y = pkt_schodow[1].Y - srdAll - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 0.8f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -1912,7 +1912,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1937,14 +1937,14 @@ namespace SP_Data
 						switch (Opis.Etykieta.PolozenieTekstu)
 						{
 							#region W km. dolnym
-							case GarbeLor.enPolozenieTekstu.WKierunkuDolnegoBoku:
+							case GarbeLor.enPolozenieTekstu.Dowolne:
 								//wyr. do kierunku dolnego boku strony
 								switch (Opis.Etykieta.UkladTekstu)
 								{
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -1957,12 +1957,12 @@ namespace SP_Data
 
 										//transormacja ukladu wspolrzednych
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(-90);
@@ -1975,7 +1975,7 @@ namespace SP_Data
 										else
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(90);
@@ -1989,7 +1989,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -1999,22 +1999,22 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(-90);
@@ -2028,7 +2028,7 @@ namespace SP_Data
 										{
 											grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												grfx.ScaleTransform(-1, 1);
 												grfx.RotateTransform(90);
@@ -2042,7 +2042,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2051,9 +2051,9 @@ namespace SP_Data
 										dpntLeftBtmC.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wsp_Skalowania;
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The row offset sign follows the same rule as the
 												// bottom label.
@@ -2071,7 +2071,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X += Opis.Etykieta.OdstepMiedzyWierszami * findDV;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2088,7 +2088,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2106,7 +2106,7 @@ namespace SP_Data
 									case GarbeLor.enUkladTekstuEtykiety.JedenWiersz:
 										//tworzenie stringa do wypisania
 										cntShortSttrD = ilorT + "x" + String.Format(convForm1, wysT) + "/" + String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											cntShortSttrD = cntShortSttrD.Replace(",", ".");
 
 
@@ -2115,10 +2115,10 @@ namespace SP_Data
 
 
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The walking-line label on the last run is measured
 												// outward from inner corner 2. The mirror and the
@@ -2140,7 +2140,7 @@ namespace SP_Data
 										else
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2159,7 +2159,7 @@ namespace SP_Data
 										grfx.DrawString(cntShortSttrD, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2169,18 +2169,18 @@ namespace SP_Data
 
 										//tworzenie stringa do wypisania
 										strWrite2 = ilorT + "x" + String.Format(convForm1, wysT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite2 = strWrite2.Replace(",", ".");
 
 										strWrite1 = String.Format(convForm2, szerT);
-										if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMnozenia.Kropka)
+										if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
 											strWrite1 = strWrite1.Replace(",", ".");
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2197,7 +2197,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania + 1.1f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2216,7 +2216,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite2, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);
@@ -2225,10 +2225,10 @@ namespace SP_Data
 
 										dpntLeftBtmC.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wsp_Skalowania;
 
-										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstu.Poziomo)
+										if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 										{
 
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												// The second row mirrors the first across the
 												// walking line with the 0.9× nudge.
@@ -2247,7 +2247,7 @@ namespace SP_Data
 										}
 										else
 										{
-											if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+											if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 											{
 												dpntLeftBtmC.X = pkt_schodow[2].X + LiniaBiegu.OdstepOdKrawWewn * wsp_Skalowania + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wsp_Skalowania - 0.9f * secGrnDwnZoomC;
 												grfx.TranslateTransform(dpntLeftBtmC.X, dpntLeftBtmC.Y);
@@ -2266,7 +2266,7 @@ namespace SP_Data
 										grfx.DrawString(strWrite1, findFntSmallC, fndDescription, new PointF(0, 0), OpisStringFormat);
 
 										UstawUkladWspolrz(rcClient, grfx);
-										if (KierunekBiegu == GarbeLor.enKierunekBiegu.WgLiniiRuchuWskazowek)
+										if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 										{
 											grfx.TranslateTransform((float)rectX, 0f);
 											grfx.ScaleTransform(-1f, 1f);

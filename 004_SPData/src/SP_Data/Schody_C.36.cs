@@ -28,7 +28,7 @@ namespace SP_Data
 			// the mirror can be reapplied on top of a known state.
 			UstawUkladWspolrz(c, g);
             //Odbijam schody w poziomie jeśli kierunek biegu schodów to w prawo
-            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 // When the run turns right, the whole drawing is mirrored about the vertical
                 // middle of the area. The translate comes first so that x maps to finalSzerA - x.
@@ -1102,7 +1102,7 @@ namespace SP_Data
                 switch (Opis.PolozenieWgBiegu)
 				{
 				case (GarbeLor.enPolozenieOpisu.Dolne):
-                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgKrawedzi)
+                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne)
                     {
                         if(Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
@@ -1110,7 +1110,7 @@ namespace SP_Data
                             // separator is replaced with a dot when Kropka is chosen, so other
                             // separators pass through unchanged.
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
@@ -1119,9 +1119,9 @@ namespace SP_Data
 						    // must be restored in the same order, or later labels and callers get
 						    // a shifted frame.
 						    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    // The extra mirror here cancels the global one, so the text
 								    // reads the right way round on right-turning stairs.
@@ -1135,7 +1135,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(90);
@@ -1146,7 +1146,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1157,16 +1157,16 @@ namespace SP_Data
                             // In two-line layout, the count and rise go on the first line and the
                             // going on the second.
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
 								    g.ScaleTransform(-1, +1);
@@ -1180,7 +1180,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+							    if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
 							    {
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
 								    g.ScaleTransform(-1, +1);
@@ -1195,7 +1195,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1203,9 +1203,9 @@ namespace SP_Data
 
 							OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn*skala;
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        // The second line is moved by the line spacing × font size.
 							        // The direction flips with both mirroring and rotation, so the
@@ -1224,7 +1224,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.X = OrgPoint.X + Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1241,7 +1241,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1253,12 +1253,12 @@ namespace SP_Data
                         if(Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 						            // Along the walking line, the label is centred between points
 						            // 1 and 2, halfway to the walking line from the inner edge.
@@ -1276,7 +1276,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    // A factor of 1.1 times the font's empty top part pulls the
 								    // text toward the line. The sign flips with mirroring, so the
@@ -1296,7 +1296,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1305,15 +1305,15 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 						            OrgPoint.X = arrTmpKeyPts[1].X+(arrTmpKeyPts[2].X-arrTmpKeyPts[1].X)/2;
 							        OrgPoint.Y = arrTmpKeyPts[1].Y-LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer;
@@ -1329,7 +1329,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[0].X-LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer; //wewn.prawa krawędź biegu (wskazuje na linię biegu)
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1349,7 +1349,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 						    UstawUkladWspolrz(c, g);
-						    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+						    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 						    {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1357,9 +1357,9 @@ namespace SP_Data
 
                             OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego*skala;
 
-						    if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol) 
+						    if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo) 
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 						            OrgPoint.X = arrTmpKeyPts[1].X + (arrTmpKeyPts[2].X - arrTmpKeyPts[1].X) / 2;
 							        // The second line uses 0.9 times the gap on the other side of
@@ -1378,7 +1378,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[0].X-LiniaBiegu.OdstepOdKrawWewn*skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala - 0.9f*roznicaPrzerwaCzcToPelnaSzer;//wewn.prawa krawędź biegu (wskazuje na linię biegu)
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1396,7 +1396,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
             					UstawUkladWspolrz(c, g);
-						    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+						    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 						    {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1405,27 +1405,27 @@ namespace SP_Data
                     }
                     break;
 				case (GarbeLor.enPolozenieOpisu.Srodkowe): 
-                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgKrawedzi)
+                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne)
                     {
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    // In the middle position, text is anchored to corner 1 of the maximum
 						    // outline and is horizontal. The "Góra" option rotates it 180°.
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X+Opis.OdstepDoPktuBazowego*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[1].Y-Opis.OdstepDoKrawWewn*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 								    g.ScaleTransform(-1, +1);
 						    }
 						    else
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(180);
@@ -1436,7 +1436,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1445,23 +1445,23 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 								    g.ScaleTransform(-1, +1);
 						    }
 						    else
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(180);
@@ -1472,7 +1472,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1480,9 +1480,9 @@ namespace SP_Data
 
 							OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X+Opis.OdstepDoPktuBazowego*skala;
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[1].Y-Opis.OdstepDoKrawWewn*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.Y = OrgPoint.Y + Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1496,7 +1496,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.Y = OrgPoint.Y - Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1515,7 +1515,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1530,21 +1530,21 @@ namespace SP_Data
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
                                 doWyswietlenia = doWyswietlenia.Replace(",", ".");
                             OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                     g.ScaleTransform(-1, +1);
                             }
                             else
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                 {
                                     g.ScaleTransform(-1, +1);
                                     g.RotateTransform(180);
@@ -1556,7 +1556,7 @@ namespace SP_Data
                             g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 
                             UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
                                 g.TranslateTransform(finalSzerA, 0);
                                 g.ScaleTransform(-1, +1);
@@ -1565,24 +1565,24 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
                                 napis1 = napis1.Replace(",", ".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+                            if (Opis.Etykieta.SeparatorMiejscDzies == GarbeLor.enSeparatorMiejscDzies.Kropka)
                                 napis = napis.Replace(",", ".");
                             OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                     g.ScaleTransform(-1, +1);
                             }
                             else
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                 {
                                     g.ScaleTransform(-1, +1);
                                     g.RotateTransform(180);
@@ -1594,27 +1594,27 @@ namespace SP_Data
                             g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 
                             UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
                                 g.TranslateTransform(finalSzerA, 0);
                                 g.ScaleTransform(-1, +1);
                             }
 
                             OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
-                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+                            if (Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
                             {
                                 // The second line uses 0.8 times the gap here, unlike 0.9 in the
                                 // other positions.
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.8f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                     g.ScaleTransform(-1, +1);
                             }
                             else
                             {
                                 OrgPoint.Y = arrTmpKeyPts[1].Y - tmppoz - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.8f * roznicaPrzerwaCzcToPelnaSzer;
                                 g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
-                                if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                                if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                                 {
                                     g.ScaleTransform(-1, +1);
                                     g.RotateTransform(180);
@@ -1626,7 +1626,7 @@ namespace SP_Data
                             g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 
                             UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
                                 g.TranslateTransform(finalSzerA, 0);
                                 g.ScaleTransform(-1, +1);
@@ -1635,21 +1635,21 @@ namespace SP_Data
                     }
                     break;
 				case (GarbeLor.enPolozenieOpisu.Gorne): 
-                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.WgKrawedzi)
+                    if (Opis.Etykieta.PolozenieTekstu == GarbeLor.enPolozenieTekstu.Dowolne)
                     {
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    // In the top position, text is anchored to corner 2 of the maximum
 						    // outline and follows the vertical top run.
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[2].X+Opis.OdstepDoKrawWewn*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(-90);
@@ -1660,7 +1660,7 @@ namespace SP_Data
 						    else //Góra
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(90);
@@ -1671,7 +1671,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1680,17 +1680,17 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[2].X+Opis.OdstepDoKrawWewn*skala;
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(-90);
@@ -1701,7 +1701,7 @@ namespace SP_Data
 						    else //Góra
 						    {
 							    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    g.ScaleTransform(-1, +1);
 								    g.RotateTransform(90);
@@ -1712,7 +1712,7 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1720,9 +1720,9 @@ namespace SP_Data
 
 							OrgPoint.X = Podglad.arrKeyPoints_MaxObrys[2].X+Opis.OdstepDoKrawWewn*skala;
 							OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.X = OrgPoint.X-Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1738,7 +1738,7 @@ namespace SP_Data
 						    }
 						    else //Góra
 						    {
-							    if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 							        OrgPoint.X = OrgPoint.X+Opis.Etykieta.OdstepMiedzyWierszami*rozmCzcionki;
 								    g.TranslateTransform(	OrgPoint.X, OrgPoint.Y);
@@ -1755,7 +1755,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
@@ -1767,12 +1767,12 @@ namespace SP_Data
                         if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.JedenWiersz)
                         {
                             doWyswietlenia = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS) + "/" + string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    doWyswietlenia=doWyswietlenia.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    // Along the walking line on the top run, X is measured from
 								    // point 2 plus the walking-line offset. The sign of the text
@@ -1791,7 +1791,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1809,7 +1809,7 @@ namespace SP_Data
 						    g.DrawString(doWyswietlenia, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-                            if (KierunekBiegu == GarbeLor.enKierBiegu._w_prawo)
+                            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
                             {
 							    g.TranslateTransform(finalSzerA, 0);
 							    g.ScaleTransform(-1, +1);
@@ -1818,15 +1818,15 @@ namespace SP_Data
                         else if (Opis.Etykieta.UkladTekstu == GarbeLor.enUkladTekstuEtykiety.DwaWiersze)
                         {
                             napis1 = scMlt + "x" + string.Format(poczStrg_Wys_Stopnia, korWS);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis1=napis1.Replace(",",".");
                             napis = string.Format(poczStrg_Szer_Stopnia, korWEW);
-						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDziesietnych.Kropka)
+						    if(Opis.Etykieta.SeparatorMiejscDzies==GarbeLor.enSeparatorMiejscDzies.Kropka)
 							    napis=napis.Replace(",",".");
 						    OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y+Opis.OdstepDoPktuBazowego*skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala - 1.1f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1842,7 +1842,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 1.1f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1860,16 +1860,16 @@ namespace SP_Data
 						    g.DrawString(napis1, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);
 							}
 
                             OrgPoint.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuEtykiety.Dol)
+						    if(Opis.Etykieta.ObrotTekstu == GarbeLor.enObrotTekstuOpisu.Lewo)
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala + 0.9f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1885,7 +1885,7 @@ namespace SP_Data
 						    } 
 						    else //Góra
 						    {
-							    if (KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							    if (KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							    {
 								    OrgPoint.X = arrTmpKeyPts[2].X + LiniaBiegu.OdstepOdKrawWewn*skala + Opis.Etykieta.OdstepTekstuOdLiniiBiegu*skala - 0.9f*roznicaPrzerwaCzcToPelnaSzer;
 								    g.TranslateTransform(OrgPoint.X, OrgPoint.Y);
@@ -1903,7 +1903,7 @@ namespace SP_Data
 						    g.DrawString(napis, fontDoRysowania, brushDoRysowania, new PointF(0.0f, 0.0f), stringFormat);
 						    
 							UstawUkladWspolrz(c, g);
-							if(KierunekBiegu==GarbeLor.enKierBiegu._w_prawo) 
+							if(KierunekBiegu==GarbeLor.enKierunekBiegu.Lewoskretne) 
 							{
 								g.TranslateTransform(finalSzerA, 0);
 								g.ScaleTransform(-1, +1);

@@ -47,7 +47,7 @@ namespace SP_Data
             // A right-turning staircase is drawn as a mirror image of the left-turning one. All
             // geometry is computed for the left version. Shifting by the width and scaling X by -1
             // flips it, so text must flip X back again to stay readable.
-            if (KierunekBiegu == GarbeLor.enKierunekBiegu.WPrawo)
+            if (KierunekBiegu == GarbeLor.enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szer_c, 0);
                 g.ScaleTransform(-1, 1);
@@ -241,7 +241,7 @@ namespace SP_Data
             skala = skala > MAX_S ? MAX_S : skala;
             // A fixed 1:100 print ignores both the fitting and the clamp, and uses WspSkalowania
             // directly.
-            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkali.f100)
+            if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
             {
                 // Wymuś skalę 1:100;
                 skala = this.WspSkalowania;
@@ -1232,16 +1232,16 @@ namespace SP_Data
                 {
                     case enPolozenieOpisu.Dolne:
 
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Podstawowe)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 // The label format is steps × rise / going, for example
                                 // "12x17.50/28.00". Formatting uses the current culture, so a
                                 // comma separator is swapped for a dot when the dot option is set.
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
 
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
@@ -1255,9 +1255,9 @@ namespace SP_Data
                                 // Under the mirror for right-turning stairs, X is flipped again so
                                 // the text is not drawn backwards. The rotation makes the text run
                                 // along the arm.
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(-90);
@@ -1269,7 +1269,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(+90);
@@ -1286,7 +1286,7 @@ namespace SP_Data
                                 // transform. Any change to the transforms above needs no matching
                                 // undo step.
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1295,21 +1295,21 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                         g.ScaleTransform(-1, 1);
@@ -1323,7 +1323,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
                                         g.ScaleTransform(-1, 1);
@@ -1339,7 +1339,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1352,9 +1352,9 @@ namespace SP_Data
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X -= Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1370,7 +1370,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X += Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1388,7 +1388,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1397,19 +1397,19 @@ namespace SP_Data
                         }
                         else if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgLiniiBiegu)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y =  Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // With the label along the walking line, the horizontal
                                         // style is centred between corners 1 and 2. It sits half
@@ -1428,7 +1428,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {                                        
                                         // The rotated style is moved from the inner edge by the
                                         // walking-line offset and the text gap. The 1.1 × descent
@@ -1452,7 +1452,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
                 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1461,21 +1461,21 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[1].X + (pktyPomTransBiegu[2].X - pktyPomTransBiegu[1].X) / 2;
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala
@@ -1493,7 +1493,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[0].X - LiniaBiegu.OdstepOdKrawWewn * skala
                                             - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -1517,7 +1517,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1525,9 +1525,9 @@ namespace SP_Data
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[1].X + (pktyPomTransBiegu[2].X - pktyPomTransBiegu[1].X) / 2;
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - LiniaBiegu.OdstepOdKrawWewn * skala
@@ -1545,7 +1545,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[0].X - LiniaBiegu.OdstepOdKrawWewn * skala
                                             + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala- 0.9f * wysFontuPx;
@@ -1568,7 +1568,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1579,12 +1579,12 @@ namespace SP_Data
 
                     case enPolozenieOpisu.Srodkowe:
 
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Podstawowe)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
@@ -1593,10 +1593,10 @@ namespace SP_Data
                                 // gives the reversed reading direction.
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                     }
@@ -1604,7 +1604,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(180);
@@ -1618,7 +1618,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1627,22 +1627,22 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                     }
@@ -1650,7 +1650,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(+180);
@@ -1664,7 +1664,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1672,9 +1672,9 @@ namespace SP_Data
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y += Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1688,7 +1688,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y -= Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -1706,7 +1706,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1719,19 +1719,19 @@ namespace SP_Data
                             // outer edge. The label is centred across the turn.
                             float odstPktuBazOdPktuSrodl = (pktyPomTransBiegu[1].Y - pktyPomTransBiegu[5].Y) / 2; // w dół
 
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl - 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -1747,7 +1747,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl + 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * wysFontuPx;
@@ -1770,7 +1770,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
                 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1779,21 +1779,21 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl -
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -1809,7 +1809,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl +
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * wysFontuPx;
@@ -1830,7 +1830,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1838,9 +1838,9 @@ namespace SP_Data
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // This middle two-line case uses a 0.8 factor where the
                                         // others use 0.9. The spacing of the second line therefore
@@ -1859,7 +1859,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.Y = pktyPomTransBiegu[1].Y - odstPktuBazOdPktuSrodl 
                                             - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.8f * wysFontuPx;
@@ -1880,7 +1880,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1890,13 +1890,13 @@ namespace SP_Data
                 break;
 
                 case enPolozenieOpisu.Gorne:
-                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Podstawowe)
+                        if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + 
                                     String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
@@ -1905,10 +1905,10 @@ namespace SP_Data
                                 // from that it mirrors the bottom label's rotation rules.
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(-90);
@@ -1921,7 +1921,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(90);
@@ -1935,7 +1935,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1944,22 +1944,22 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(-90);
@@ -1972,7 +1972,7 @@ namespace SP_Data
                                 else
                                 {
                                     g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         g.ScaleTransform(-1, 1);
                                         g.RotateTransform(90);
@@ -1986,7 +1986,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -1994,9 +1994,9 @@ namespace SP_Data
 
                                 pozycjaTekstu.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * skala;
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X -= Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -2012,7 +2012,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X += Opis.Etykieta.OdstepMiedzyWierszami * wysCzcPomP1;
                                         g.TranslateTransform(pozycjaTekstu.X, pozycjaTekstu.Y);
@@ -2030,7 +2030,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2039,20 +2039,20 @@ namespace SP_Data
                         }
                         else if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgLiniiBiegu)
                         {
-                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.Pojedynczy)
+                            if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia) + "/" + 
                                     String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         // Along the walking line, the upper arm measures from
                                         // corner 2 toward the outer side, so the offset signs are
@@ -2073,7 +2073,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala -
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -2094,7 +2094,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2103,21 +2103,21 @@ namespace SP_Data
                             else if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.DwaWiersze)
                             {
                                 tekst = liczbaStopni + "x" + String.Format(tekstPomC, wysStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekst = tekst.Replace(",", ".");
                                 }
                                 tekstPomY = String.Format(tekstPomZ, szerStopnia);
-                                if (Opis.Etykieta.SeparatorMiejscDzies == SeparatorDziesietny.Kropka)
+                                if (Opis.Etykieta.SeparatorMiejscDzies == enSeparatorMiejscDzies.Kropka)
                                 {
                                     tekstPomY = tekstPomY.Replace(",", ".");
                                 }
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala +
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 1.1f * wysFontuPx;
@@ -2135,7 +2135,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala - 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 1.1f * wysFontuPx;
@@ -2156,7 +2156,7 @@ namespace SP_Data
                                 g.DrawString(tekst, czcionka, szczotka, new PointF(0, 0), stringFormat);
                                 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);
@@ -2164,9 +2164,9 @@ namespace SP_Data
 
                                 pozycjaTekstu.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * skala;
 
-                                if (Opis.Etykieta.ObrotTekstu == enKatPochylenia.POZIOM_LEWO)
+                                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala - 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala + 0.9f * wysFontuPx;
@@ -2184,7 +2184,7 @@ namespace SP_Data
                                 }
                                 else
                                 {
-                                    if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                    if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                     {
                                         pozycjaTekstu.X = pktyPomTransBiegu[2].X + LiniaBiegu.OdstepOdKrawWewn * skala + 
                                             Opis.Etykieta.OdstepTekstuOdLiniiBiegu * skala - 0.9f * wysFontuPx;
@@ -2205,7 +2205,7 @@ namespace SP_Data
                                 g.DrawString(tekstPomY, czcionka, szczotka, new PointF(0, 0), stringFormat);
 
                                 UstawUkladWspolrz(r, g);
-                                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                                 {
                                     g.TranslateTransform(szer_c, 0);
                                     g.ScaleTransform(-1, 1);

@@ -39,7 +39,7 @@ namespace SP_Data
 
       // A LewyDolny stair is drawn as a mirror image. The origin moves to the right edge and X is
       // flipped, so every point computed later can use the right-hand layout.
-      if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+      if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
       {
         g.TranslateTransform(wRys, 0);
         g.ScaleTransform(-1, 1);
@@ -158,7 +158,7 @@ namespace SP_Data
 
       // When printing with a fixed drawing scale, the fitted and zoomed scale is thrown away and
       // the configured WspSkalowania is used instead.
-      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enPrintSkalaTyp.Rysunek)
+      if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
       {
         wspSkalBazowa = WspSkalowania;
       }
@@ -1070,7 +1070,7 @@ namespace SP_Data
         switch (Opis.PolozenieWgBiegu)
         {
           case enPolozenieOpisu.Dolne:
-            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgOkna)
+            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
             {
               if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
               {
@@ -1086,9 +1086,9 @@ namespace SP_Data
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
                 g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // In a mirrored drawing X is flipped again locally so the text does not come
                     // out reversed.
@@ -1102,7 +1102,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(90);
@@ -1116,7 +1116,7 @@ namespace SP_Data
                 // UstawUkladWspolrz resets the transform, so the LewyDolny mirror has to be
                 // applied again.
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1138,9 +1138,9 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                     g.ScaleTransform(-1, 1);
@@ -1154,7 +1154,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
                     g.ScaleTransform(-1, 1);
@@ -1168,7 +1168,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1176,9 +1176,9 @@ namespace SP_Data
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[0].X - Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // The second line is shifted across by the line spacing times the font height.
                     // The sign depends on the rotation and the mirroring, so the line always goes
@@ -1197,7 +1197,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = tmpOpisPos.X + Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1213,7 +1213,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1233,9 +1233,9 @@ namespace SP_Data
                 tmpOpisPos.X = 0;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // In the direction-following case the label is centred across the landing,
                     // between points 1 and 2, at half the walking-line offset.
@@ -1253,7 +1253,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // The 1.1 × descent correction pulls the text baseline onto the walking line.
                     // The sign flips with the mirroring.
@@ -1272,7 +1272,7 @@ namespace SP_Data
 
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1293,9 +1293,9 @@ namespace SP_Data
 
                 tmpOpisPos.X = 0;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[1].X + (keyPoints[2].X - keyPoints[1].X) / 2;
                     tmpOpisPos.Y = keyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
@@ -1311,7 +1311,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1330,7 +1330,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1338,9 +1338,9 @@ namespace SP_Data
 
                 tmpOpisPos.X = 0;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[1].X + (keyPoints[2].X - keyPoints[1].X) / 2;
                     tmpOpisPos.Y = keyPoints[1].Y - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.9F * czcionkaDescent;
@@ -1356,7 +1356,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[0].X - LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.9F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1373,7 +1373,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Near;
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1382,7 +1382,7 @@ namespace SP_Data
             }
             break;
           case enPolozenieOpisu.Srodkowe:
-            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgOkna)
+            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
             {
               if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
               {
@@ -1395,10 +1395,10 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                   }
@@ -1406,7 +1406,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(180);
@@ -1418,7 +1418,7 @@ namespace SP_Data
                 }
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1440,10 +1440,10 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                   }
@@ -1451,7 +1451,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(180);
@@ -1463,7 +1463,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1472,10 +1472,10 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[1].Y - Opis.OdstepDoKrawWewn * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
 
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = tmpOpisPos.Y + Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1489,7 +1489,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = tmpOpisPos.Y - Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1505,7 +1505,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1527,9 +1527,9 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1543,7 +1543,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1560,7 +1560,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1580,9 +1580,9 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1596,7 +1596,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1613,16 +1613,16 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
                 }
 
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[1].X + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.8F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1636,7 +1636,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.Y = keyPoints[1].Y - tmpWysPoly - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 0.8F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1653,7 +1653,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Near;
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1662,7 +1662,7 @@ namespace SP_Data
             }
             break;
           case enPolozenieOpisu.Gorne:
-            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.WgOkna)
+            if (Opis.Etykieta.PolozenieTekstu == enPolozenieTekstu.Dowolne)
             {
               if (Opis.Etykieta.UkladTekstu == enUkladTekstuEtykiety.JedenWiersz)
               {
@@ -1675,10 +1675,10 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(-90);
@@ -1692,7 +1692,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(90);
@@ -1704,7 +1704,7 @@ namespace SP_Data
                 }
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1726,10 +1726,10 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(-90);
@@ -1743,7 +1743,7 @@ namespace SP_Data
                 else
                 {
                   g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     g.ScaleTransform(-1, 1);
                     g.RotateTransform(90);
@@ -1755,7 +1755,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1764,9 +1764,9 @@ namespace SP_Data
                 tmpOpisPos.X = Podglad.arrKeyPoints_MaxObrys[2].X + Opis.OdstepDoKrawWewn * wspSkalBazowa;
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = tmpOpisPos.X - Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1782,7 +1782,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = tmpOpisPos.X + Opis.Etykieta.OdstepMiedzyWierszami * WysCzcionki;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1798,7 +1798,7 @@ namespace SP_Data
                 }
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1816,9 +1816,9 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     // In the top position the label follows the second leg, offset from point 2 by
                     // the walking-line distance.
@@ -1836,7 +1836,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1853,7 +1853,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tmpOpis, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1873,9 +1873,9 @@ namespace SP_Data
                 }
 
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1891,7 +1891,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 1.1F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1908,7 +1908,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Far;
                 g.DrawString(tekst1, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);
@@ -1916,9 +1916,9 @@ namespace SP_Data
 
                 tmpOpisPos.Y = Podglad.arrKeyPoints_MaxObrys[2].Y + Opis.OdstepDoPktuBazowego * wspSkalBazowa;
 
-                if (Opis.Etykieta.ObrotTekstu == enObrotTekstu.ObrotWZgodzieZKierunkiem)
+                if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa + 0.9F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1934,7 +1934,7 @@ namespace SP_Data
                 }
                 else
                 {
-                  if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                  if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                   {
                     tmpOpisPos.X = keyPoints[2].X + LiniaBiegu.OdstepOdKrawWewn * wspSkalBazowa + Opis.Etykieta.OdstepTekstuOdLiniiBiegu * wspSkalBazowa - 0.9F * czcionkaDescent;
                     g.TranslateTransform(tmpOpisPos.X, tmpOpisPos.Y);
@@ -1951,7 +1951,7 @@ namespace SP_Data
                 formatTextOpis.LineAlignment = StringAlignment.Near;
                 g.DrawString(tekst2, czcionkaOpis, bgrOpis, new PointF(0, 0), formatTextOpis);
                 UstawUkladWspolrz(cr, g);
-                if (KierunekBiegu == enKierunekBiegu.LewyDolny)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(wRys, 0);
                   g.ScaleTransform(-1, 1);

@@ -32,7 +32,7 @@ namespace SP_Data
             yp = c.Height - PreviewFormToolbarHeight - 2;
           UstawUkladWspolrz(c, g);
 
-          if (KierunekBiegu == enKierunekBiegu.WPrawo)
+          if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
           {
             g.TranslateTransform(xp, 0);
             g.ScaleTransform(-1, 1);
@@ -135,7 +135,7 @@ namespace SP_Data
           // fitted scale and ignores the clamp above.
           if (TrybRysowania == enTrybRysowania.Print
               && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali
-              == enTrybSkaliWydruku.LiczbaDzielenia)
+              == enTrybSkaliWydruku.Skala)
             s = WspSkalowania;
           Podglad.WspSkaliPodgladu = s;
           // Fragment output is rebuilt at s = 1, so the coordinates later divided by s stay in
@@ -999,7 +999,7 @@ namespace SP_Data
                 // the geometry.
                 UstawUkladWspolrz(c, g);
 
-                if (KierunekBiegu == enKierunekBiegu.WPrawo)
+                if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
                 {
                   g.TranslateTransform(xp, 0);
                   g.ScaleTransform(-1, 1);

@@ -40,7 +40,7 @@ namespace SP_Data
 
             UstawUkladWspolrz(c, g);
 
-            if (KierunekBiegu == enKierunekBiegu.DoGory)
+            if (KierunekBiegu == enKierunekBiegu.Lewoskretne)
             {
                 g.TranslateTransform(szer_rys, 0);
                 g.ScaleTransform(-1, 1);
@@ -62,7 +62,7 @@ namespace SP_Data
             float pp_szer = ((Bieg2D)Biegi[0]).Stopien.SzerokoscPlus;
                             
             float pol_wystep_dol = Policzki.PoliczkiCollection[indexPolZewn].WystepDolny;
-            System.Drawing.PointF pol_podstawa = Policzki.PoliczkiCollection[indexPolZewn].Info_Podstawa;
+            float pol_podstawa = Policzki.PoliczkiCollection[indexPolZewn].Info_Podstawa;
             float pol_odstep = Policzki.PoliczkiCollection[indexPolZewn].OdstepPionStopKrawGorna;
             float pol_wys_pion = Policzki.PoliczkiCollection[indexPolZewn].WysokoscPion;
             float pol_wys = Policzki.PoliczkiCollection[indexPolZewn].Wysokosc;
@@ -138,7 +138,7 @@ namespace SP_Data
             spaceSModel = spaceSModel > MAX_S ? MAX_S : spaceSModel;
             // In print mode with a fixed scale, the fitted and zoomed value is replaced by
             // WspSkalowania and is not clamped.
-            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == SP_GraphicObjectsLibrary.enTrybSkali.Skala)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 spaceSModel = WspSkalowania;
             }
@@ -780,7 +780,7 @@ namespace SP_Data
 
                         break;
 
-                    case (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.DolnyDolny:
+                    case 0:
                         liPolKrawGorna.Clear();
                         foreach (System.Drawing.PointF pt in tmpBrokenLinePts)
                             if (pt.X >= ptZabDolny.X)
@@ -857,7 +857,7 @@ namespace SP_Data
                                 liPolPodstopnie.Add(r);
 
                         break;
-                    case (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.DolnyGorny:
+                    case 1:
                         liPolKrawGorna.Clear();
                         foreach (System.Drawing.PointF pt in tmpBrokenLinePts)
                             if (pt.X >= ptZabGorny.X && pt.X <= ptZabDolny.X)
@@ -945,7 +945,7 @@ namespace SP_Data
                             if ((r.X >= ptZabGorny.X && r.X < ptZabDolny.X) || (r.X + r.Width > ptZabGorny.X && (r.X + r.Width <= ptZabDolny.X)))
                                 liPolPodstopnie.Add(r);
                         break;
-                    case (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.Gorny:
+                    case 2:
                         liPolKrawGorna.Clear();
                         foreach (System.Drawing.PointF pt in tmpBrokenLinePts)
                             if (pt.X <= ptZabGorny.X)
@@ -1007,7 +1007,7 @@ namespace SP_Data
                 // Whole and upper pieces are moved so pt_ins becomes (0,0). The other fragments
                 // are moved by the last vertex of their upper edge. Dividing by spaceSModel (1
                 // here) then gives model units.
-                if (indexFragmPol == (int)SP_GraphicObjectsLibrary.enFragmPolRozwWewn.Gorny || indexFragmPol == 6)
+                if (indexFragmPol == 2 || indexFragmPol == 6)
                 {
                     move2zeroPt = new System.Drawing.PointF(pt_ins.X, pt_ins.Y);
                 }
@@ -1093,7 +1093,7 @@ namespace SP_Data
                 // The coordinate setup is applied again, and mirrored again for upward runs,
                 // before the dimensions are drawn.
                 UstawUkladWspolrz(c, g);
-                if ((int)KierunekBiegu == (int)enKierunekBiegu.DoGory)
+                if ((int)KierunekBiegu == (int)enKierunekBiegu.Lewoskretne)
                 {
                     g.TranslateTransform(szer_rys, 0);
                     g.ScaleTransform(-1, 1);
