@@ -669,7 +669,8 @@ namespace SP_Forms
           {
               if (listViewDocuments.Items[getIndex].Text.Equals(MdiChildren[i].Text))
               {
-                  MdiChildren[i].Activate();
+                  //Mono przenosi fokus do okna także, gdy jest już aktywne, co kończy rozpoczętą edycję nazwy
+                  if (MdiChildren[i] != ActiveMdiChild) MdiChildren[i].Activate();
                   break;
               }
           }
