@@ -712,7 +712,9 @@ namespace SP_Forms
 
       private void myActiveMDIForm_FormClosedEventHandler(object sender, FormClosedEventArgs e)
       {
-          if (MdiChildren.GetLength(0) <= 1)
+          //zamykane okno jest jeszcze na liście okien (Windows) albo już go na niej nie ma (Mono)
+          int pozostaleOkna = MdiChildren.GetLength(0) - (Array.IndexOf(MdiChildren, sender) >= 0 ? 1 : 0);
+          if (pozostaleOkna <= 0)
           {
               DisableProps();
               zapiszToolStripMenuItem.Enabled = false;
@@ -747,6 +749,8 @@ namespace SP_Forms
               myStairProject = null;
           }
           DeleteDoc(myActiveMDIForm.Text);
+          //Mono aktywuje następne okno bez zdarzenia MdiChildActivate
+          if (ActiveMdiChild != null && ActiveMdiChild != sender) frmMain_MdiChildActivate(this, EventArgs.Empty);
       }
       private void myActiveMDIForm_LoadEventHandler(object sender, System.EventArgs e)
       {
