@@ -1638,6 +1638,15 @@ namespace SP_Forms
       #endregion Zdarzenia menu ToolStripButton
 
 
+      /// <summary>
+      /// Mono przy zamykaniu okna sprawdza wszystkie kontrolki (także ukrytych paneli innych typów schodów),
+      /// Windows tylko aktywną.
+      /// </summary>
+      public override bool ValidateChildren()
+      {
+          return Validate(true);
+      }
+
       private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
       {
           if (!ZamknijProjekt())
