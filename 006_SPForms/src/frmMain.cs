@@ -669,7 +669,8 @@ namespace SP_Forms
           {
               if (listViewDocuments.Items[getIndex].Text.Equals(MdiChildren[i].Text))
               {
-                  MdiChildren[i].Activate();
+                  //Mono przenosi fokus do okna także, gdy jest już aktywne, co kończy rozpoczętą edycję nazwy
+                  if (MdiChildren[i] != ActiveMdiChild) MdiChildren[i].Activate();
                   break;
               }
           }
@@ -711,7 +712,9 @@ namespace SP_Forms
 
       private void myActiveMDIForm_FormClosedEventHandler(object sender, FormClosedEventArgs e)
       {
-          if (MdiChildren.GetLength(0) <= 1)
+          //zamykane okno jest jeszcze na liście okien (Windows) albo już go na niej nie ma (Mono)
+          int pozostaleOkna = MdiChildren.GetLength(0) - (Array.IndexOf(MdiChildren, sender) >= 0 ? 1 : 0);
+          if (pozostaleOkna <= 0)
           {
               DisableProps();
               zapiszToolStripMenuItem.Enabled = false;
@@ -746,6 +749,8 @@ namespace SP_Forms
               myStairProject = null;
           }
           DeleteDoc(myActiveMDIForm.Text);
+          //Mono aktywuje następne okno bez zdarzenia MdiChildActivate
+          if (ActiveMdiChild != null && ActiveMdiChild != sender) frmMain_MdiChildActivate(this, EventArgs.Empty);
       }
       private void myActiveMDIForm_LoadEventHandler(object sender, System.EventArgs e)
       {
@@ -1632,6 +1637,15 @@ namespace SP_Forms
 
       #endregion Zdarzenia menu ToolStripButton
 
+
+      /// <summary>
+      /// Mono przy zamykaniu okna sprawdza wszystkie kontrolki (także ukrytych paneli innych typów schodów),
+      /// Windows tylko aktywną.
+      /// </summary>
+      public override bool ValidateChildren()
+      {
+          return Validate(true);
+      }
 
       private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
       {
