@@ -669,7 +669,8 @@ namespace SP_Forms
           {
               if (listViewDocuments.Items[getIndex].Text.Equals(MdiChildren[i].Text))
               {
-                  MdiChildren[i].Activate();
+                  //Mono przenosi fokus do okna także, gdy jest już aktywne, co kończy rozpoczętą edycję nazwy
+                  if (MdiChildren[i] != ActiveMdiChild) MdiChildren[i].Activate();
                   break;
               }
           }
@@ -711,7 +712,9 @@ namespace SP_Forms
 
       private void myActiveMDIForm_FormClosedEventHandler(object sender, FormClosedEventArgs e)
       {
-          if (MdiChildren.GetLength(0) <= 1)
+          //zamykane okno jest jeszcze na liście okien (Windows) albo już go na niej nie ma (Mono)
+          int pozostaleOkna = MdiChildren.GetLength(0) - (Array.IndexOf(MdiChildren, sender) >= 0 ? 1 : 0);
+          if (pozostaleOkna <= 0)
           {
               DisableProps();
               zapiszToolStripMenuItem.Enabled = false;
@@ -746,6 +749,8 @@ namespace SP_Forms
               myStairProject = null;
           }
           DeleteDoc(myActiveMDIForm.Text);
+          //Mono aktywuje następne okno bez zdarzenia MdiChildActivate
+          if (ActiveMdiChild != null && ActiveMdiChild != sender) frmMain_MdiChildActivate(this, EventArgs.Empty);
       }
       private void myActiveMDIForm_LoadEventHandler(object sender, System.EventArgs e)
       {
@@ -1139,7 +1144,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       myStairProject.CurrFileName = fileName;
                       formatter.Serialize(stream, myStairProject);
                       SetFormCaption();
@@ -1167,7 +1172,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(lastProjectFilePath))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       m_LastProjectState = null;
                       m_LastProjectState = (GarbeLor.cStairProject)formatter.Deserialize(stream);
                   }
@@ -1192,7 +1197,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(lastProjectFilePath))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       formatter.Serialize(stream, myStairProject);
 
                   }
@@ -1219,7 +1224,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(appSetiingsFile))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       formatter.Serialize(stream, myAppSettings);
 
                   }
@@ -1243,7 +1248,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(appSetiingsFile))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       myAppSettings = (cAppSettings)formatter.Deserialize(stream);
 
                   }
@@ -1264,7 +1269,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       myStairProject = null;
                       myStairProject = (GarbeLor.cStairProject)formatter.Deserialize(stream);
                       myStairProject.CurrFileName = fileName;
@@ -1442,7 +1447,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.Create(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       formatter.Serialize(stream, mySchody);
                   }
               }
@@ -1485,7 +1490,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter();
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
                       schody = (GarbeLor.Schody2D)formatter.Deserialize(stream);
                   }
               }
@@ -1632,6 +1637,15 @@ namespace SP_Forms
 
       #endregion Zdarzenia menu ToolStripButton
 
+
+      /// <summary>
+      /// Mono przy zamykaniu okna sprawdza wszystkie kontrolki (także ukrytych paneli innych typów schodów),
+      /// Windows tylko aktywną.
+      /// </summary>
+      public override bool ValidateChildren()
+      {
+          return Validate(true);
+      }
 
       private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
       {
