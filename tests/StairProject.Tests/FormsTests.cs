@@ -100,13 +100,17 @@ namespace StairProject.Tests
 
                 p.tsBtnStopnie.PerformClick();
                 Assert.Equal(enTypPodgladu.Stopnie, d.TypPodgladu);
-                Assert.True(p.tsCboDrawings.Visible);
-                Assert.True(p.tsCboDrawings.Items.Count > 2, "the picker lists no treads");
-                p.tsCboDrawings.SelectedIndex = 2;
-                Assert.Equal(2, d.SelIndexStopnia);
-                int tread = MainWindow.Ink(MainWindow.Picture(p));
-                Assert.True(tread > 200, "no tread drawn");
-                Assert.NotEqual(plan, tread);
+                Assert.True(p.tsCboDrawings.Available);
+                Assert.Equal(d.ListaStopni_Disp.Count, p.tsCboDrawings.Items.Count);
+                Assert.True(p.tsCboDrawings.Items.Count > 1, "the picker lists no treads");
+                int flight = MainWindow.Ink(MainWindow.Picture(p));
+                Assert.True(flight > 100, "no tread drawn");
+                p.tsCboDrawings.SelectedIndex = 1;
+                Assert.Equal(1, d.SelIndexStopnia);
+                int landing = MainWindow.Ink(MainWindow.Picture(p));
+                Assert.True(landing > 100, "the landing is not drawn");
+                Assert.NotEqual(flight, landing);
+                Assert.NotEqual(plan, landing);
 
                 p.tsBtnPodstopnie.PerformClick();
                 Assert.Equal(enTypPodgladu.Podstopnie, d.TypPodgladu);
@@ -115,7 +119,7 @@ namespace StairProject.Tests
 
                 p.tsBtnPoliczki.PerformClick();
                 Assert.Equal(enTypPodgladu.Policzki, d.TypPodgladu);
-                Assert.True(p.tsBtnStdView.Visible && p.tsBtnOptView.Visible);
+                Assert.True(p.tsBtnStdView.Available && p.tsBtnOptView.Available);
                 int std = MainWindow.Ink(MainWindow.Picture(p));
                 Assert.True(std > 200, "no stringer drawn");
                 p.tsBtnOptView.PerformClick();

@@ -129,7 +129,7 @@ namespace StairProject.Tests
                 Bieg2D bieg = (Bieg2D)w.Single.Data.Biegi[0];
                 bieg.LiczbaStopni = 9;
                 bieg.Szerokosc = 123;
-                w.SaveProject(file);
+                w.Call("SaveToFile", file);
             }
             using (MainWindow w = new MainWindow())
             {

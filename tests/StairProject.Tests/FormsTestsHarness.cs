@@ -120,24 +120,6 @@ namespace StairProject.Tests
             Pump();
         }
 
-        /// <summary>
-        /// Saves the project with the program's own writer, stamped as a released version stamps
-        /// it: the demo's assembly carries no version (0.0.0.0), which the reader refuses.
-        /// </summary>
-        public void SaveProject(string file)
-        {
-            Call("SaveToFile", file);
-            byte[] bytes = File.ReadAllBytes(file);
-            byte[] demo = System.Text.Encoding.ASCII.GetBytes("\u00070.0.0.0");
-            for (int i = 0; i + demo.Length <= bytes.Length; i++)
-            {
-                int n = 0;
-                while (n < demo.Length && bytes[i + n] == demo[n]) { n++; }
-                if (n == demo.Length) { bytes[i + 1] = (byte)'2'; bytes[i + 3] = (byte)'2'; }
-            }
-            File.WriteAllBytes(file, bytes);
-        }
-
         /// <summary>A user's click on a check box or radio button.</summary>
         public static void Tick(ButtonBase box)
         {
@@ -154,12 +136,13 @@ namespace StairProject.Tests
         /// <summary>Pixels of the bitmap that differ from its corner (background) pixel.</summary>
         public static int Ink(Bitmap bmp)
         {
-            Color bg = bmp.GetPixel(0, bmp.Height - 1);
-            int n = 0;
-            for (int y = 0; y < bmp.Height; y += 2)
-                for (int x = 0; x < bmp.Width; x += 2)
-                    if (bmp.GetPixel(x, y) != bg) { n++; }
-            return n;
+            System.Drawing.Imaging.BitmapData bits = bmp.LockBits(new Rectangle(Point.Empty, bmp.Size),
+                System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            int[] px = new int[bmp.Width * bmp.Height];
+            System.Runtime.InteropServices.Marshal.Copy(bits.Scan0, px, 0, px.Length);
+            bmp.UnlockBits(bits);
+            int bg = px[px.Length - bmp.Width];
+            return px.Count(c => c != bg);
         }
 
         /// <summary>The preview window's picture, drawn by its own paint code.</summary>
