@@ -210,7 +210,7 @@ namespace StairProject.Tests
             timer.Tick += delegate
             {
                 if (busy) { return; }
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !before.Contains(x) && x.Visible && x != seen);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !before.Contains(x) && x.Visible && x.Modal && x != seen);
                 if (f == null) { return; }
                 if (seen != null)
                 {
