@@ -117,6 +117,7 @@ namespace SP_Forms
                 lviTemp.SubItems.Add("" + (String.Format("{0:F2}", tmpWysStopnia)));
                 tmpZakresSzerStopnia = "" + (String.Format("{0:F1}", tmpSzerStopniaMIN)) + " - " + (String.Format("{0:F1}", tmpSzerStopniaMAX));
                 lviTemp.SubItems.Add(tmpZakresSzerStopnia);
+                lviTemp.Tag = i;
 
                 lvTabelaWynikow.Items.Add(lviTemp);
             }
@@ -560,7 +561,8 @@ namespace SP_Forms
 
             if (lvTabelaWynikow.SelectedIndices.Count != 0)
             {
-                int WybranyWynik = lvTabelaWynikow.SelectedIndices[0];
+                // the item's own result index: sorting the table moves its display position
+                int WybranyWynik = (int)lvTabelaWynikow.SelectedItems[0].Tag;
                 delegat(WybranyWynik);
             }
 

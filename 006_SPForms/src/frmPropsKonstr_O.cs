@@ -158,9 +158,10 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		this.radPromienie.ImageIndex = 1;
 		this.radSzerStopnia.ImageIndex = 1;
 		this.radKaty.ImageIndex = 1;
-		// KAT disables the two radii, PROMIEN disables tread width and edge offset, and STOPIEN
-		// disables both angles. Increment 0 stops the spin arrows from changing a disabled field.
-		if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.Katy)
+		// Promienie disables the two radii, SzerStopnia disables tread width and edge offset, and
+		// Katy disables both angles: the fields the model holds fixed under that lock. Increment 0
+		// stops the spin arrows from changing a disabled field.
+		if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.Promienie)
 		{
 			this.numPromienWewn.Enabled = false;
 			this.numPromienWewn.Increment = 0;
@@ -178,7 +179,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 			this.radPromienie.Checked = true;
 			this.radPromienie.ImageIndex = 0;
 		}
-		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.Promienie)
+		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.SzerStopnia)
 		{
 			this.numPromienWewn.Enabled = true;
 			this.numPromienWewn.Increment = 1;
@@ -195,7 +196,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 			this.radSzerStopnia.Checked = true;
 			this.radSzerStopnia.ImageIndex = 0;
 		}
-		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.SzerStopnia)
+		else if (((SP_Data.Schody_O) this.data).BlokadaDanych == GarbeLor.enBlokadaDanych.Katy)
 		{
 			this.numPromienWewn.Enabled = true;
 			this.numPromienWewn.Increment = 1;
@@ -359,7 +360,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		{
 			return;
 		}
-		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.Katy;
+		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.Promienie;
 		this.DoPage();
 	}
 	
@@ -369,7 +370,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		{
 			return;
 		}
-		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.Promienie;
+		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.SzerStopnia;
 		this.DoPage();
 	}
 	
@@ -379,7 +380,7 @@ public class frmPropsKonstr_O : Form, IDockableForm
 		{
 			return;
 		}
-		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.SzerStopnia;
+		((SP_Data.Schody_O) this.data).BlokadaDanych = GarbeLor.enBlokadaDanych.Katy;
 		this.DoPage();
 	}
 	#endregion

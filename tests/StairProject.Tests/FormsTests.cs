@@ -269,5 +269,40 @@ namespace StairProject.Tests
                 w.NoErrors();
             }
         }
+
+        // Job 4: each O padlock disables exactly the pair of fields the model then holds fixed
+        [Fact]
+        public void ConstructionPanelOPadlocksDisableTheFieldsTheModelHoldsFixed()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('O');
+                SP_Forms.frmPropsKonstr_O o = w.Panel<SP_Forms.frmPropsKonstr_O>();
+                SP_Data.Schody_O d = (SP_Data.Schody_O)w.Single.Data;
+                string[] boxes = { "numPromienWewn", "numPromienZewn", "numSzerStopniaZabiegowego",
+                    "numOdlegloscOdWewnPoliczka", "numKatSchodow", "numKatStopnia" };
+                Func<float[]> model = () => new[] { d.PromienWewn, d.PromienZewn, d.SzerStopniaWachlarzowego,
+                    d.OdstepOdWewnPoliczka, d.KatSchodow, d.KatStopnia };
+                // padlock, first of the two boxes it locks, the box then edited
+                foreach (Tuple<string, int, int> c in new[] { Tuple.Create("radPromienie", 0, 2),
+                    Tuple.Create("radSzerStopnia", 2, 4), Tuple.Create("radKaty", 4, 0) })
+                {
+                    Priv.Get<RadioButton>(o, c.Item1).PerformClick();
+                    MainWindow.Pump();
+                    for (int i = 0; i < boxes.Length; i++)
+                    {
+                        Assert.Equal(i / 2 != c.Item2 / 2, Priv.Get<NumericUpDown>(o, boxes[i]).Enabled);
+                    }
+                    float[] before = model();
+                    NumericUpDown edit = Priv.Get<NumericUpDown>(o, boxes[c.Item3]);
+                    MainWindow.Type(edit, edit.Value + 10);
+                    float[] after = model();
+                    Assert.Equal(before[c.Item3] + 10, after[c.Item3], 1);
+                    Assert.Equal(before[c.Item2], after[c.Item2], 1);
+                    Assert.Equal(before[c.Item2 + 1], after[c.Item2 + 1], 1);
+                }
+                w.NoErrors();
+            }
+        }
     }
 }

@@ -33,6 +33,10 @@ namespace StairProject.Tests
                     Priv.Get<NumericUpDown>(dlg, "numWysKondyg").Value = 300;
                     ListView results = Priv.Get<ListView>(dlg, "lvTabelaWynikow");
                     Assert.True(results.Items.Count > 0, "the calculator lists no solutions");
+                    // the step count header sorts ascending, then descending: the last row is no
+                    // longer the last solution
+                    Priv.Call(results, "OnColumnClick", new ColumnClickEventArgs(0));
+                    Priv.Call(results, "OnColumnClick", new ColumnClickEventArgs(0));
                     ListViewItem pick = results.Items[results.Items.Count - 1];
                     pick.Selected = true;
                     Priv.Get<Button>(dlg, "btnPrzejmij").PerformClick();
