@@ -165,6 +165,11 @@ namespace StairProject.Tests
                 w.Active.tsBtnViewMode.PerformClick();
                 Assert.True(w.Form.IsSingleView);
                 Assert.True(p.Visible);
+                // a left double-click in the drawing switches the view as the "Widok" button does
+                Priv.Call(p, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 300, 300, 0));
+                Assert.False(w.Form.IsSingleView);
+                Priv.Call(w.Active, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 300, 300, 0));
+                Assert.True(w.Form.IsSingleView);
                 w.NoErrors();
             }
         }

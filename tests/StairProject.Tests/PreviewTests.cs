@@ -121,6 +121,12 @@ namespace StairProject.Tests
                 OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
                 OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 100 + dx, 100 + dy, 0));
             }
+            public void Select(Rectangle r)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, r.Left, r.Top, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, r.Right, r.Bottom, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, r.Right, r.Bottom, 0));
+            }
             public Bitmap Snapshot()
             {
                 var b = new Bitmap(ClientSize.Width, ClientSize.Height);
@@ -238,6 +244,20 @@ namespace StairProject.Tests
 
                 f.Button("tsBtnZoomOut").PerformClick();
                 Assert.Equal(1.1f * 0.9f, s.ZoomFactor, 4);
+
+                // a window dragged round the stair: the drawing moves as Podglad2D maps it
+                Rectangle small = f.StairBounds(), sel = Rectangle.Inflate(small, 40, 40);
+                var window = new View(1, 1) { PreviewForm = f, StartPt = sel.Location, EndPt = new PointF(sel.Right, sel.Bottom) };
+                window.Window();
+                f.Button("tsBtnZoomWindow").PerformClick();
+                f.Select(sel);
+                PointF a = window.Screen(small.Location), b = window.Screen(new PointF(small.Right, small.Bottom));
+                Rectangle zoomed = f.StairBounds();
+                Assert.Equal(1.1f * 0.9f * window.s, s.ZoomFactor, 4);
+                Assert.InRange(zoomed.Left, a.X - 3, a.X + 3);
+                Assert.InRange(zoomed.Top, a.Y - 3, a.Y + 3);
+                Assert.InRange(zoomed.Right, b.X - 3, b.X + 3);
+                Assert.InRange(zoomed.Bottom, b.Y - 3, b.Y + 3);
                 f.Button("tsBtnZoomAll").PerformClick();
                 Assert.Equal(whole, f.StairBounds());
                 f.Close();

@@ -289,7 +289,7 @@ namespace SP_Presentation
             _NullPt.Y = (float)_WinPt.Y;
         }
         //----------------------
-        protected void CalculateZoomWindow()
+        protected internal void CalculateZoomWindow()
         {
             //--
             SizeF RatioSelectionRectSize = CalculateRatioZoomWindowSize();
