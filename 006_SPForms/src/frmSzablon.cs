@@ -107,6 +107,8 @@ namespace SP_Forms
 			this.numSzerPrzedSpocz = AddRow(this.grpWartosci, 20, "Szer. przed spocznikiem:", 1);
 			this.numSzerZaSpocz = AddRow(this.grpWartosci, 44, "Szer. za spocznikiem:", 1);
 			this.numLiczbaStopniZab = AddRow(this.grpWartosci, 68, "Liczba stopni zabiegowych:", 0);
+			// as in the winder panels (frmPropsKonstr_L_Zabieg): at least 3 winders
+			this.numLiczbaStopniZab.Minimum = 3;
 			this.numOdstepOdWewnKraw = AddRow(this.grpWartosci, 92, "Odstęp od krawędzi (zabieg):", 1);
 			this.numDusza = AddRow(this.grpWartosci, 116, "Prześwit między biegami:", 1);
 			this.numPromienWewn = AddRow(this.grpWartosci, 140, "Promień wewnętrzny:", 1);
@@ -203,7 +205,7 @@ namespace SP_Forms
 			{
 				using (FileStream stream = File.OpenRead(openFileDialog1.FileName))
 				{
-					BinaryFormatter formatter = new BinaryFormatter();
+					BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
 					project = (cStairProject)formatter.Deserialize(stream);
 				}
 			}
@@ -230,6 +232,11 @@ namespace SP_Forms
 		private void cboSchody_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			radZPliku.Checked = true;
+			// fewer winders than the stair's flight has steps, as in the winder panels
+			if (cboSchody.SelectedIndex >= 0)
+			{
+				numLiczbaStopniZab.Maximum = ((Bieg2D)liSchody[cboSchody.SelectedIndex].Biegi[0]).LiczbaStopni - 1;
+			}
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)

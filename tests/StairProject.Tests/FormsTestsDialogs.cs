@@ -165,5 +165,51 @@ namespace StairProject.Tests
             }
             File.Delete(file);
         }
+
+        // Job 8: a template read from a project file is kept over exit and restart, and its
+        // winder count box keeps to the counts a new L stair is built with
+        [Fact]
+        public void TemplateFromAProjectFileSurvivesARestartAndItsWinderCountsBuildLStairs()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sp_template_winders_test.stp");
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('I');
+                ((Bieg2D)w.Single.Data.Biegi[0]).LiczbaStopni = 9;
+                w.Call("SaveToFile", file);
+            }
+            using (MainWindow w = new MainWindow())
+            {
+                Modal.Answer(() => w.Click("ustawieniaPoczMenu"), dlg =>
+                {
+                    Modal.Answer(() => Priv.Get<Button>(dlg, "btnWczytaj").PerformClick(), fd => { Modal.ChooseFile(fd, file); return 0; });
+                    NumericUpDown winders = Priv.Get<NumericUpDown>(dlg, "numLiczbaStopniZab");
+                    for (int i = 0; i < 10; i++) { winders.DownButton(); }
+                    Priv.Get<Button>(dlg, "btnOK").PerformClick();
+                    return 0;
+                });
+                w.NewStair('L');
+                Assert.Equal(3, ((Zabieg2D)w.Single.Data.Zabiegi[0]).LiczbaStopniZabiegowych);
+                w.NoErrors();
+                w.Click("zakończToolStripMenuItem");
+
+                using (MainWindow again = new MainWindow(false))
+                {
+                    Modal.Answer(() => again.Click("ustawieniaPoczMenu"), dlg =>
+                    {
+                        Assert.True(Priv.Get<RadioButton>(dlg, "radZPliku").Checked);
+                        NumericUpDown winders = Priv.Get<NumericUpDown>(dlg, "numLiczbaStopniZab");
+                        for (int i = 0; i < 10; i++) { winders.UpButton(); }
+                        Priv.Get<Button>(dlg, "btnOK").PerformClick();
+                        return 0;
+                    });
+                    again.NewStair('L');
+                    Assert.Equal(9, ((Bieg2D)again.Single.Data.Biegi[0]).LiczbaStopni);
+                    Assert.Equal(8, ((Zabieg2D)again.Single.Data.Zabiegi[0]).LiczbaStopniZabiegowych);
+                    again.NoErrors();
+                }
+            }
+            File.Delete(file);
+        }
     }
 }
