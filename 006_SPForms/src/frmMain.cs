@@ -110,6 +110,8 @@ namespace SP_Forms
       public frmMain()
       {
           InitializeComponent();
+          //pole MainMenuStrip zasłania właściwość formy: bez tego lista okien w menu Okno jest pusta
+          base.MainMenuStrip = MainMenuStrip;
 
           global::RaldeRio.SP_Presentation.frmProgramInfo.myAppVersion = GetApplicationVersion();
       }
@@ -393,6 +395,7 @@ namespace SP_Forms
               myActiveMDIForm = newStairPreviewForm;
               myActiveMDIForm.Load += new System.EventHandler(this.myActiveMDIForm_LoadEventHandler);
               myActiveMDIForm.FormClosed += new FormClosedEventHandler(myActiveMDIForm_FormClosedEventHandler);
+              myActiveMDIForm.GotFocus += new System.EventHandler(this.myActiveMDIForm_GotFocusEventHandler);
               myActiveMDIForm.ViewModeChanged += new System.EventHandler(this.wPreviewMax_ViewModeChanged);
 
               listViewDocuments.Items.Add(newStairPreviewForm.Text, indexImage);
@@ -582,6 +585,7 @@ namespace SP_Forms
           myActiveMDIForm = myForm;
           myActiveMDIForm.Load += new System.EventHandler(this.myActiveMDIForm_LoadEventHandler);
           myActiveMDIForm.FormClosed += new FormClosedEventHandler(myActiveMDIForm_FormClosedEventHandler);
+          myActiveMDIForm.GotFocus += new System.EventHandler(this.myActiveMDIForm_GotFocusEventHandler);
           myActiveMDIForm.ViewModeChanged += new System.EventHandler(this.wPreviewMax_ViewModeChanged);
 
 
@@ -660,7 +664,7 @@ namespace SP_Forms
 
       private void SetDocFromProjExplorer()
       {
-          if (listViewDocuments.Items.Count == 0)
+          if (listViewDocuments.SelectedIndices.Count == 0)
           {
               return;
           }
@@ -748,9 +752,15 @@ namespace SP_Forms
               SetFormCaption();
               myStairProject = null;
           }
-          DeleteDoc(myActiveMDIForm.Text);
+          //zamykane okno to sender: Mono aktywuje następne okno (i zmienia myActiveMDIForm) przed FormClosed
+          DeleteDoc(((Form)sender).Text);
           //Mono aktywuje następne okno bez zdarzenia MdiChildActivate
           if (ActiveMdiChild != null && ActiveMdiChild != sender) frmMain_MdiChildActivate(this, EventArgs.Empty);
+      }
+      private void myActiveMDIForm_GotFocusEventHandler(object sender, System.EventArgs e)
+      {
+          //Mono nie zgłasza MdiChildActivate (a Activated nie zawsze), gdy okno aktywuje pasek tytułu lub menu Okno
+          frmMain_MdiChildActivate(this, EventArgs.Empty);
       }
       private void myActiveMDIForm_LoadEventHandler(object sender, System.EventArgs e)
       {
@@ -988,11 +998,14 @@ namespace SP_Forms
       private void listViewDocuments_AfterLabelEdit(object sender, LabelEditEventArgs e)
       {
           if (e.CancelEdit || e.Label == null) { return; }
-          if (e.Item == listViewDocuments.SelectedIndices[0])
+          //Mono wstawia w etykietę koniec linii (w miejscu kursora), gdy edycję kończy klawisz Enter
+          string nazwa = e.Label.Replace("\n", "");
+          //Mono czyści zaznaczenie, zanim kliknięcie obok zakończy edycję: edytowany element podaje e.Item
+          if (listViewDocuments.Items[e.Item].Text.Equals(labelEditText))
           {
               for (int i = 0; i < myStairProject.Docs.Count; i++)
               {
-                  if (myStairProject.Docs[i].Name.Equals(e.Label))
+                  if (myStairProject.Docs[i].Name.Equals(nazwa))
                   {
                       e.CancelEdit = true;
                       return;
@@ -1010,14 +1023,19 @@ namespace SP_Forms
 
               if (currIndex != -1)
               {
-                  myActiveMDIForm.Text = e.Label;
-                  myStairProject.Docs[currIndex].Name = e.Label;
+                  myActiveMDIForm.Text = nazwa;
+                  myStairProject.Docs[currIndex].Name = nazwa;
+              }
+              if (nazwa != e.Label)
+              {
+                  e.CancelEdit = true;
+                  listViewDocuments.Items[e.Item].Text = nazwa;
               }
           }
       }
       private void listViewDocuments_BeforeLabelEdit(object sender, LabelEditEventArgs e)
       {
-          int index = listViewDocuments.SelectedIndices[0];
+          int index = e.Item;
           labelEditText = listViewDocuments.Items[index].Text;
 
       }
@@ -1319,6 +1337,7 @@ namespace SP_Forms
                   //aktywowanie zdarzeń
                   myActiveMDIForm.Load += new System.EventHandler(this.myActiveMDIForm_LoadEventHandler);
                   myActiveMDIForm.FormClosed += new FormClosedEventHandler(myActiveMDIForm_FormClosedEventHandler);
+                  myActiveMDIForm.GotFocus += new System.EventHandler(this.myActiveMDIForm_GotFocusEventHandler);
                   myActiveMDIForm.ViewModeChanged += new System.EventHandler(this.wPreviewMax_ViewModeChanged);
 
                   //ikona w projExplorer
@@ -1548,6 +1567,7 @@ namespace SP_Forms
               myActiveMDIForm = myForm;
               myActiveMDIForm.Load += new System.EventHandler(this.myActiveMDIForm_LoadEventHandler);
               myActiveMDIForm.FormClosed += new FormClosedEventHandler(myActiveMDIForm_FormClosedEventHandler);
+              myActiveMDIForm.GotFocus += new System.EventHandler(this.myActiveMDIForm_GotFocusEventHandler);
               myActiveMDIForm.ViewModeChanged += new System.EventHandler(this.wPreviewMax_ViewModeChanged);
 
               //dodanie nowego dokumentu do projektu

@@ -168,6 +168,29 @@ namespace StairProject.Tests
                 w.NoErrors();
             }
         }
+
+        // Job 3: the Okno menu lists the stair windows; the one picked (Mono activates it as a title-bar
+        // click does) is the one the panels show and edit
+        [Fact]
+        public void OknoListsTheStairWindowsAndThePickedOneIsEditedInThePanels()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                frmStairPreview first = w.NewStair('I');
+                w.NewStair('O');
+                w.Click("tsBtnMultiView");
+                ToolStripItemCollection list = w.Get<ToolStripMenuItem>("oknoToolStripMenuItem").DropDownItems;
+                Assert.Equal(new[] { "&1 Schody I 1", "&2 Schody O 1" }, list.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+
+                list[0].PerformClick();
+                MainWindow.Pump();
+                Assert.Same(first, w.Active);
+                Assert.True(w.Panel<SP_Forms.frmPropsKonstr_I>().Visible);
+                MainWindow.Type(Priv.Get<NumericUpDown>(w.Panel<SP_Forms.frmPropsPodstawy>(), "numLiczbaStopni"), 12);
+                Assert.Equal(12, ((Bieg2D)first.Data.Biegi[0]).LiczbaStopni);
+                w.NoErrors();
+            }
+        }
     
         // Job 4: basics, handrails, stringers and drawing settings recompute and redraw
         [Fact]

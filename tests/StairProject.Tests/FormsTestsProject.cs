@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using GarbeLor;
@@ -147,6 +148,51 @@ namespace StairProject.Tests
                 w.NewStair('L');
                 Assert.Equal("Schody L 1", w.Active.Text);
                 w.NoErrors();
+            }
+        }
+
+        // Job 11: a rename typed in the explorer's own edit box, ended by Enter or by a click on an empty spot
+        [Fact]
+        public void RenameEndedByEnterOrByAClickElsewhereRenamesTheStair()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('C');
+                w.NewStair('C');
+                ListView explorer = w.Explorer;
+                Control items = Priv.Get<Control>(explorer, "item_control");
+                Action<string> type = name =>
+                {
+                    explorer.Items[1].BeginEdit();
+                    MainWindow.Find<TextBox>(items).SelectedText = name;   // typed over the selected old name
+                };
+                // Enter as the keyboard gives it: a key-down posted to the edit box (the message loop adds its character)
+                Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+                MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage",
+                    BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+                Action enter = () =>
+                {
+                    post.Invoke(null, new object[] { MainWindow.Find<TextBox>(items).Handle, Enum.ToObject(msg, 0x0100), (IntPtr)Keys.Enter, IntPtr.Zero });
+                    MainWindow.Pump();
+                };
+                type("Schody C 3");
+                enter();
+                Assert.Equal("Schody C 3", w.Form.myStairProject.Docs[1].Name);
+                Assert.Equal(new[] { "Schody C 1", "Schody C 3" }, w.ExplorerNames);
+                Assert.Equal("Schody C 3", w.Active.Text);
+
+                type("Schody C 1");
+                enter();
+                Assert.Equal("Schody C 3", w.Form.myStairProject.Docs[1].Name);
+
+                // a click on an empty spot: Mono clears the selection, then the edit box loses the focus
+                type("Klatka schodowa");
+                explorer.SelectedIndices.Clear();
+                explorer.Focus();
+                MainWindow.Pump();
+                w.NoErrors();
+                Assert.Equal("Klatka schodowa", w.Form.myStairProject.Docs[1].Name);
+                Assert.Equal("Klatka schodowa", w.Active.Text);
             }
         }
 
