@@ -2493,7 +2493,7 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 	private void btnMarginesy_Click(object sender, EventArgs e)
 	{
-		frmMarginesy newForm = new frmMarginesy(_PrintDocument.PrinterSettings.DefaultPageSettings.Margins);
+		frmMarginesy newForm = new frmMarginesy(_PrintDocument.DefaultPageSettings.Margins);
 		if ((newForm.ShowDialog() == DialogResult.OK))
 		{
 			// A new Margins object is built so the document does not share the dialog's instance.

@@ -65,6 +65,14 @@ namespace StairProject.Tests
                         return 0;
                     });
                     Assert.Equal(118, Priv.Get<PrintDocument>(dlg, "_PrintDocument").DefaultPageSettings.Margins.Left);
+                    // reopened, it shows the margins in use, and OK keeps them
+                    Modal.Answer(() => Priv.Get<Button>(dlg, "btnMarginesy").PerformClick(), m =>
+                    {
+                        Assert.Equal(30m, Math.Round(Priv.Get<NumericUpDown>(m, "numLewy").Value, 1));
+                        Priv.Get<Button>(m, "btnOK").PerformClick();
+                        return 0;
+                    });
+                    Assert.Equal(118, Priv.Get<PrintDocument>(dlg, "_PrintDocument").DefaultPageSettings.Margins.Left);
 
                     Assert.Equal("W wersji demonstracyjnej ta funkcja jest niedostępna.",
                         Modal.Message(() => Priv.Get<ToolStripItem>(dlg, "tsBtnPrint").PerformClick()));

@@ -217,6 +217,34 @@ namespace StairProject.Tests
         }
 
         [Fact]
+        public void MirroredStringerIsDrawnInBothViewsAsItsTwin()
+        {
+            // a right-turning stair draws its outer stringers mirrored, a left-turning one its inner
+            // ones; the paint comes with a clip
+            int[][] ink = new[] { enKierunekBiegu.Prawoskretne, enKierunekBiegu.Lewoskretne }.Select(k =>
+            {
+                Schody2D s = Lime(Stairs.New(enTypSchodow.L_Zabiegowe));
+                s.KierunekBiegu = k;
+                using (var f = new Preview(s) { ClientSize = new Size(800, 600) })
+                {
+                    f.tsBtnRzut_Click(f.tsBtnPoliczki, EventArgs.Empty);
+                    f.tsCboDrawings.SelectedIndex = 2;
+                    Assert.Contains("Zewnętrzny", f.tsCboDrawings.Text);
+                    int[] views = new[] { f.tsBtnStdView, f.tsBtnOptView }.Select(view =>
+                    {
+                        view.PerformClick();
+                        using (Bitmap b = f.Snapshot()) return Stairs.Argb(b).Count(p => p == Color.Lime.ToArgb());
+                    }).ToArray();
+                    f.Close();
+                    return views;
+                }
+            }).ToArray();
+
+            Assert.InRange(ink[0][0], ink[1][0] * 0.95, ink[1][0] * 1.05);      // standard view
+            Assert.InRange(ink[0][1], ink[1][1] * 0.95, ink[1][1] * 1.05);      // optimised view
+        }
+
+        [Fact]
         public void ZoomButtonsScaleTheDrawingAndPanDragsIt()
         {
             Schody2D s = Lime(Stairs.New(enTypSchodow.L_ZeSpocznikiem));

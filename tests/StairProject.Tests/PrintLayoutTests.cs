@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
@@ -105,6 +106,37 @@ namespace StairProject.Tests
             Assert.Equal(pages, printed.Length);
             Assert.Equal(pages + "/" + pages, s.myStairProject.ProjektInfo.Strona);
             Assert.All(printed, p => Assert.True(Stairs.Lit(p, Color.White) > 500, "an empty page"));
+        }
+
+        [Fact]
+        public void EveryCellOfAPageOfSeveralDrawingsIsDrawn()
+        {
+            Schody2D s = ForPrint(enTypSchodow.C_ZabiegZabieg, enTypWydruku.Stopnie);
+            cWydruk w = Current(s);
+            w.RysujRamke = w.RysujTabliczke = w.RysujSchodyInfo = false;
+            w.LiczbaRysunkowNaStrone = 4;
+            Bitmap page = Print(w)[0];
+            // a portrait page stacks its four cells one below another
+            for (int i = 0; i < 4; i++)
+                using (Bitmap cell = page.Clone(new Rectangle(0, i * page.Height / 4, page.Width, page.Height / 4), page.PixelFormat))
+                    Assert.True(Stairs.Lit(cell, Color.White) > 150, "cell " + (i + 1) + " is empty");
+        }
+
+        // A right-turning L draws its outer stringers mirrored, a left-turning one its inner ones:
+        // each stringer's page has about as much ink either way.
+        [Fact]
+        public void MirroredStringersArePrintedWhole()
+        {
+            int[][] ink = new[] { enKierunekBiegu.Prawoskretne, enKierunekBiegu.Lewoskretne }.Select(k =>
+            {
+                Schody2D s = ForPrint(enTypSchodow.L_Zabiegowe, enTypWydruku.Policzki);
+                s.KierunekBiegu = k;
+                return Print(Current(s)).Select(p => Stairs.Lit(p, Color.White)).ToArray();
+            }).ToArray();
+
+            Assert.Equal(ink[0].Length, ink[1].Length);
+            for (int i = 0; i < ink[0].Length; i++)
+                Assert.True(Math.Abs(ink[0][i] - ink[1][i]) < ink[1][i] * 0.05, "page " + (i + 1) + ": " + ink[0][i] + " against " + ink[1][i]);
         }
 
         [Fact]

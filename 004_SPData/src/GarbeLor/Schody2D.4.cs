@@ -767,7 +767,7 @@ namespace GarbeLor
 			//resetowanie macierzy transformacji
 			g.ResetTransform();
 
-			if (this.gsOrigin == null || this.gsGraphics != g)
+			if (this.gsOrigin == null || this.gsGraphics != g || this.gsRect != c)
 			{
 				this.gsOrigin = g.Save();
 			}
@@ -777,6 +777,7 @@ namespace GarbeLor
 			g.Restore(this.gsOrigin);
 			this.gsOrigin = g.Save();
 			this.gsGraphics = g;
+			this.gsRect = c;
 
 			// In preview the drawing is shifted down by the toolbar height so it starts below the
 			// toolbar. Print has no toolbar offset.

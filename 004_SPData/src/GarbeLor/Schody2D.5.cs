@@ -631,7 +631,8 @@ namespace GarbeLor
 
             // Treads and risers are clipped to the outline so that only the parts inside the
             // stringer are shown.
-            g.SetClip(gPath, CombineMode.Intersect);
+            // Replace: the outline lies inside the frame clip, and libgdiplus empties a mirrored Intersect
+            g.SetClip(gPath, CombineMode.Replace);
 
             #region krawedzie stopnia
 

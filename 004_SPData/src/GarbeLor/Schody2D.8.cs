@@ -327,6 +327,8 @@ namespace GarbeLor
 		protected GraphicsState gsPanOrigin;
 		// Graphics, na którym zapisano gsOrigin (stan zapisany na innym Graphics nie jest do odtworzenia)
 		protected Graphics gsGraphics;
+		// obszar, dla którego zapisano gsOrigin (komórki wydruku kilku rysunków na stronę cofają stan sprzed gsOrigin; libgdiplus odtwarza wtedy stan poprzedniej komórki)
+		protected Rectangle gsRect;
 		// odstęp kolejnych linii wymiarowych
 		protected int baseDimLineOffset = cLiniaWymiarowa.OdstepLiniiWym;
 

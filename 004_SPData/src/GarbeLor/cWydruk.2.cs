@@ -484,7 +484,8 @@ namespace GarbeLor
                                     // stringer.
                                     _data.SelIndexFragmPoliczka_Print = int.Parse(infoTableLabelP[0]) - 1;
                                     Rectangle streamBounds = new Rectangle((int)poliBounds[i].X, (int)poliBounds[i].Y, (int)poliBounds[i].Width, (int)poliBounds[i].Height);
-                                    g.Clip = new Region(streamBounds);
+                                    // No clip here: libgdiplus empties it when a mirrored stringer intersects its own clip with it.
+                                    g.ResetClip();
                                     _data.PanOrigin = new PointF(streamBounds.Left, streamBounds.Top);
 
                                     _data.RysujPodglad2D(streamBounds, g);
@@ -584,7 +585,8 @@ namespace GarbeLor
                                     currRow = 0;
                                     currColumn = 0;
                                     Rectangle streamBounds = new Rectangle((int)printingBounds.X, (int)printingBounds.Y, (int)printingBounds.Width, (int)printingBounds.Height);
-                                    g.Clip = new Region(streamBounds);
+                                    // No clip here: libgdiplus empties it when a mirrored stringer intersects its own clip with it.
+                                    g.ResetClip();
 
                                     _data.PanOrigin = new PointF(streamBounds.Left, streamBounds.Top);
                                     _data.RysujPodglad2D(streamBounds, e.Graphics);
@@ -612,7 +614,8 @@ namespace GarbeLor
                                 currColumn = 0;
                                 Rectangle streamBounds = new Rectangle((int)printingBounds.X, (int)printingBounds.Y, (int)printingBounds.Width, (int)printingBounds.Height);
 
-                                g.Clip = new Region(streamBounds);
+                                // No clip here: libgdiplus empties it when a mirrored stringer intersects its own clip with it.
+                                g.ResetClip();
 
                                 _data.PanOrigin = new PointF(streamBounds.Left, streamBounds.Top);
                                 _data.RysujPodglad2D(streamBounds, e.Graphics);

@@ -13,7 +13,7 @@ namespace SP_Data {
 			
 			g.ResetTransform();
 
-			if (this.gsOrigin == null || this.gsGraphics != g) {
+			if (this.gsOrigin == null || this.gsGraphics != g || this.gsRect != c) {
 				this.gsOrigin = g.Save();
 			}
 			// Restore then Save again, because restoring consumes the saved state and a new token
@@ -21,6 +21,7 @@ namespace SP_Data {
 			g.Restore(this.gsOrigin);
 			this.gsOrigin = g.Save();
 			this.gsGraphics = g;
+			this.gsRect = c;
 
 			// Only print mode skips the preview toolbar offset.
 			if (this.TrybRysowania == GarbeLor.enTrybRysowania.Print) {

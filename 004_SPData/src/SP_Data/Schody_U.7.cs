@@ -509,13 +509,14 @@ namespace SP_Data
         protected void UstawUkladWspolrz(Rectangle r, Graphics g)
         {
             g.ResetTransform();
-            if (gsOrigin == null || gsGraphics != g)
+            if (gsOrigin == null || gsGraphics != g || gsRect != r)
             {
                 gsOrigin = g.Save();
             }
             g.Restore(gsOrigin);
             gsOrigin = g.Save();
             gsGraphics = g;
+            gsRect = r;
 
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print)
             {
