@@ -59,6 +59,8 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 			RemovePrintDocumentHandlers(_PrintDocument);
 			_PrintDocument = value;
 			AddPrintDocumentHandlers(_PrintDocument);
+			// Mono's preview leaves its controller on the document (Windows puts the old one back), so a reopened preview printed into the closed window's pages.
+			_PrintDocument.PrintController = new StandardPrintController();
 			PrintPreviewControl1.Document = _PrintDocument;
 		}
 	}

@@ -84,6 +84,26 @@ namespace StairProject.Tests
         }
 
         [Fact]
+        public void PrintPreviewReopenedShowsThePageAgain()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('C');
+                for (int i = 1; i <= 2; i++)
+                {
+                    int ink = Modal.Answer(() => w.Click("podgladWydrukuToolStripMenuItem"), dlg =>
+                    {
+                        int shown = PageInk(Priv.Get<PrintPreviewControl>(dlg, "PrintPreviewControl1"));
+                        Priv.Get<ToolStripItem>(dlg, "tsBtnClose").PerformClick();
+                        return shown;
+                    });
+                    Assert.True(ink > 500, "opening " + i + ": empty page");
+                }
+                w.NoErrors();
+            }
+        }
+
+        [Fact]
         public void MainWindowSetsUpThePageAndPrintsTheActiveStairToThePrinter()
         {
             using (MainWindow w = new MainWindow())
