@@ -232,10 +232,11 @@ namespace SP_Forms
 		private void cboSchody_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			radZPliku.Checked = true;
-			// fewer winders than the stair's flight has steps, as in the winder panels
+			// at most half the stair's steps: a C stair built from the template takes two winders
+			// out of them (Schody_C.UstawWartDomyslne)
 			if (cboSchody.SelectedIndex >= 0)
 			{
-				numLiczbaStopniZab.Maximum = ((Bieg2D)liSchody[cboSchody.SelectedIndex].Biegi[0]).LiczbaStopni - 1;
+				numLiczbaStopniZab.Maximum = ((Bieg2D)liSchody[cboSchody.SelectedIndex].Biegi[0]).LiczbaStopni / 2;
 			}
 		}
 

@@ -171,7 +171,7 @@ namespace StairProject.Tests
         }
 
         // Job 8: a template read from a project file is kept over exit and restart, and its
-        // winder count box keeps to the counts a new L stair is built with
+        // winder count box keeps to the counts new L and C stairs are built with
         [Fact]
         public void TemplateFromAProjectFileSurvivesARestartAndItsWinderCountsBuildLStairs()
         {
@@ -209,7 +209,16 @@ namespace StairProject.Tests
                     });
                     again.NewStair('L');
                     Assert.Equal(9, ((Bieg2D)again.Single.Data.Biegi[0]).LiczbaStopni);
-                    Assert.Equal(8, ((Zabieg2D)again.Single.Data.Zabiegi[0]).LiczbaStopniZabiegowych);
+                    Assert.Equal(4, ((Zabieg2D)again.Single.Data.Zabiegi[0]).LiczbaStopniZabiegowych);
+
+                    // the largest count still builds a C stair with two winders, which draws
+                    again.NewStair('C');
+                    SP_Forms.frmPropsKonstr_C c = again.Panel<SP_Forms.frmPropsKonstr_C>();
+                    int landings = MainWindow.Ink(MainWindow.Picture(again.Single));
+                    Priv.Get<RadioButton>(c, "radZabZab").PerformClick();
+                    MainWindow.Pump();
+                    Assert.Equal(enTypSchodow.C_ZabiegZabieg, again.Single.Data.TypSchodow);
+                    Assert.NotEqual(landings, MainWindow.Ink(MainWindow.Picture(again.Single)));
                     again.NoErrors();
                 }
             }
