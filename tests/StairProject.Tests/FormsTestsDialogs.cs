@@ -173,7 +173,7 @@ namespace StairProject.Tests
         // Job 8: a template read from a project file is kept over exit and restart, and its
         // winder count box keeps to the counts new L and C stairs are built with
         [Fact]
-        public void TemplateFromAProjectFileSurvivesARestartAndItsWinderCountsBuildLStairs()
+        public void TemplateFromAProjectFileSurvivesARestartAndItsWinderCountsBuildLAndCStairs()
         {
             string file = Path.Combine(Path.GetTempPath(), "sp_template_winders_test.stp");
             using (MainWindow w = new MainWindow())
