@@ -148,7 +148,7 @@ namespace meldeFen
                 // Solving m1·x + b1 = m2·x + b2 gives x = (b2 − b1) / (m1 − m2); e.g. y = x and y
                 // = −x + 2 meet at x = 1.
                 crossPoint.X = (float)(b2 - b1) / (float)(m1 - m2);
-                crossPoint.Y = (m1 * crossPoint.X + b1);
+                crossPoint.Y = (m1 == 0) ? b1 : (m2 == 0) ? b2 : (m1 * crossPoint.X + b1);
             }
 
             // The intersection of the infinite lines must lie within both segments' bounding
