@@ -262,14 +262,14 @@ namespace meldeFen
 
             // common texts from the section "General"
             Load("General");
-            // GetString prefixes CurrentSectionName, so these lookups only hit while it is empty,
-            // matching the bare keys that Load stores.
-            _Warning = GetString("Warning");
-            _Error = GetString("Error");
-            _Comment = GetString("Comment");
-            _Btn_OK = GetString("OK");
-            _Btn_Cancel = GetString("Cancel");
-            _Btn_Help = GetString("Help");
+            // These lookups use the overload without the CurrentSectionName prefix, matching the
+            // bare keys that Load stores.
+            _Warning = GetString("Warning", "_Warning_");
+            _Error = GetString("Error", "_Error_");
+            _Comment = GetString("Comment", "_Comment_");
+            _Btn_OK = GetString("OK", "_OK_");
+            _Btn_Cancel = GetString("Cancel", "_Cancel_");
+            _Btn_Help = GetString("Help", "_Help_");
             // The General section is only needed for the cached fields above; callers must Load
             // their own section afterwards.
             Clear();
