@@ -230,7 +230,7 @@ namespace meldeFen
                 else
                 {
                     // add characters until the new line is too long
-                    while ((W = argparams.Gfx.MeasureString(_Lines[_Lines.Count - 1] + AppendText, argparams.TextFont)).Width < argparams.MaxWidth)
+                    while (Lines.Count > 0 && (W = argparams.Gfx.MeasureString(_Lines[_Lines.Count - 1] + Lines[0] + AppendText, argparams.TextFont)).Width < argparams.MaxWidth)
                     {
                         // The whole text fits together with the reserved suffix, so nothing is cut
                         // and no ellipsis is added.
