@@ -53,6 +53,7 @@ namespace meldeFen
 
             fntText = new global::System.Drawing.Font(this.Font.Name, this.Font.Size);
             global::System.Drawing.SizeF szTextBox = g.MeasureString(this.Text, this.Font, this.Width);
+            fntText.Dispose();
 
             // Calc line position points
             startPoint.X = checked((int)global::System.Math.Round((float)(szTextBox.Width + 1)));
@@ -85,13 +86,19 @@ namespace meldeFen
             if (endPoint.Y != 0)
             {
                 // Draw line
-                g.DrawLine(new global::System.Drawing.Pen(this._LineColor), startPoint, endPoint);
+                using (global::System.Drawing.Pen linePen = new global::System.Drawing.Pen(this._LineColor))
+                {
+                    g.DrawLine(linePen, startPoint, endPoint);
+                }
 
                 if (this._Bevel)
                 {
                     startPoint.Y = checked(startPoint.Y + 1);
                     endPoint.Y = startPoint.Y;
-                    g.DrawLine(new global::System.Drawing.Pen(this._BevelColor), startPoint, endPoint);
+                    using (global::System.Drawing.Pen bevelPen = new global::System.Drawing.Pen(this._BevelColor))
+                    {
+                        g.DrawLine(bevelPen, startPoint, endPoint);
+                    }
                 }
             }
         }
