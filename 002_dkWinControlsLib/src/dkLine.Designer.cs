@@ -59,8 +59,8 @@ namespace dkWinControlsLib
         {
             Graphics g = e.Graphics;
 
-            PointF startPoint = new PointF(e.ClipRectangle.Left, e.ClipRectangle.Height / 2f);
-            PointF endPoint = new PointF(e.ClipRectangle.Right, e.ClipRectangle.Height / 2f);
+            PointF startPoint = new PointF(e.ClipRectangle.Left, ClientRectangle.Height / 2f);
+            PointF endPoint = new PointF(e.ClipRectangle.Right, ClientRectangle.Height / 2f);
 
             g.DrawLine(new Pen(LineColor,LineWidth),startPoint, endPoint);
         }
