@@ -38,19 +38,19 @@ namespace dkWinControlsLib
 
             strFormat.Alignment = StringAlignment.Center;
 
-            recPaint = new RectangleF(pevent.ClipRectangle.Left,
-                                        pevent.ClipRectangle.Y,
-                                        pevent.ClipRectangle.Width,
-                                        pevent.ClipRectangle.Height);
+            recPaint = new RectangleF(ClientRectangle.Left,
+                                        ClientRectangle.Y,
+                                        ClientRectangle.Width,
+                                        ClientRectangle.Height);
 
             if (Checked)
             {
                 G.FillRectangle(new SolidBrush(SystemColors.Control), recPaint);
 
-                recPaint = new RectangleF(pevent.ClipRectangle.Left,
-                                            pevent.ClipRectangle.Y,
-                                            pevent.ClipRectangle.Width,
-                                            pevent.ClipRectangle.Height - 3);
+                recPaint = new RectangleF(ClientRectangle.Left,
+                                            ClientRectangle.Y,
+                                            ClientRectangle.Width,
+                                            ClientRectangle.Height - 3);
                 G.FillRectangle(new SolidBrush(Color.White), recPaint);
 
                 G.DrawString(Text,
@@ -75,6 +75,7 @@ namespace dkWinControlsLib
 
         protected override void OnCheckedChanged(EventArgs e)
         {
+            base.OnCheckedChanged(e);
             Invalidate();
         }
     }
