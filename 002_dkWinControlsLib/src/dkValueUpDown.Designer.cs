@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
@@ -89,6 +90,7 @@ namespace dkWinControlsLib
             iControlFlatStyle = FlatStyle.Popup;
 
             InitializeComponent();
+            DisplayValue();
 
             Size = new Size(72, 21);
 
@@ -158,13 +160,14 @@ namespace dkWinControlsLib
 
         private void txtValue_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (!Information.IsNumeric(txtValue.Text))
+            decimal parsed;
+            if (!Information.IsNumeric(txtValue.Text) || !decimal.TryParse(txtValue.Text, NumberStyles.Any, NumberFormatInfo.CurrentInfo, out parsed))
                 e.Cancel = true;
         }
 
         private void txtValue_Validated(object sender, EventArgs e)
         {
-            NumValue = decimal.Parse(txtValue.Text);
+            NumValue = decimal.Parse(txtValue.Text, NumberStyles.Any);
         }
 
         protected override void OnPaint(PaintEventArgs e)
