@@ -5,6 +5,7 @@ namespace dkWinControlsLib
     using System;
     using System.ComponentModel;
     using System.Diagnostics;
+    using System.Globalization;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
@@ -92,6 +93,9 @@ namespace dkWinControlsLib
             this.btnDown.Size = new System.Drawing.Size(this.iUpDownWidth, checked((int)Math.Round((this.txtValue.Height - 5) / 2d)));
             this.btnUp.Location = new System.Drawing.Point(0, 1);
             this.btnDown.Location = new System.Drawing.Point(0, checked(this.btnUp.Height + 2));
+            this.btnUp.Visible = true;
+            this.btnDown.Visible = true;
+            this.panUpDown.Visible = true;
         }
 
         private void DisplayValue()
@@ -153,13 +157,14 @@ namespace dkWinControlsLib
 
         private void txtValue_Validating(object sender, CancelEventArgs e)
         {
-            // Non-numeric text cancels validation, which holds focus in the box until the entry is
-            // corrected.
-            if (Versioned.IsNumeric(this.txtValue.Text))
+            // Non-numeric text, or text that does not fit a decimal, cancels validation, which holds
+            // focus in the box until the entry is corrected.
+            decimal parsed;
+            if (Versioned.IsNumeric(this.txtValue.Text) && decimal.TryParse(this.txtValue.Text, NumberStyles.Any, NumberFormatInfo.CurrentInfo, out parsed))
             {
                 // A valid entry goes through NumValue, so the text is reformatted to the set
                 // decimals and listeners are told even when the number is unchanged.
-                this.NumValue = decimal.Parse(this.txtValue.Text);
+                this.NumValue = parsed;
             }
             else
             {
