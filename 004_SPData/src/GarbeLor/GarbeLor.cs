@@ -487,10 +487,12 @@ namespace GarbeLor
 			m_OdstepOdKrawLewej = numStopniObj.OdstepOdKrawLewej;
 			m_OdstepOdKrawPrawej = numStopniObj.OdstepOdKrawPrawej;
 			m_OdstepOdKrawStopnia = numStopniObj.OdstepOdKrawStopnia;
-			// Only the family name of the source Font is copied, into m_Czcionka. The Czcionka
-			// property of the copy keeps its own default 11-pt Arial, and StylTekstu and
-			// ObrotTekstu are not copied.
+			// The family name of the source Font is copied into m_Czcionka, and the Czcionka
+			// property, StylTekstu and ObrotTekstu are taken from the source as well.
 			m_Czcionka = numStopniObj.Czcionka.FontFamily.Name;
+			_Czcionka = numStopniObj.Czcionka;
+			m_StylTekstu = numStopniObj.StylTekstu;
+			m_ObrotTekstu = numStopniObj.ObrotTekstu;
 			m_WysCzcionki = numStopniObj.WysCzcionki;
 			m_SzerCzcionki = numStopniObj.SzerCzcionki;
 			m_StosunekWysSzerCzcionki = numStopniObj.StosunekWysSzerCzcionki;
