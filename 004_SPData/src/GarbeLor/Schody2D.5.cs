@@ -198,16 +198,15 @@ namespace GarbeLor
                         }
                         rect = GetBBox2(liHelp);
                         pole = rect.Width * rect.Height;
-                        // Whenever i is 0 the current area is taken as the new minimum, so every
-                        // candidate from the first outer pass overwrites the earlier ones. In that
-                        // case katMin is set to i, which is 0, not to the angle just tested.
-                        if (i == 0)
+                        // The first tested candidate seeds the minimum with its area and the
+                        // angle just tested.
+                        if (liPola.Count == 0)
                         {
                             poleMin = pole;
-                            katMin = i;
+                            katMin = -katAct;
                         }
                         // A strictly smaller area is needed to replace the minimum, so among equal
-                        // areas the first angle found after the first outer pass is kept.
+                        // areas the first angle found is kept.
                         if (pole < poleMin)
                         {
                             poleMin = pole;
