@@ -141,6 +141,7 @@ namespace GarbeLor
 		{
 			m_Wysokosc = (float)info.GetSingle("m_Wysokosc");
 			m_Szerokosc = (float)info.GetSingle("m_Szerokosc");
+            AktualizujDane();
 		}
 
         /// <summary>
