@@ -345,7 +345,7 @@ namespace GarbeLor
                         lineZabiegu2.IntersectInvinit(lineZabiegu3, ref ip, ref op);
                         pointPrzeciecia = new PointF(ip.X, ip.Y);
 
-                        PointF pointPrzeciecia2 = new PointF((float)liWspolrz[4].X - wciecieZewn, (float)liWspolrz[4].Y - wciecieWewn);
+                        PointF pointPrzeciecia2 = new PointF((float)liWspolrz[4].X - wciecieZewn, (float)liWspolrz[4].Y - wciecieZewn);
                         _DlugWcieciaZewn2 = (float)Math.Sqrt(Math.Pow(pointPrzeciecia.X - pointPrzeciecia2.X, 2) + Math.Pow(pointPrzeciecia.Y - pointPrzeciecia2.Y, 2));
                         break;
                     default:
