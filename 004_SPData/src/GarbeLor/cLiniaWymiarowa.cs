@@ -819,14 +819,14 @@ namespace GarbeLor
 				{
 					if(krawRysunku == enKrawedzRysunku.dolna)
 					{
-						g.DrawLine( mDimLinePen, ptStart.X, ptStart.Y, ptStart.X, ptStart.Y - R2);
-						g.DrawLine( mDimLinePen, ptEnd.X, ptEnd.Y, ptEnd.X, ptEnd.Y - R1);
+						g.DrawLine( mDimLinePen, ptStart.X, ptStart.Y, ptStart.X, ptStart.Y - R1);
+						g.DrawLine( mDimLinePen, ptEnd.X, ptEnd.Y, ptEnd.X, ptEnd.Y - R2);
 					}
 
 					if(krawRysunku == enKrawedzRysunku.gorna)
 					{
-						g.DrawLine( mDimLinePen, ptStart.X, ptStart.Y, ptStart.X, ptStart.Y + R2);
-						g.DrawLine( mDimLinePen, ptEnd.X, ptEnd.Y, ptEnd.X, ptEnd.Y + R1);
+						g.DrawLine( mDimLinePen, ptStart.X, ptStart.Y, ptStart.X, ptStart.Y + R1);
+						g.DrawLine( mDimLinePen, ptEnd.X, ptEnd.Y, ptEnd.X, ptEnd.Y + R2);
 					}
 				}	
 			}
