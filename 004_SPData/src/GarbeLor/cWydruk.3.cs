@@ -127,11 +127,19 @@ namespace GarbeLor
             List<RectangleF> rectangles = new List<RectangleF>();
 
             if (_data.ListaStopni_Ext_Print.Count >= 2 && _data.ListaStopni_Ext_Print.Count <= 3) {
-                return GetPrintItemsBounds_1column(rectFreeBounds);
+                var zapis = m_LiczbaRysunkowNaStrone;
+                m_LiczbaRysunkowNaStrone = _data.ListaStopni_Ext_Print.Count;
+                List<RectangleF> wynik = GetPrintItemsBounds_1column(rectFreeBounds);
+                m_LiczbaRysunkowNaStrone = zapis;
+                return wynik;
             }
 
             if (_data.ListaStopni_Ext_Print.Count >= 4 && _data.ListaStopni_Ext_Print.Count <= 8) {
-                return GetPrintItemsBounds_2columns(rectFreeBounds);
+                var zapis = m_LiczbaRysunkowNaStrone;
+                m_LiczbaRysunkowNaStrone = _data.ListaStopni_Ext_Print.Count;
+                List<RectangleF> wynik = GetPrintItemsBounds_2columns(rectFreeBounds);
+                m_LiczbaRysunkowNaStrone = zapis;
+                return wynik;
             }
 
             // A grid with more rows and columns is used for larger counts. Cells are filled one
