@@ -260,10 +260,10 @@ namespace GarbeLor
             g.Clip          = new Region(rect);   // ustawiam obszar "dozwolony" do ktorego można rysować
 
             const  int  potegaDwojki = 2;
-            // The first column takes half the rows plus three. liInfo[i] throws if the list has
-            // fewer than three rows. j remembers the last index drawn, so the second column
+            // The first column takes half the rows plus three, but never more rows than the list
+            // holds. j remembers the last index drawn, so the second column
             // carries on from there.
-            for ( i = 0; i < liInfo.Count/potegaDwojki + 3 ; i++)
+            for ( i = 0; i < liInfo.Count/potegaDwojki + 3 && i < liInfo.Count ; i++)
             {
                 DictionaryEntry  element = liInfo[i];
 
@@ -382,7 +382,7 @@ namespace GarbeLor
                     string[] temp2                = sTemp.Split(separatory,StringSplitOptions.None);
                     string[] temp4                = temp2[0].Split(new string[] {"."},StringSplitOptions.None);
                     int    iTemp              = Int32.Parse(temp4[0]);
-                    if (iTemp == Int32.Parse(zestRow.Numer))
+                    if (iTemp == Int32.Parse(zestRow.Numer.Split(new string[] {"."},StringSplitOptions.None)[0]))
                     {
                         indexStopnia = s;
                         break;
