@@ -869,12 +869,12 @@ namespace GarbeLor
 
 
 
-                // The stringer subtotals add each row's values as printed, with no multiplication
-                // by Sztuk. The count column below still sums Sztuk.
+                // As with treads, stringer area and volume are multiplied by the piece count
+                // before summing. The count column below still sums Sztuk.
                 suma = 0;
                 // Powierzchnia netto
                 for (int i = 0; i < liZestPoliczkow.Count; i++)
-                    suma += liZestPoliczkow[i].PowNetto;
+                    suma += liZestPoliczkow[i].PowNetto * liZestPoliczkow[i].Sztuk;
                 sumaPp = suma;
                 sTmp = (string)(string.Format("{0:F2}", suma / 100f));
                 g.DrawRectangle(penLine, pStart.X, pStart.Y
@@ -887,7 +887,7 @@ namespace GarbeLor
                 // Powierzchnia brutto
                 suma = 0;
                 for (int i = 0; i < liZestPoliczkow.Count; i++)
-                    suma += liZestPoliczkow[i].PowBrutto;
+                    suma += liZestPoliczkow[i].PowBrutto * liZestPoliczkow[i].Sztuk;
                 sumbPp = suma;
                 sTmp = (string)(string.Format("{0:F2}", suma / 100f));
                 g.DrawRectangle(penLine, pStart.X, pStart.Y
@@ -900,7 +900,7 @@ namespace GarbeLor
                 // Kubatura netto
                 suma = 0;
                 for (int i = 0; i < liZestPoliczkow.Count; i++)
-                    suma += liZestPoliczkow[i].KubNetto;
+                    suma += liZestPoliczkow[i].KubNetto * liZestPoliczkow[i].Sztuk;
                 sumcPp = suma;
 
                 sTmp = (string)(string.Format("{0:F2}", suma / 1000));
@@ -915,7 +915,7 @@ namespace GarbeLor
                 // Kubatura brutto
                 suma = 0;
                 for (int i = 0; i < liZestPoliczkow.Count; i++)
-                    suma += liZestPoliczkow[i].KubBrutto;
+                    suma += liZestPoliczkow[i].KubBrutto * liZestPoliczkow[i].Sztuk;
                 sumdPp = suma;
                 sTmp = (string)(string.Format("{0:F2}", suma / 1000));
                 g.DrawRectangle(penLine, pStart.X, pStart.Y
