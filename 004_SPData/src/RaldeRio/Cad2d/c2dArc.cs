@@ -579,11 +579,12 @@ namespace RaldeRio.Cad2d
                         case 1:
                             // compute point 1
                             alpha_pt1 = c2dGoodies.GetAngle_PointToXaxis(intersPt1Copy);
-                            // Angles above 270 and up to 360 are shifted down by 360. This lets an
+                            // Angles above 270 and up to 360 that lie past the end angle are
+                            // shifted down by 360. This lets an
                             // arc stored with a negative start angle (for example -45..45) contain
                             // points just below the X axis. No other wrap is done, so the point's
                             // angle is compared directly with the stored range.
-                            if (alpha_pt1 > 270 && alpha_pt1 <= 360)
+                            if (alpha_pt1 > 270 && alpha_pt1 <= 360 && alpha_pt1 > alphaPoint2)
                             {
                                 alpha_pt1 = alpha_pt1 - 360;
                             }
@@ -613,13 +614,13 @@ namespace RaldeRio.Cad2d
                         case 2:
                             // compute point 1
                             alpha_pt1 = c2dGoodies.GetAngle_PointToXaxis(intersPt1Copy);
-                            if (alpha_pt1 > 270 && alpha_pt1 <= 360)
+                            if (alpha_pt1 > 270 && alpha_pt1 <= 360 && alpha_pt1 > alphaPoint2)
                             {
                                 alpha_pt1 = alpha_pt1 - 360;
                             }
                             // compute point 2
                             float alpha_pt2 = c2dGoodies.GetAngle_PointToXaxis(intersPt2Copy);
-                            if (alpha_pt2 > 270 && alpha_pt2 <= 360)
+                            if (alpha_pt2 > 270 && alpha_pt2 <= 360 && alpha_pt2 > alphaPoint2)
                             {
                                 alpha_pt2 = alpha_pt2 - 360;
                             }
