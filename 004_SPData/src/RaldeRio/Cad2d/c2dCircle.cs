@@ -533,7 +533,7 @@ namespace RaldeRio.Cad2d
 					p2.X = p2.X + dx;
 					p2.Y = p2.Y + dy;
 
-					float angleStart = 0;
+					float angleStart = -90;
 					float angleEnd = 360;
 
 					bool passedCheckP1 = false;
