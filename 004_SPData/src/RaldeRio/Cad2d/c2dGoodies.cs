@@ -95,11 +95,11 @@ namespace RaldeRio.Cad2d
 				float moveX = -line.StartPt.X;
 				float moveY = -line.StartPt.Y;
 
-				// The line passed in is moved itself so its start lies at the origin, and the
-				// caller sees it moved.
-				line.Move(moveX, moveY);
+				// The end point is taken relative to the start, as if the start lay at the
+				// origin; the line passed in is left as it is.
+				PointF movedEnd = new PointF(line.EndPt.X + moveX, line.EndPt.Y + moveY);
 
-				return GetAngle_PointToXaxis(line.EndPt);
+				return GetAngle_PointToXaxis(movedEnd);
 			}
 		}
 
