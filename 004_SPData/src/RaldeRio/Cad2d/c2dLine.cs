@@ -841,7 +841,8 @@ namespace RaldeRio.Cad2d
 					
 				case c2dObjectType.c2dCircle :
 					// The circle copy and the line copy are moved to the circle's centre in the
-					// same way as for arcs. The span is fixed at 0 to 360.
+					// same way as for arcs. The span covers every angle left by the 270-degree
+					// shift below.
 					Center = ((c2dCircle)objectToIntersectWith).CenterPt;
 					fTemp1 = - Center.X;
 					fTemp2 = - ((c2dCircle)objectToIntersectWith).CenterPt.Y;
@@ -857,7 +858,7 @@ namespace RaldeRio.Cad2d
 					interPt1_tmp.Y = interPt1_tmp.Y + fTemp2;
 					interPt2_tmp.X = interPt2_tmp.X + fTemp1;
 					interPt2_tmp.Y = interPt2_tmp.Y + fTemp2;
-					fStartAngle = 0f;
+					fStartAngle = -90f;
 					fEndAngle = 360f;
 					
 					//test if intersPt1 in startPt1 and endPt1 or not.
@@ -1332,7 +1333,7 @@ namespace RaldeRio.Cad2d
 			}
 			
 			//calculate the parallel lines
-			float slope = Math.Abs(mEndPt.Y - mStartPt.Y) / Math.Abs(mEndPt.X - mStartPt.X);
+			float slope = (mEndPt.Y - mStartPt.Y) / (mEndPt.X - mStartPt.X);
 			double tanAngle = Math.Atan(slope);
 			// Example: slope 1 and offset 1 give Xoffset = Yoffset = 0.707. For a rising line, the
 			// copies sit 1 unit away at right angles.
