@@ -255,7 +255,11 @@ namespace RaldeRio.Cad2d
 				tab[n]=(PointF)arlPoints[n];
 			}
 			path.AddLines(tab);
-			g.FillPath(new SolidBrush(mKolorWypelnienia),path);
+			using (SolidBrush brush = new SolidBrush(mKolorWypelnienia))
+			{
+				g.FillPath(brush,path);
+			}
+			path.Dispose();
 		}
 	}
 }
