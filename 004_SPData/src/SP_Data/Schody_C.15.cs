@@ -159,6 +159,7 @@ namespace SP_Data
 			// stair, and only the size is returned.
 			if (tmpWidth * scale <= gruboscPoliczka * scale + 5 * scale) //przypadek, gdy grubość schodów = 0
 			{
+				m_KierunekBiegu = tmpKier;
 				return retVal;
 			}
 
@@ -1068,34 +1069,37 @@ namespace SP_Data
 					liPolPodstopnie[i] = rectTmp;
 				}
 
-				for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+				if (indexFragmPol == 7)
 				{
-					wsp = new PointF();
-					wsp.X = liPol_KrawPionowa[i].X - origin.X;
-					wsp.X /= scale;
-					wsp.Y = liPol_KrawPionowa[i].Y - origin.Y;
-					wsp.Y /= scale;
-					liPol_KrawPionowa[i] = wsp;
-				}
+					for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+					{
+						wsp = new PointF();
+						wsp.X = liPol_KrawPionowa[i].X - origin.X;
+						wsp.X /= scale;
+						wsp.Y = liPol_KrawPionowa[i].Y - origin.Y;
+						wsp.Y /= scale;
+						liPol_KrawPionowa[i] = wsp;
+					}
 
-				for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
-				{
-					wsp = new PointF();
-					wsp.X = liPol_DimPtsGorne[i].X - origin.X;
-					wsp.X /= scale;
-					wsp.Y = liPol_DimPtsGorne[i].Y - origin.Y;
-					wsp.Y /= scale;
-					liPol_DimPtsGorne[i] = wsp;
-				}
+					for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
+					{
+						wsp = new PointF();
+						wsp.X = liPol_DimPtsGorne[i].X - origin.X;
+						wsp.X /= scale;
+						wsp.Y = liPol_DimPtsGorne[i].Y - origin.Y;
+						wsp.Y /= scale;
+						liPol_DimPtsGorne[i] = wsp;
+					}
 
-				for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
-				{
-					wsp = new PointF();
-					wsp.X = liPol_DimPtsDolne[i].X - origin.X;
-					wsp.X /= scale;
-					wsp.Y = liPol_DimPtsDolne[i].Y - origin.Y;
-					wsp.Y /= scale;
-					liPol_DimPtsDolne[i] = wsp;
+					for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
+					{
+						wsp = new PointF();
+						wsp.X = liPol_DimPtsDolne[i].X - origin.X;
+						wsp.X /= scale;
+						wsp.Y = liPol_DimPtsDolne[i].Y - origin.Y;
+						wsp.Y /= scale;
+						liPol_DimPtsDolne[i] = wsp;
+					}
 				}
 
 				#endregion
