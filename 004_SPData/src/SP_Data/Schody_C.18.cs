@@ -807,9 +807,10 @@ namespace SP_Data
                         bb.Height = liPolPodstopnie[j].Height / ca;
                         liPolPodstopnie[j] = bb  ;
                     }
-                        // The cut and dimension lists are shifted even when this call did not
-                        // refill them, so for cases 3 to 5 the values left from an earlier call
-                        // are shifted again.
+                    // The cut and dimension lists are shifted only when this call refilled
+                    // them, which is case 7.
+                    if (indexFragmPol == 7)
+                    {
                         for (var j = 0; j < liPol_KrawPionowa.Count; j++)
                         {
                             pt = new PointF();
@@ -841,6 +842,7 @@ namespace SP_Data
 
                             liPol_DimPtsDolne[j] = pt;
                         }
+                    }
                 }
 
                 #endregion
