@@ -473,6 +473,7 @@ namespace SP_Data
             // Base points of the upper edge: the first and last nosing of each straight part and
             // every winder nosing. Parts with no steps add nothing.
             if (iLiczbaStopPrzedZab > 0) liPtBaza.Add(liGornaKrawBieg[0]);
+            if (iLiczbaStopPrzedZab > 1) liPtBaza.Add(liGornaKrawBieg[liGornaKrawBieg.Count - 1]);
             foreach (System.Drawing.PointF item in liLe) liPtBaza.Add(item);
             if (iLiczbaStopienZabZa > 0) liPtBaza.Add(liPr_zab[0]);
             if (iLiczbaStopienZabZa > 1) liPtBaza.Add(liPr_zab[liPr_zab.Count - 1]);
