@@ -48,7 +48,7 @@ namespace SP_Data
 					// step 1.
 					ListaPodstopni_Disp.Add(sStopnie);
 					sStopnieExt = iStopien.ToString() + "#" + iStopien.ToString()
-						+ "-" + iStopien.ToString() + "#STD#" + 1;
+						+ "-" + iKol.ToString() + "#STD#" + 1;
 					ListaPodstopni_Ext.Add(sStopnieExt);
 
 					int numstopcnia = 0;
