@@ -1152,7 +1152,7 @@ namespace SP_Data
 
 							if (Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo)
 							{
-								ptTranslate.X = obrys[0].X - LiniaBiegu.OdstepOdKrawWewn / 2.0f * zoom;
+								ptTranslate.X = obrys[0].X - LiniaBiegu.OdstepOdKrawWewn * zoom - Opis.Etykieta.OdstepTekstuOdLiniiBiegu * zoom + (1.1f * yOffset_4LowerText);
 								ptTranslate.Y = obrys[0].Y - (obrys[0].Y - obrys[6].Y) / 2.0f;
 								
 								g.TranslateTransform(ptTranslate.X, ptTranslate.Y);
