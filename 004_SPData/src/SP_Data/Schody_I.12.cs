@@ -587,11 +587,19 @@ namespace SP_Data
                             // The line is split at the section arrow and drawn from the start up
                             // to the arrow base, then from the arrow tip to the end, so the line
                             // does not run through the filled head.
-                            gpLB2.AddLine(arrKeyPointsLB[0].X, arrKeyPointsLB[0].Y, arrKeyPointsLB[0].X, ptGrot2.Y);
-                            g.DrawPath(penLB, gpLB2);
-                            gpLB2.Reset();
-                            gpLB2.AddLine(arrKeyPointsLB[0].X, ptGrot1.Y, arrKeyPointsLB[1].X, arrKeyPointsLB[1].Y);
-                            g.DrawPath(penLB, gpLB2);
+                            if (LiniePrzekroju.PolozenieWgBiegu == enPolozenieLPrzekr.Dolne)
+                            {
+                                gpLB2.AddLine(arrKeyPointsLB[0].X, arrKeyPointsLB[0].Y, arrKeyPointsLB[0].X, ptGrot2.Y);
+                                g.DrawPath(penLB, gpLB2);
+                                gpLB2.Reset();
+                                gpLB2.AddLine(arrKeyPointsLB[0].X, ptGrot1.Y, arrKeyPointsLB[1].X, arrKeyPointsLB[1].Y);
+                                g.DrawPath(penLB, gpLB2);
+                            }
+                            else
+                            {
+                                gpLB2.AddLines(arrKeyPointsLB);
+                                g.DrawPath(penLB, gpLB2);
+                            }
                         } //else if(LiniaBiegu.GrotStrzalki.Typ == meldeFen.enGrotStrzalki.Normalny)
                     } //if(LiniePrzekroju.Pokaz)
                     else
