@@ -26,8 +26,9 @@ namespace SP_Data
 
 			this.UstawUkladWspolrz(c, g);
 
-			// This overwrites KierunekBiegu on the object itself. The method always sets it back
-			// to Prawoskretne at the end, so the value the caller had before is not kept.
+			// This overwrites KierunekBiegu on the object itself. The method sets it back
+			// to the value it had on entry at the end.
+			GarbeLor.enKierunekBiegu poprzedniKierunek = this.KierunekBiegu;
 			if (indexFragmPoliczka == 1)//to znaczy że policzek jest ten drugi
 				this.KierunekBiegu = GarbeLor.enKierunekBiegu.Lewoskretne;
 			//jeżeli bieg biegnie w lewo, to przerzucamy ukł. współrz.
@@ -436,14 +437,14 @@ namespace SP_Data
 			#endregion
 
 			//przywracam poprzedni stan 
-			this.KierunekBiegu = GarbeLor.enKierunekBiegu.Prawoskretne;
+			this.KierunekBiegu = poprzedniKierunek;
 
 			return velkostVykresuPoliciok;
 		}
 
 		/// <summary>
 		/// Same as the landing version, but with a 7-point outline and one straight flight of
-		/// treads. Index 1 also mirrors the drawing and changes KierunekBiegu.
+		/// treads. Index 1 also mirrors the drawing and changes KierunekBiegu while it draws.
 		/// </summary>
 		protected SizeF[] RysujPoliczek_BezSpocznika(Rectangle c, Graphics g, int indexFragmPoliczka)
 		{
@@ -458,6 +459,7 @@ namespace SP_Data
 
 			this.UstawUkladWspolrz(c, g);
 
+			GarbeLor.enKierunekBiegu poprzedniKierunek = this.KierunekBiegu;
 			if (indexFragmPoliczka == 1)//to znaczy że policzek jest ten drugi
 				this.KierunekBiegu = GarbeLor.enKierunekBiegu.Lewoskretne;
 			//jeżeli bieg biegnie w lewo, to przerzucamy ukł. współrz.
@@ -757,7 +759,7 @@ namespace SP_Data
 			#endregion
 
 			//przywracam poprzedni stan 
-			this.KierunekBiegu = GarbeLor.enKierunekBiegu.Prawoskretne;
+			this.KierunekBiegu = poprzedniKierunek;
 
 			return velkostVykresuPoliciok;
 		}
