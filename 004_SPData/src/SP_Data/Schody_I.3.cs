@@ -229,10 +229,11 @@ namespace SP_Data
             }
 
             // opatrzenie ostatniego schodka
-            if (((GarbeLor.Bieg2D)Biegi[0]).OstStopienNaWysKond == false)
+            if (((GarbeLor.Bieg2D)Biegi[0]).OstStopienNaWysKond == false &&
+                ((GarbeLor.Bieg2D)Biegi[0]).Stopien.IsPodstopnica == true)
             {
-                // This uses the X of the last riser drawn. If risers are hidden it instead uses
-                // the last tread's X from above, which is one step width further along.
+                // This uses the X of the last riser drawn, and is drawn only when risers are
+                // shown.
                 stopien.X = stopien.X + SzerStopnia * S;
                 stopien.Y = PointsList_LD[6].Y - (N_max + 1) * WysStopnia * S + Stopien_GruboscStopnicy * S;
                 stopien.Width = Stopien_GruboscPodstopnicy * S;
