@@ -46,8 +46,7 @@ namespace SP_Data
             {
                 // For fragments 1 and 3 the run direction is flipped on the field itself, not on a
                 // copy, so every later read of KierunekBiegu sees the flipped value. It is
-                // restored only at the normal end of the method; the early return when the board
-                // is too narrow leaves it flipped.
+                // restored before each return of the method.
                 this.m_KierunekBiegu= KierunekBiegu == enKierunekBiegu.Prawoskretne ? enKierunekBiegu.Lewoskretne : enKierunekBiegu.Prawoskretne;
             }
             // jeżeli kierunek jest w lewo to odbicie lustrzane
@@ -170,10 +169,10 @@ namespace SP_Data
             Podglad.ptBlockInsertionPoint.X = startPt.X;
             Podglad.ptBlockInsertionPoint.Y = startPt.Y;
             // When the board is no wider than its thickness plus 5 units there is nothing useful
-            // to draw, so the method returns early, before the clip and before the direction is
-            // restored.
+            // to draw, so the method restores the direction and returns early, before the clip.
             if (wWyswKontr * scale2 <= Policzek_Grubosc * scale2 + 5*scale2)
             {
+                m_KierunekBiegu = kierunek_zachowany;
                 return retVal;
             }
             RectangleF R = new RectangleF();
