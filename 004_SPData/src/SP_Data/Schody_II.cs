@@ -844,12 +844,21 @@ namespace SP_Data
 
 							// With a solid section arrow, the walking line is drawn in two parts
 							// that skip the arrowhead, from its base at p2.Y to its tip at p1.Y.
-							linia.AddLine(kPunkt[0].X, kPunkt[0].Y, kPunkt[0].X, p2.Y);
-							g.DrawPath(penLBiegu, linia);
+							if(LiniePrzekroju.PolozenieWgBiegu == 
+								GarbeLor.enPolozenieLPrzekr.Dolne)
+							{
+								linia.AddLine(kPunkt[0].X, kPunkt[0].Y, kPunkt[0].X, p2.Y);
+								g.DrawPath(penLBiegu, linia);
 
-							linia.Reset();
-							linia.AddLine(kPunkt[0].X, p1.Y, kPunkt[1].X, kPunkt[1].Y);
-							g.DrawPath(penLBiegu, linia);
+								linia.Reset();
+								linia.AddLine(kPunkt[0].X, p1.Y, kPunkt[1].X, kPunkt[1].Y);
+								g.DrawPath(penLBiegu, linia);
+							}
+							else
+							{
+								linia.AddLines(kPunkt);
+								g.DrawPath(penLBiegu, linia);
+							}
 						}
 					}
 					else
