@@ -30,8 +30,7 @@ namespace SP_Data {
             enKierunekBiegu _kb = KierunekBiegu;
             // The run direction is flipped for the time of this call and restored just before the
             // final return, so the outer stringer is built mirrored. The early return after the
-            // size check leaves m_KierunekBiegu flipped, because the restore happens only at the
-            // end.
+            // size check restores m_KierunekBiegu as well.
             m_KierunekBiegu = _kb == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne;
 
             // This reads the flipped direction. Mirroring about x = w makes all later geometry,
@@ -134,6 +133,7 @@ namespace SP_Data {
             // If the drawing is no wider than the stringer thickness plus 5 units, nothing is
             // drawn and no clip is set.
             if (drawingSizeWidth * WspSkal <= P_Szerokosc * WspSkal + 5 * WspSkal) {
+                m_KierunekBiegu = _kb;
                 return ret;
             }
 
