@@ -566,8 +566,13 @@ namespace SP_Data
 			//	służy do wyznaczenia obiektu do zmiany właściwości)
 			foreach(  cad.c2dObject	cgeo3 in arrGeometryBuff )
 			{
-				((c2dLine)cgeo3).StartPt	= new PointF( ((c2dLine)cgeo3).StartPt.X, -((c2dLine)cgeo3).StartPt.Y );
-				((c2dLine)cgeo3).EndPt		= new PointF( ((c2dLine)cgeo3).EndPt.X, -((c2dLine)cgeo3).EndPt.Y );
+				if( cgeo3 is cad.c2dLine )
+				{
+					((c2dLine)cgeo3).StartPt	= new PointF( ((c2dLine)cgeo3).StartPt.X, -((c2dLine)cgeo3).StartPt.Y );
+					((c2dLine)cgeo3).EndPt		= new PointF( ((c2dLine)cgeo3).EndPt.X, -((c2dLine)cgeo3).EndPt.Y );
+				}
+				else if( cgeo3 is cad.c2dText )
+					((cad.c2dText)cgeo3).BasePoint	= new PointF( ((cad.c2dText)cgeo3).BasePoint.X, -((cad.c2dText)cgeo3).BasePoint.Y );
 				// The order added here is the drawing order: outline, then edges and labels.
 				// Selection by double-click depends on this order to find the object to edit.
 				c2dPrevGeometry.Add( cgeo3 );
