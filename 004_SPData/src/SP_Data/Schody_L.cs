@@ -247,10 +247,10 @@ namespace SP_Data
 
             // zabiegi
             int liczbastopzab = szablon.LiczbaStopniZab;
-            // If the template asks for more winder steps than the flight has steps, the winder
-            // count becomes the difference, which is zero or negative; otherwise the template
+            // If the template asks for as many or more winder steps than the flight has steps, the
+            // winder count is reduced so that one step remains outside it; otherwise the template
             // value is kept as is.
-            liczbastopzab = (LiczbaStopni - liczbastopzab) < 1 ? LiczbaStopni - liczbastopzab : liczbastopzab;
+            liczbastopzab = (LiczbaStopni - liczbastopzab) < 1 ? LiczbaStopni - 1 : liczbastopzab;
 
             int zab_liczbastopprzed = (LiczbaStopni - liczbastopzab) / 2;
             int zab_liczbastopza = LiczbaStopni - liczbastopzab - zab_liczbastopprzed;
