@@ -29,8 +29,7 @@ namespace SP_Data
 
             GarbeLor.enKierunekBiegu tmpKierunekBiegu = this.KierunekBiegu;
             // The run direction is flipped for the duration of this method because the outer face
-            // is seen from the opposite side. It is restored only at the final return, so the
-            // early return after the shelf check leaves m_KierunekBiegu flipped.
+            // is seen from the opposite side. It is restored before each return.
             this.m_KierunekBiegu = (this.KierunekBiegu == GarbeLor.enKierunekBiegu.Prawoskretne) ? GarbeLor.enKierunekBiegu.Lewoskretne : GarbeLor.enKierunekBiegu.Prawoskretne;
 
             // This test reads the already flipped direction, so a right-hand stair is mirrored
@@ -142,7 +141,10 @@ namespace SP_Data
 
             // dodatkowe wartunki - jeśli krawędź poziomna policzka jest krótsza od grubości policzka - narysuje tylko półkę wg obliczeń 
             if (scaleOut * s <= gr_pol * s + 5 * s)
+            {
+                this.m_KierunekBiegu = tmpKierunekBiegu;
                 return liSizePol;
+            }
 
             // The clip is one pixel larger on each side than the face, so edge lines on the border
             // are not cut off.
