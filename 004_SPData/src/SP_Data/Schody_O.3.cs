@@ -341,7 +341,7 @@ namespace SP_Data
 						stopien.Wspolrzedne[3].Y = ptFpb.Y;
 					}				
 				}
-				else if(katStartowy > 180)
+				else if((katStartowy > 180) && (katStartowy != 360))
 				{
 					if(ptFpa.Y < (float)si.Wspolrzedne[2].Y)
 						line  = linePxL;
