@@ -84,8 +84,8 @@ public partial class Schody_O : GarbeLor.Schody2D, ISerializable
             // The caller's lock is restored last, after all values were set under the tread width
             // lock.
             BlokadaDanych = oBlokadaDanych;
-            PrawyPoliczek.WystepDolny = WystPrawego;
-            LewyPoliczek.WystepDolny = WystLewego;
+            PrawyPoliczek.WystepDolny = oWystPrawego;
+            LewyPoliczek.WystepDolny = oWystLewego;
             return false;
         }
 
