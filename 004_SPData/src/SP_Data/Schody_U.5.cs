@@ -143,10 +143,11 @@ namespace SP_Data
             Podglad.ptBlockInsertionPoint.X = ptBlockInsertionPoint.X;
             Podglad.ptBlockInsertionPoint.Y = ptBlockInsertionPoint.Y;
             // If the drawing is no wider than the stringer thickness plus 5 units, there is
-            // nothing to draw. The method then returns before clipping and before the run
-            // direction is restored.
+            // nothing to draw. The method then restores the run direction and returns before
+            // clipping.
             if (szerRys * S <= gruboscPol * S + 5.0F * S)
             {
+                m_KierunekBiegu = _kierunekBiegu;
                 return size;
             }
 
