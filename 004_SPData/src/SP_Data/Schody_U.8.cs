@@ -1073,8 +1073,7 @@ namespace SP_Data
                 {
                     // Index 0 is the start of the first leg and 1 its end near the landing.
                     // Indices 4 and 5 are the start and end of the second leg. Index 2 is never
-                    // set, so it stays at (0,0), and the anchor circle drawn from it sits at that
-                    // point.
+                    // set, so it stays at (0,0), and no anchor circle is drawn from it.
                     PointF[] pktyLiniiBieguWSpocznikach = new PointF[6];
                     GraphicsPath sLiniaBieguStrzalka = new GraphicsPath();
 
@@ -1163,7 +1162,7 @@ namespace SP_Data
                     sLiniaBTemp.Reset();
                     sLiniaBieguStrzalka2.Reset();
 
-                    pktZaczep = pktyLiniiBieguWSpocznikach[2];
+                    pktZaczep = pktyLiniiBieguWSpocznikach[0];
 
                     if (LiniaBiegu.PunktZaczepienia.Wypelnienie)
                         g.FillEllipse(new SolidBrush(Podglad.KolorUzytk.LiniaBiegu), (pktZaczep.X - promien * s), (pktZaczep.Y - promien * s), promien * 2 * s, promien * 2 * s);
