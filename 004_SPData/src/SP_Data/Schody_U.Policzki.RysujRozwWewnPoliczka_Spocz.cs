@@ -949,7 +949,7 @@ namespace SP_Data
                     liPolPodstopnie[ii5] = rp_Pom;
                 }
 
-                for (i0 = 0; i0 < liPol_KrawPionowa.Count; i0++)
+                for (i0 = 0; indexFragmPol == 6 && i0 < liPol_KrawPionowa.Count; i0++)
                 {
                     px_Pom = new PointF();
                     px_Pom.X = liPol_KrawPionowa[i0].X - pminmax1.X;
@@ -960,7 +960,7 @@ namespace SP_Data
                     liPol_KrawPionowa[i0] = px_Pom;
                 }
 
-                for (i0 = 0; i0 < liPol_DimPtsGorne.Count; i0++)
+                for (i0 = 0; indexFragmPol == 6 && i0 < liPol_DimPtsGorne.Count; i0++)
                 {
                     px_Pom = new PointF();
                     px_Pom.X = liPol_DimPtsGorne[i0].X - pminmax1.X;
@@ -971,7 +971,7 @@ namespace SP_Data
                     liPol_DimPtsGorne[i0] = px_Pom;
                 }
 
-                for (i0 = 0; i0 < liPol_DimPtsDolne.Count; i0++)
+                for (i0 = 0; indexFragmPol == 6 && i0 < liPol_DimPtsDolne.Count; i0++)
                 {
                     px_Pom = new PointF();
                     px_Pom.X = liPol_DimPtsDolne[i0].X - pminmax1.X;
