@@ -107,7 +107,7 @@ namespace SP_Data
                 // Spoczniki[0]. The handler is attached only after the insert, so loading the
                 // values raises no change event.
                 this.Spoczniki.Insert(0, new Spocznik2D(szerokosc, liczbaStopniPrzed, liczbaStopniZa, szerDodatkowaPrzed, szerDodatkowaZa));
-                ((Spocznik2D)this.Spoczniki[0]).JednakowaSzerDodatkowa = ((Int32)ht["((Spocznik2D)this.Spoczniki[0]).JednakowaSzerDodatkowa"]) == 1 ? true : false;
+                ((Spocznik2D)this.Spoczniki[0]).JednakowaSzerDodatkowa = Convert.ToBoolean(ht["((Spocznik2D)this.Spoczniki[0]).JednakowaSzerDodatkowa"]);
                 ((Spocznik2D)this.Spoczniki[0]).ValueChanged += new EventHandler(Spocznik2D_OnValueChanged);
 
                 // The key names must match the ones written in UtworzHashTablezDanymiObiektu
@@ -123,7 +123,7 @@ namespace SP_Data
                 // count after. This is a different order from the Hashtable keys, which list the
                 // winder count first.
                 this.Zabiegi.Insert(0, new Zabieg2D(szerStopniaZab, odstepOdWewnPoliczka, liczbaStopniPrzedBieg, liczbaStopniZaBieg, liczbaStopniZaBiegZa));
-                ((Zabieg2D)this.Zabiegi[0]).PokazSciezke = ((Int32)ht["((Zabieg2D)this.Zabiegi[0]).PokazSciezke"]) == 1 ? true : false;
+                ((Zabieg2D)this.Zabiegi[0]).PokazSciezke = Convert.ToBoolean(ht["((Zabieg2D)this.Zabiegi[0]).PokazSciezke"]);
                 ((Zabieg2D)this.Zabiegi[0]).ValueChanged += new EventHandler(Zabieg2D_OnValueChanged);
             }
         }
@@ -207,7 +207,7 @@ namespace SP_Data
 
             // Bieg zabiegowy
             Int32 liczbaStopniZaZabieg = szablon.LiczbaStopniZab;
-            liczbaStopniZaZabieg = (this.LiczbaStopni - liczbaStopniZaZabieg < 1 ? this.LiczbaStopni - liczbaStopniZaZabieg : liczbaStopniZaZabieg);
+            liczbaStopniZaZabieg = (this.LiczbaStopni - liczbaStopniZaZabieg < 1 ? this.LiczbaStopni - 1 : liczbaStopniZaZabieg);
             Int32 liczbaStopniPrzedZabieg = (this.LiczbaStopni - liczbaStopniZaZabieg) / 2;
             Int32 liczbaStopniZaBiegZa = this.LiczbaStopni - liczbaStopniZaZabieg - liczbaStopniPrzedZabieg;
 
@@ -375,7 +375,7 @@ namespace SP_Data
             else if (Grubosc > this.Dusza / 2)
             {
                 Grubosc = this.Dusza / 2;
-                OdstepWew = Grubosc / 2;
+                OdstepWew = -(Grubosc / 2);
             }
             else
             {
