@@ -43,7 +43,7 @@ namespace StairProject.Tests
             Assert.Equal(v.H / v.W, r.Height / r.Width, 4);
             Assert.True(r.Width >= boxW && r.Height >= boxH);
             Assert.True(r.Width == boxW || r.Height == boxH);
-            Assert.Equal(v.H - 5, r.Height * v.s, 3);                     // half the 10 px margin
+            Assert.Equal(v.H - 20, r.Height * v.s, 3);                    // the 10 px margin above and below
             Assert.Equal(10 + (r.Width - boxW) / 2 * v.s, v.NullPt.X, 3);
             Assert.Equal(10 + (r.Height - boxH) / 2 * v.s, v.NullPt.Y, 3);
 

@@ -191,7 +191,7 @@ namespace SP_Presentation
             //--
             CalculateRatioBBoxSize();
             //--
-            _s = (_PreviewForm.Height - _FormMargin / 2.0f) / _RatioBBoxSize.Height;
+            _s = (_PreviewForm.Height - _FormMargin * 2.0f) / _RatioBBoxSize.Height;
             //--
             _NullPt.X = _FormMargin + (_RatioBBoxSize.Width - _BBoxSize.Width) / 2.0f * _s + _RefPt.X * _s;
             // The origin is placed one margin in, plus half the padding added by the aspect fit,
