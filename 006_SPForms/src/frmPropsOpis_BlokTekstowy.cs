@@ -104,7 +104,7 @@ namespace SP_Forms
 			numOdstepTekstuOdLiniiBiegu.Value = (decimal)(float)data.Opis.Etykieta.OdstepTekstuOdLiniiBiegu;
 			// Value must lie within the control's Minimum..Maximum or the setter throws. This box
 			// keeps the default 0..100, and the offset box allows 0..1000000.
-			numOdstepWierszyTekstu.Value = (decimal)(float)data.Opis.Etykieta.OdstepMiedzyWierszami;
+			numOdstepWierszyTekstu.Value = Math.Min(numOdstepWierszyTekstu.Maximum, Math.Max(numOdstepWierszyTekstu.Minimum, (decimal)(float)data.Opis.Etykieta.OdstepMiedzyWierszami));
 
 			// Free placement uses line spacing and not the offset from the walking line; placement
 			// along the walking line is the reverse.
