@@ -730,10 +730,11 @@ namespace SP_Forms
             ((IDockableForm)liDockedForms[0]).DoPage();
 
 
-            // The colour list is filled from the data only on the first DoPage. Later calls keep
-            // the edited list rather than reloading it.
-            if (data != null && liKoloryRys.Count == 0)
+            // The colour list is reloaded from the data on every DoPage. Edits are written to the
+            // data as they are made, so reloading keeps them.
+            if (data != null)
             { 
+                liKoloryRys.Clear();
                 liKoloryRys.Add(data.Podglad.KolorUzytk.Tlo);
                 liKoloryRys.Add(data.Podglad.KolorUzytk.Stopnie);
                 liKoloryRys.Add(data.Podglad.KolorUzytk.Podstopnie);
