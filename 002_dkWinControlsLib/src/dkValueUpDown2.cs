@@ -41,6 +41,7 @@ namespace dkWinControlsLib
             this.iNumDecimalPlaces = 1;
             this.iControlFlatStyle = FlatStyle.Popup;
             this.InitializeComponent();
+            this.DisplayValue();
             // The designer lays out at 72x21; re-applying that size and recomputing the layout
             // makes the text box fill the control and puts the buttons at its right edge.
             this.Size = new System.Drawing.Size(0x48, 0x15);
