@@ -768,10 +768,10 @@ namespace RaldeRio.Cad2d
 					{
 						case 1:
 							fTemp1 = (float)c2dGoodies.GetAngle_PointToXaxis(interPt1_tmp);
-							// Angles above 270 are shifted down by 360 so they can be compared
-							// with an arc span that starts below 0. Example: 315 becomes -45,
-							// which then matches an arc from -90 to 30.
-							if(fTemp1 > 270f && fTemp1 <= 360f)
+							// Angles above 270 that lie past the arc's end are shifted down by 360
+							// so they can be compared with an arc span that starts below 0.
+							// Example: 315 becomes -45, which then matches an arc from -90 to 30.
+							if(fTemp1 > 270f && fTemp1 <= 360f && fTemp1 > fEndAngle)
 								fTemp1 = fTemp1 - 360f;
 							if(fTemp1 >= fStartAngle && fTemp1 <= fEndAngle)
 							{
@@ -790,10 +790,10 @@ namespace RaldeRio.Cad2d
 							}
 						case 2:
 							fTemp1 = (float)c2dGoodies.GetAngle_PointToXaxis(interPt1_tmp);
-							if(fTemp1 > 270f && fTemp1 <= 360f)
+							if(fTemp1 > 270f && fTemp1 <= 360f && fTemp1 > fEndAngle)
 								fTemp1 = fTemp1 - 360f;
 							fTemp2 = (float)c2dGoodies.GetAngle_PointToXaxis(interPt2_tmp);
-							if(fTemp2 > 270f && fTemp2 <= 360f)
+							if(fTemp2 > 270f && fTemp2 <= 360f && fTemp2 > fEndAngle)
 								fTemp2 = fTemp2 - 360f;
 							// Each of the two points is judged separately. The count is 2 if both
 							// survive, 1 if either survives, and 0 if neither does. Only the
