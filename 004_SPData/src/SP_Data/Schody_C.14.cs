@@ -37,8 +37,8 @@ namespace SP_Data
             UstawUkladWspolrz(c, g);
             enKierunekBiegu kb = KierunekBiegu;
             // The run direction is inverted for the rest of this method, so the code below sees
-            // the opposite of the user's setting. The saved value kb is written back just before
-            // the final return.
+            // the opposite of the user's setting. The saved value kb is written back before each
+            // return.
             m_KierunekBiegu = (KierunekBiegu == enKierunekBiegu.Lewoskretne ? enKierunekBiegu.Prawoskretne : enKierunekBiegu.Lewoskretne);
             // Mirroring maps x to kw - x, so the geometry below is always built as one hand and
             // flipped on screen.
@@ -134,7 +134,7 @@ namespace SP_Data
 
             // When the scaled width is no more than the stringer thickness plus 5 units, nothing
             // is drawn and only the size is returned.
-            if (widthScaled * xRealFactor <= SSJ * xRealFactor + 5 * xRealFactor) return wym;
+            if (widthScaled * xRealFactor <= SSJ * xRealFactor + 5 * xRealFactor) { m_KierunekBiegu = kb; return wym; }
 
             // The clip is one pixel larger on every side, so edge lines lying exactly on the
             // drawing bounds are not cut off.
@@ -884,7 +884,7 @@ namespace SP_Data
                     }
 
 
-                    for (i1 = 0; i1 < liPol_KrawPionowa.Count; i1++)
+                    for (i1 = 0; indexFragmPol == 7 && i1 < liPol_KrawPionowa.Count; i1++)
                     {
                         FPX = new PointF();
                         FPX.X = liPol_KrawPionowa[i1].X - PStart.X;
@@ -894,7 +894,7 @@ namespace SP_Data
                         liPol_KrawPionowa[i1] = FPX;
                     }
 
-                    for (i1 = 0; i1 < liPol_DimPtsGorne.Count; i1++)
+                    for (i1 = 0; indexFragmPol == 7 && i1 < liPol_DimPtsGorne.Count; i1++)
                     {
                         FPX = new PointF();
                         FPX.X = liPol_DimPtsGorne[i1].X - PStart.X;
@@ -904,7 +904,7 @@ namespace SP_Data
                         liPol_DimPtsGorne[i1] = FPX;
                     }
 
-                    for (i1 = 0; i1 < liPol_DimPtsDolne.Count; i1++)
+                    for (i1 = 0; indexFragmPol == 7 && i1 < liPol_DimPtsDolne.Count; i1++)
                     {
                         FPX = new PointF();
                         FPX.X = liPol_DimPtsDolne[i1].X - PStart.X;
