@@ -282,8 +282,8 @@ namespace SP_Data
 
 
             // If the drawing would be no wider than the stringer thickness plus 5 units, nothing
-            // is drawn and no clip is set. This branch does not write back the run direction.
-            if (fw * z <= baGrubosc * z + 5f * z) return size;
+            // is drawn and no clip is set.
+            if (fw * z <= baGrubosc * z + 5f * z) { m_KierunekBiegu = kb; return size; }
 
 
 
@@ -1755,7 +1755,8 @@ namespace SP_Data
 
 
                 // Every fragment list is shifted to that origin and divided by z, which gives
-                // geometry in model units that does not depend on the view.
+                // geometry in model units that does not depend on the view. The split and
+                // dimension lists are refilled only by 7, so only 7 shifts them.
                 for (i = 0; i < liPolKrawGorna.Count; i++)
 
                 {
@@ -1832,7 +1833,7 @@ namespace SP_Data
 
 
 
-                for (i = 0; i < liPol_KrawPionowa.Count; i++)
+                for (i = 0; indexFragmPol == 7 && i < liPol_KrawPionowa.Count; i++)
 
                 {
 
@@ -1850,7 +1851,7 @@ namespace SP_Data
 
 
 
-                for (i = 0; i < liPol_DimPtsGorne.Count; i++)
+                for (i = 0; indexFragmPol == 7 && i < liPol_DimPtsGorne.Count; i++)
 
                 {
 
@@ -1868,7 +1869,7 @@ namespace SP_Data
 
 
 
-                for (i = 0; i < liPol_DimPtsDolne.Count; i++)
+                for (i = 0; indexFragmPol == 7 && i < liPol_DimPtsDolne.Count; i++)
 
                 {
 
