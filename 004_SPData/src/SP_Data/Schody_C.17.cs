@@ -812,7 +812,7 @@ namespace SP_Data
             convRect.Height = liPolPodstopnie[I].Height / scaling;
             liPolPodstopnie[I] = convRect;
           }
-          for (int I = 0; I < liPol_KrawPionowa.Count; I++)
+          for (int I = 0; indexFragmPol == 7 && I < liPol_KrawPionowa.Count; I++)
           {
             tempPt = new PointF();
             tempPt.X = liPol_KrawPionowa[I].X - convPt.X;
@@ -821,7 +821,7 @@ namespace SP_Data
             tempPt.Y /= scaling;
             liPol_KrawPionowa[I] = tempPt;
           }
-          for (int I = 0; I < liPol_DimPtsGorne.Count; I++)
+          for (int I = 0; indexFragmPol == 7 && I < liPol_DimPtsGorne.Count; I++)
           {
             tempPt = new PointF();
             tempPt.X = liPol_DimPtsGorne[I].X - convPt.X;
@@ -830,7 +830,7 @@ namespace SP_Data
             tempPt.Y /= scaling;
             liPol_DimPtsGorne[I] = tempPt;
           }
-          for (int I = 0; I < liPol_DimPtsDolne.Count; I++)
+          for (int I = 0; indexFragmPol == 7 && I < liPol_DimPtsDolne.Count; I++)
           {
             tempPt = new PointF();
             tempPt.X = liPol_DimPtsDolne[I].X - convPt.X;
