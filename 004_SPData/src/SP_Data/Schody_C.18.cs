@@ -37,8 +37,7 @@ namespace SP_Data
 			// przełączam kierunek biegu na przeciwny, przy kierunku w dół odbijam rysunek
 			enKierunekBiegu ekb = KierunekBiegu;
 			// The run direction is flipped for the duration of this method and restored from ekb
-			// at the end. Any early return taken between here and that restore leaves
-			// m_KierunekBiegu flipped.
+			// before each return.
 			if (ekb != enKierunekBiegu.Lewoskretne)
 				m_KierunekBiegu = enKierunekBiegu.Lewoskretne;
 			else
@@ -135,7 +134,10 @@ namespace SP_Data
 			// If the drawing would be no wider than the stringer thickness plus 5 units, nothing
 			// is drawn and no fragment lists are changed.
 			if ((w2*ca) <= ((this.Policzki.PoliczkiCollection[p].Grubosc)*ca+5*ca))
+			{
+				this.m_KierunekBiegu = ekb;
 				return szs;
+			}
 
 			bbs = new RectangleF(pts.X-1,pts.Y-1,(w2*ca)+2,(h2*ca)+2);//
 			g.SetClip(bbs);
