@@ -1027,7 +1027,7 @@ namespace SP_Data
                             liPolPodstopnie[i] = rctTranslate;
                         }
 
-                        for (i = 0; i < liPol_KrawPionowa.Count; i++)
+                        for (i = 0; indexFragmPol == 7 && i < liPol_KrawPionowa.Count; i++)
                         {
                             ptOut_Preview2 = new PointF();
                             ptOut_Preview2.X = liPol_KrawPionowa[i].X - pxpytranslate1.X;
@@ -1037,7 +1037,7 @@ namespace SP_Data
                             liPol_KrawPionowa[i] = ptOut_Preview2;
                         }
 
-                        for (i = 0; i < liPol_DimPtsGorne.Count; i++)
+                        for (i = 0; indexFragmPol == 7 && i < liPol_DimPtsGorne.Count; i++)
                         {
                             ptOut_Preview2 = new PointF();
                             ptOut_Preview2.X = liPol_DimPtsGorne[i].X - pxpytranslate1.X;
@@ -1047,7 +1047,7 @@ namespace SP_Data
                             liPol_DimPtsGorne[i] = ptOut_Preview2;
                         }
 
-                        for (i = 0; i < liPol_DimPtsDolne.Count; i++)
+                        for (i = 0; indexFragmPol == 7 && i < liPol_DimPtsDolne.Count; i++)
                         {
                             ptOut_Preview2 = new PointF();
                             ptOut_Preview2.X = liPol_DimPtsDolne[i].X - pxpytranslate1.X;
