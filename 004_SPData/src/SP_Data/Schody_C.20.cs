@@ -805,7 +805,7 @@ namespace SP_Data
                     liPolPodstopnie[i] = refRect;
                 }
 
-                for (i = 0; i < liPol_KrawPionowa.Count; i++)
+                for (i = 0; indexFragmPol == 7 && i < liPol_KrawPionowa.Count; i++)
                 {
                     ptPom = new PointF();
                     ptPom.X = liPol_KrawPionowa[i].X - refPt.X;
@@ -815,7 +815,7 @@ namespace SP_Data
                     liPol_KrawPionowa[i] = ptPom;
                 }
 
-                for (i = 0; i < liPol_DimPtsGorne.Count; i++)
+                for (i = 0; indexFragmPol == 7 && i < liPol_DimPtsGorne.Count; i++)
                 {
                     ptPom = new PointF();
                     ptPom.X = liPol_DimPtsGorne[i].X - refPt.X;
@@ -825,7 +825,7 @@ namespace SP_Data
                     liPol_DimPtsGorne[i] = ptPom;
                 }
 
-                for (i = 0; i < liPol_DimPtsDolne.Count; i++)
+                for (i = 0; indexFragmPol == 7 && i < liPol_DimPtsDolne.Count; i++)
                 {
                     ptPom = new PointF();
                     ptPom.X = liPol_DimPtsDolne[i].X - refPt.X;
