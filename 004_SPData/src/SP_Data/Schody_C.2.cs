@@ -49,15 +49,15 @@ namespace SP_Data {
         Zabiegi.Insert(3, new GarbeLor.Zabieg2D(Convert.ToSingle(ht["((Zabieg2D)this.Zabiegi[3]).SzerokoscStopniaZabiegowego"]), Convert.ToSingle(ht["((Zabieg2D)this.Zabiegi[3]).OdlegloscOdWewnPoliczka"]), (int)ht["((Zabieg2D)this.Zabiegi[3]).LiczbaStopniPrzed"], (int)ht["((Zabieg2D)this.Zabiegi[3]).LiczbaStopniZabiegowych"], (int)ht["((Zabieg2D)this.Zabiegi[3]).LiczbaStopniZa"]));
         ((GarbeLor.Zabieg2D)Zabiegi[3]).ValueChanged += new EventHandler(Zabieg2D_OnValueChanged);
 
-        ((GarbeLor.Spocznik2D)Spoczniki[0]).JednakowaSzerDodatkowa = (((int)ht["((Spocznik2D)this.Spoczniki[0]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
-        ((GarbeLor.Spocznik2D)Spoczniki[1]).JednakowaSzerDodatkowa = (((int)ht["((Spocznik2D)this.Spoczniki[1]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
-        ((GarbeLor.Spocznik2D)Spoczniki[2]).JednakowaSzerDodatkowa = (((int)ht["((Spocznik2D)this.Spoczniki[2]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
-        ((GarbeLor.Spocznik2D)Spoczniki[3]).JednakowaSzerDodatkowa = (((int)ht["((Spocznik2D)this.Spoczniki[3]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
+        ((GarbeLor.Spocznik2D)Spoczniki[0]).JednakowaSzerDodatkowa = (Convert.ToInt32(ht["((Spocznik2D)this.Spoczniki[0]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
+        ((GarbeLor.Spocznik2D)Spoczniki[1]).JednakowaSzerDodatkowa = (Convert.ToInt32(ht["((Spocznik2D)this.Spoczniki[1]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
+        ((GarbeLor.Spocznik2D)Spoczniki[2]).JednakowaSzerDodatkowa = (Convert.ToInt32(ht["((Spocznik2D)this.Spoczniki[2]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
+        ((GarbeLor.Spocznik2D)Spoczniki[3]).JednakowaSzerDodatkowa = (Convert.ToInt32(ht["((Spocznik2D)this.Spoczniki[3]).JednakowaSzerDodatkowa"]) == 1 ? true : false);
 
-        ((GarbeLor.Zabieg2D)Zabiegi[0]).PokazSciezke = (((int)ht["((Zabieg2D)this.Zabiegi[0]).PokazSciezke"]) == 1 ? true : false);
-        ((GarbeLor.Zabieg2D)Zabiegi[1]).PokazSciezke = (((int)ht["((Zabieg2D)this.Zabiegi[1]).PokazSciezke"]) == 1 ? true : false);
-        ((GarbeLor.Zabieg2D)Zabiegi[2]).PokazSciezke = (((int)ht["((Zabieg2D)this.Zabiegi[2]).PokazSciezke"]) == 1 ? true : false);
-        ((GarbeLor.Zabieg2D)Zabiegi[3]).PokazSciezke = (((int)ht["((Zabieg2D)this.Zabiegi[3]).PokazSciezke"]) == 1 ? true : false);
+        ((GarbeLor.Zabieg2D)Zabiegi[0]).PokazSciezke = (Convert.ToInt32(ht["((Zabieg2D)this.Zabiegi[0]).PokazSciezke"]) == 1 ? true : false);
+        ((GarbeLor.Zabieg2D)Zabiegi[1]).PokazSciezke = (Convert.ToInt32(ht["((Zabieg2D)this.Zabiegi[1]).PokazSciezke"]) == 1 ? true : false);
+        ((GarbeLor.Zabieg2D)Zabiegi[2]).PokazSciezke = (Convert.ToInt32(ht["((Zabieg2D)this.Zabiegi[2]).PokazSciezke"]) == 1 ? true : false);
+        ((GarbeLor.Zabieg2D)Zabiegi[3]).PokazSciezke = (Convert.ToInt32(ht["((Zabieg2D)this.Zabiegi[3]).PokazSciezke"]) == 1 ? true : false);
 
         // The class subscribes to its own change event before the first call. Any later change
         // then runs the same handler as this initial refresh.
@@ -162,7 +162,7 @@ namespace SP_Data {
       info.AddValue("((Zabieg2D)this.Zabiegi[0]).LiczbaStopniZabiegowych", ((GarbeLor.Zabieg2D)Zabiegi[0]).LiczbaStopniZabiegowych);
       info.AddValue("((Zabieg2D)this.Zabiegi[0]).LiczbaStopniZa", ((GarbeLor.Zabieg2D)Zabiegi[0]).LiczbaStopniZa);
       // PokazSciezke is stored as a bool and read with GetBoolean. The Hashtable path instead
-      // expects an int, where 1 means true.
+      // converts it to an int, where 1 means true.
       info.AddValue("((Zabieg2D)this.Zabiegi[0]).PokazSciezke", ((GarbeLor.Zabieg2D)Zabiegi[0]).PokazSciezke);
       info.AddValue("((Zabieg2D)this.Zabiegi[1]).SzerokoscStopniaZabiegowego", ((GarbeLor.Zabieg2D)Zabiegi[1]).SzerokoscStopniaZabiegowego);
       info.AddValue("((Zabieg2D)this.Zabiegi[1]).OdlegloscOdWewnPoliczka", ((GarbeLor.Zabieg2D)Zabiegi[1]).OdstepOdWewnPoliczka);
