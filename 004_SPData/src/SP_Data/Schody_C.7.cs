@@ -1135,7 +1135,7 @@ namespace SP_Data
                             }
 
 
-                            for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+                            for (int i = 0; indexFragmPol == 6 && i < liPol_KrawPionowa.Count; i++)
                             {
                                 pt1 = new PointF();
                                 pt1.X = liPol_KrawPionowa[i].X - ptShift.X;
@@ -1144,7 +1144,7 @@ namespace SP_Data
                                 pt1.Y /= cf;
                                 liPol_KrawPionowa[i] = pt1;
                             }
-                            for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
+                            for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsGorne.Count; i++)
                             {
                                 pt1 = new PointF();
                                 pt1.X = liPol_DimPtsGorne[i].X - ptShift.X;
@@ -1153,7 +1153,7 @@ namespace SP_Data
                                 pt1.Y /= cf;
                                 liPol_DimPtsGorne[i] = pt1;
                             }
-                            for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
+                            for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsDolne.Count; i++)
                             {
                                 pt1 = new PointF();
                                 pt1.X = liPol_DimPtsDolne[i].X - ptShift.X;
