@@ -1048,7 +1048,7 @@ namespace SP_Data
                     }
 
                     //i linia pionowej krawedzi konstrukcyjnej
-                    for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+                    for (int i = 0; indexFragmPol == 6 && i < liPol_KrawPionowa.Count; i++)
                     {
                         p1 = new PointF();
                         p1.X = liPol_KrawPionowa[i].X - pZero.X;
@@ -1059,7 +1059,7 @@ namespace SP_Data
                     }
 
                     //i punkty dla wymiarw schodowch
-                    for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
+                    for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsGorne.Count; i++)
                     {
                         p1 = new PointF();
                         p1.X = liPol_DimPtsGorne[i].X - pZero.X;
@@ -1070,7 +1070,7 @@ namespace SP_Data
                     }
 
                     //i punkty dla wymiarw schodowch stronie CDP dolnego (pocztkowego)
-                    for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
+                    for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsDolne.Count; i++)
                     {
                         p1 = new PointF();
                         p1.X = liPol_DimPtsDolne[i].X - pZero.X;
