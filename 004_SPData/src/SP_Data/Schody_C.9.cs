@@ -962,7 +962,7 @@ namespace SP_Data
                   rect.Height = liPolPodstopnie[i].Height / s;
                   liPolPodstopnie[i] = rect;
                 }
-                for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_KrawPionowa.Count; i++)
                 {
                   ptInts_c2dLib = new PointF();
                   ptInts_c2dLib.X = liPol_KrawPionowa[i].X - relPtOriginPol.X;
@@ -971,7 +971,7 @@ namespace SP_Data
                   ptInts_c2dLib.Y /= s;
                   liPol_KrawPionowa[i] = ptInts_c2dLib;
                 }
-                for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsGorne.Count; i++)
                 {
                   ptInts_c2dLib = new PointF();
                   ptInts_c2dLib.X = liPol_DimPtsGorne[i].X - relPtOriginPol.X;
@@ -980,7 +980,7 @@ namespace SP_Data
                   ptInts_c2dLib.Y /= s;
                   liPol_DimPtsGorne[i] = ptInts_c2dLib;
                 }
-                for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsDolne.Count; i++)
                 {
                   ptInts_c2dLib = new PointF();
                   ptInts_c2dLib.X = liPol_DimPtsDolne[i].X - relPtOriginPol.X;
