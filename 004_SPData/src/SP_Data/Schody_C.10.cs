@@ -1113,7 +1113,8 @@ namespace SP_Data
                     void_pt = new PointF(liPolKrawGorna[liPolKrawGorna.Count - 1].X, liPolKrawGorna[liPolKrawGorna.Count - 1].Y);
 
                 // All stored geometry is shifted to the reference point and divided by the scale.
-                // With scale 1 for fragments, only the shift changes the values.
+                // With scale 1 for fragments, only the shift changes the values. The split and
+                // dimension lists are refilled only by 6, so only 6 shifts them.
                 for (int k = 0; k < liPolKrawGorna.Count; k++)
                 {
                     void_pt_1 = new PointF();
@@ -1161,7 +1162,7 @@ namespace SP_Data
                     liPolPodstopnie[k] = void_rect;
                 }
 
-                for (int k = 0; k < liPol_KrawPionowa.Count; k++)
+                for (int k = 0; indexFragmPol == 6 && k < liPol_KrawPionowa.Count; k++)
                 {
                     void_pt_1 = new PointF();
                     void_pt_1.X = liPol_KrawPionowa[k].X - void_pt.X;
@@ -1172,7 +1173,7 @@ namespace SP_Data
                     liPol_KrawPionowa[k] = void_pt_1;
                 }
 
-                for (int k = 0; k < liPol_DimPtsGorne.Count; k++)
+                for (int k = 0; indexFragmPol == 6 && k < liPol_DimPtsGorne.Count; k++)
                 {
                     void_pt_1 = new PointF();
                     void_pt_1.X = liPol_DimPtsGorne[k].X - void_pt.X;
@@ -1183,7 +1184,7 @@ namespace SP_Data
                     liPol_DimPtsGorne[k] = void_pt_1;
                 }
 
-                for (int k = 0; k < liPol_DimPtsDolne.Count; k++)
+                for (int k = 0; indexFragmPol == 6 && k < liPol_DimPtsDolne.Count; k++)
                 {
                     void_pt_1 = new PointF();
                     void_pt_1.X = liPol_DimPtsDolne[k].X - void_pt.X;
