@@ -1036,7 +1036,8 @@ namespace SP_Data
 
                 // Fragments 2 and 6 take insertPt0 as origin; 0 and 1 take the last upper point.
                 // All stored data is shifted to this origin and divided by scale, which is 1 in a
-                // fragment pass.
+                // fragment pass. The split and dimension lists are refilled only by 6, so only 6
+                // shifts them.
                 if ((indexFragmPol == 2) || (indexFragmPol == 6))
                 {
                     ori = new PointF(insertPt0.X, insertPt0.Y);
@@ -1095,7 +1096,7 @@ namespace SP_Data
                     liPolPodstopnie[i] = recto;
                 }
 
-                for (int i = 0; i < this.liPol_KrawPionowa.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < this.liPol_KrawPionowa.Count; i++)
                 {
                     pt = new PointF();
                     pt.X = liPol_KrawPionowa[i].X - ori.X;
@@ -1105,7 +1106,7 @@ namespace SP_Data
                     liPol_KrawPionowa[i] = pt;
                 }
 
-                for (int i = 0; i < this.liPol_DimPtsGorne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < this.liPol_DimPtsGorne.Count; i++)
                 {
                     pt = new PointF();
                     pt.X = liPol_DimPtsGorne[i].X - ori.X;
@@ -1115,7 +1116,7 @@ namespace SP_Data
                     liPol_DimPtsGorne[i] = pt;
                 }
 
-                for (int i = 0; i < this.liPol_DimPtsDolne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < this.liPol_DimPtsDolne.Count; i++)
                 {
                     pt = new PointF();
                     pt.X = liPol_DimPtsDolne[i].X - ori.X;
