@@ -848,7 +848,7 @@ namespace SP_Data
                         }
 
                         //6. Wspolrzedne kraewdzi pionowej
-                        for (int a = 0; a < liPol_KrawPionowa.Count; a++)
+                        for (int a = 0; indexFragmPol == 6 && a < liPol_KrawPionowa.Count; a++)
                         {
                             ptTmp.X = liPol_KrawPionowa[a].X - cPtZoom.X; ptTmp.X /= zm_scl;
                             ptTmp.Y = liPol_KrawPionowa[a].Y - cPtZoom.Y; ptTmp.Y /= zm_scl;
@@ -857,7 +857,7 @@ namespace SP_Data
                         }
 
                         //7. Wspolrzedne punktow wymiarujących gorne
-                        for (int a = 0; a < liPol_DimPtsGorne.Count; a++)
+                        for (int a = 0; indexFragmPol == 6 && a < liPol_DimPtsGorne.Count; a++)
                         {
                             ptTmp.X = liPol_DimPtsGorne[a].X - cPtZoom.X; ptTmp.X /= zm_scl;
                             ptTmp.Y = liPol_DimPtsGorne[a].Y - cPtZoom.Y; ptTmp.Y /= zm_scl;
@@ -866,7 +866,7 @@ namespace SP_Data
                         }
 
                         //8. Wspolrzedne punktow wymiarujących dolne
-                        for (int a = 0; a < liPol_DimPtsDolne.Count; a++)
+                        for (int a = 0; indexFragmPol == 6 && a < liPol_DimPtsDolne.Count; a++)
                         {
                             ptTmp.X = liPol_DimPtsDolne[a].X - cPtZoom.X; ptTmp.X /= zm_scl;
                             ptTmp.Y = liPol_DimPtsDolne[a].Y - cPtZoom.Y; ptTmp.Y /= zm_scl;
