@@ -857,7 +857,7 @@ namespace SP_Data
 
                     liPolPodstopnie[i] = r;
                 }
-                for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_KrawPionowa.Count; i++)
                 {
                     pt = new PointF();
                     pt.X = liPol_KrawPionowa[i].X - p.X;
@@ -867,7 +867,7 @@ namespace SP_Data
 
                     liPol_KrawPionowa[i] = pt;
                 }
-                for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsGorne.Count; i++)
                 {
                     pt = new PointF();
                     pt.X = liPol_DimPtsGorne[i].X - p.X;
@@ -877,7 +877,7 @@ namespace SP_Data
 
                     liPol_DimPtsGorne[i] = pt;
                 }
-                for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsDolne.Count; i++)
                 {
                     pt = new PointF();
                     pt.X = liPol_DimPtsDolne[i].X - p.X;
