@@ -1058,7 +1058,7 @@ namespace SP_Data
                     liPolPodstopnie[i] = move2zeroRect;
                 }
 
-                for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_KrawPionowa.Count; i++)
                 {
                     pktP = new System.Drawing.PointF();
                     pktP.X = (float)(liPol_KrawPionowa[i].X - move2zeroPt.X);
@@ -1067,7 +1067,7 @@ namespace SP_Data
                     pktP.Y /= spaceSModel;
                     liPol_KrawPionowa[i] = pktP;
                 }
-                for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsGorne.Count; i++)
                 {
                     pktP = new System.Drawing.PointF();
                     pktP.X = (float)(liPol_DimPtsGorne[i].X - move2zeroPt.X);
@@ -1076,7 +1076,7 @@ namespace SP_Data
                     pktP.Y /= spaceSModel;
                     liPol_DimPtsGorne[i] = pktP;
                 }
-                for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
+                for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsDolne.Count; i++)
                 {
                     pktP = new System.Drawing.PointF();
                     pktP.X = (float)(liPol_DimPtsDolne[i].X - move2zeroPt.X);
