@@ -980,7 +980,7 @@ namespace SP_Data
                             liPolPodstopnie[i] = zeroComponentRect;
                         }
                         //krawedz pionowa
-                        for (int i = 0; i < liPol_KrawPionowa.Count; i++)
+                        for (int i = 0; indexFragmPol == 6 && i < liPol_KrawPionowa.Count; i++)
                         {
                             p = new PointF();
                             p.X = liPol_KrawPionowa[i].X - zeroComponent.X; p.X /= ZoomScaling;
@@ -988,7 +988,7 @@ namespace SP_Data
                             liPol_KrawPionowa[i] = p;
                         }
                         //kraw gorna dimension lane
-                        for (int i = 0; i < liPol_DimPtsGorne.Count; i++)
+                        for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsGorne.Count; i++)
                         {
                             p = new PointF();
                             p.X = liPol_DimPtsGorne[i].X - zeroComponent.X; p.X /= ZoomScaling;
@@ -996,7 +996,7 @@ namespace SP_Data
                             liPol_DimPtsGorne[i] = p;
                         }
                         //kraw dolna dimension lane
-                        for (int i = 0; i < liPol_DimPtsDolne.Count; i++)
+                        for (int i = 0; indexFragmPol == 6 && i < liPol_DimPtsDolne.Count; i++)
                         {
                             p = new PointF();
                             p.X = liPol_DimPtsDolne[i].X - zeroComponent.X; p.X /= ZoomScaling;
