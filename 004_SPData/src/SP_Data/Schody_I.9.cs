@@ -933,7 +933,7 @@ namespace SP_Data
 								ptWstOpis.Y = Podglad.arrKeyPoints_MaxObrys[0].Y - Opis.OdstepDoPktuBazowego * sktemp;
 								if ( Opis.Etykieta.ObrotTekstu == enObrotTekstuOpisu.Lewo )
 								{
-									ptWstOpis.X = ptObrysSchodow[0].X - LiniaBiegu.OdstepOdKrawWewn / 2 * sktemp;
+									ptWstOpis.X = ptObrysSchodow[0].X - LiniaBiegu.OdstepOdKrawWewn*sktemp - Opis.Etykieta.OdstepTekstuOdLiniiBiegu*sktemp + 1.1f*cz_DistFromTextBaseline;
 									ptWstOpis.Y = ptObrysSchodow[0].Y - (ptObrysSchodow[0].Y - ptObrysSchodow[6].Y)/2;
 									g.TranslateTransform(ptWstOpis.X, ptWstOpis.Y);
 									g.RotateTransform(-90);
