@@ -132,9 +132,12 @@ namespace SP_Data
             Podglad.ptBlockInsertionPoint.Y = ptBlockInsertionPnt.Y;
 
             // If the scaled width is no more than the board thickness plus 5 units, the method
-            // returns before clipping, drawing or storing anything.
+            // restores the flight direction and returns before clipping, drawing or storing anything.
             if ((wTotal * s) <= (poliGrubosc * s) + 5 * s)
+            {
+                m_KierunekBiegu = kB_Orginal;
                 return rectSizes;
+            }
 
             RectangleF recClip;
             recClip = new RectangleF();
