@@ -133,9 +133,10 @@ namespace SP_Data
             Podglad.ptBlockInsertionPoint.X = punkt.X;
             Podglad.ptBlockInsertionPoint.Y = punkt.Y;
             // The drawing is too narrow to hold even the stringer thickness plus 5 units, so
-            // nothing is drawn. This exit returns before the run direction is restored.
+            // nothing is drawn. This exit restores the run direction first.
             if (w0 * s <= g_Policzka * s + 5 * s)
             {
+                m_KierunekBiegu = oldKierunekBiegu;
                 return retSize;       //Exit
             }
 
