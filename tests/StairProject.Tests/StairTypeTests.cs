@@ -235,6 +235,37 @@ namespace StairProject.Tests
 
         [Theory]
         [InlineData(enTypSchodow.I_BezSpocznika)]
+        [InlineData(enTypSchodow.I_ZeSpocznikiem)]
+        public void LabelAlongTheWalkingLineTurnedEitherWaySitsAsItsMirrorAboutTheLine(enTypSchodow typ)
+        {
+            // the one-line label, turned left or right, lies as far from the walking line on
+            // one side as on the other
+            int[][] spans = new[] { enObrotTekstuOpisu.Lewo, enObrotTekstuOpisu.Prawo }.Select(obrot =>
+            {
+                Schody2D s = Stairs.New(typ);
+                s.Opis.Etykieta.PolozenieTekstu = enPolozenieTekstu.WgLiniiBiegu;
+                s.Opis.Etykieta.UkladTekstu = enUkladTekstuEtykiety.JedenWiersz;
+                s.Opis.Etykieta.ObrotTekstu = obrot;
+                cKoloryPodgladu k = s.Podglad.KolorUzytk = new cKoloryPodgladu();
+                k.Opis = Color.Lime;
+                k.LiniaBiegu = Color.Red;
+                s.ObliczStopnie();
+                using (Bitmap b = Stairs.Render(s, 640, 480))
+                {
+                    int[] a = Stairs.Argb(b);
+                    var label = Enumerable.Range(0, a.Length).Where(i => a[i] == Color.Lime.ToArgb()).Select(i => i % 640).ToArray();
+                    int line = Enumerable.Range(0, a.Length).Where(i => a[i] == Color.Red.ToArgb())
+                        .GroupBy(i => i % 640).OrderByDescending(c => c.Count()).First().Key;
+                    return new[] { label.Min() - line, label.Max() - line };
+                }
+            }).ToArray();
+
+            Assert.InRange(spans[0][0], -spans[1][1] - 2, -spans[1][1] + 2);
+            Assert.InRange(spans[0][1], -spans[1][0] - 2, -spans[1][0] + 2);
+        }
+
+        [Theory]
+        [InlineData(enTypSchodow.I_BezSpocznika)]
         [InlineData(enTypSchodow.L_ZeSpocznikiem)]
         [InlineData(enTypSchodow.U_ZeSpocznikiem)]
         [InlineData(enTypSchodow.C_SpocznikSpocznik)]
