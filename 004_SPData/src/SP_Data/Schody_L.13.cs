@@ -35,7 +35,7 @@ namespace SP_Data
             UstawUkladWspolrz(c, g);
             var kierunekBiegu = KierunekBiegu;
             // The run direction is swapped for the whole method and put back from kierunekBiegu
-            // just before the final return. Everything below that reads KierunekBiegu sees the
+            // before each return. Everything below that reads KierunekBiegu sees the
             // swapped value, including the mirror test and the dimension helper.
             m_KierunekBiegu =
                 KierunekBiegu == enKierunekBiegu.Lewoskretne
@@ -175,7 +175,10 @@ namespace SP_Data
             // When the scaled board is no wider than the board thickness plus 5 units, nothing is
             // drawn and only the size is returned.
             if (width * s <= grubPoliczka * s + 5 * s)
+            {
+                m_KierunekBiegu = kierunekBiegu;
                 return size;
+            }
             //--
 
             var rect = new RectangleF();
