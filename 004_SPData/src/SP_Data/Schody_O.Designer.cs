@@ -165,7 +165,7 @@ namespace SP_Data
                     }
                 }
                 else
-                if( A > 180.0 )
+                if( A > 180.0 && A != 360.0 )
                 {
                     if( PT1.Y < (float)smp.Wspolrzedne[2].Y )
                         LT = LL1;
