@@ -862,7 +862,7 @@ namespace SP_Data
                     liPolPodstopnie[i] = rectToBlock;
                 }
 
-                for (var i = 0; i < liPol_KrawPionowa.Count; i++)
+                for (var i = 0; indexFragmPol == 7 && i < liPol_KrawPionowa.Count; i++)
                 {
                     ppt1 = new PointF();
                     ppt1.X = liPol_KrawPionowa[i].X - ptToBlock.X;
@@ -872,7 +872,7 @@ namespace SP_Data
                     liPol_KrawPionowa[i] = ppt1;
                 }
 
-                for (var i = 0; i < liPol_DimPtsGorne.Count; i++)
+                for (var i = 0; indexFragmPol == 7 && i < liPol_DimPtsGorne.Count; i++)
                 {
                     ppt1 = new PointF();
                     ppt1.X = liPol_DimPtsGorne[i].X - ptToBlock.X;
@@ -882,7 +882,7 @@ namespace SP_Data
                     liPol_DimPtsGorne[i] = ppt1;
                 }
 
-                for (var i = 0; i < liPol_DimPtsDolne.Count; i++)
+                for (var i = 0; indexFragmPol == 7 && i < liPol_DimPtsDolne.Count; i++)
                 {
                     ppt1 = new PointF();
                     ppt1.X = liPol_DimPtsDolne[i].X - ptToBlock.X;
