@@ -769,6 +769,8 @@ namespace GarbeLor
 				{
 					g.TranslateTransform(ptEnd.X, ptEnd.Y);
 					g.ScaleTransform(-1, 1);
+					// The mirror puts the local start on the end point, so the lengths swap.
+					float R = R1; R1 = R2; R2 = R;
 				}
 			}
 			// A custom value is used for one call only: the value and flag are cleared here, so
