@@ -233,6 +233,28 @@ namespace StairProject.Tests
             Assert.True(unmirrored < mirrored - 0.1, "unmirrored overlap " + unmirrored + " vs " + mirrored);
         }
 
+        // A dimension below the drawing runs an extension line up from each end of the dimension
+        // line to its own measured point; a left-turning stair draws the dimension mirrored.
+        [Theory]
+        [InlineData(enKierunekBiegu.Prawoskretne)]
+        [InlineData(enKierunekBiegu.Lewoskretne)]
+        public void DimensionExtensionLinesReachTheirOwnMeasuredPoints(enKierunekBiegu kierunek)
+        {
+            PointF start = new PointF(80, 200), end = new PointF(220, 120);
+            using (var b = new Bitmap(300, 300))
+            using (var g = Graphics.FromImage(b))
+            {
+                g.Clear(Color.White);
+                new cLiniaWymiarowa(g, kierunek, enTypSchodow.L_ZeSpocznikiem)
+                    .RysujWgBBox2(start, end, 1f, new RectangleF(60, 60, 180, 180), cLiniaWymiarowa.enKrawedzRysunku.dolna, 0);
+                // the highest ink within two pixels of each point's column, above the dimension line
+                Func<float, int> top = x => Enumerable.Range(0, 260).First(y =>
+                    Enumerable.Range((int)x - 2, 5).Any(c => b.GetPixel(c, y).ToArgb() != Color.White.ToArgb()));
+                Assert.InRange(top(start.X), start.Y - 2, start.Y + 2);
+                Assert.InRange(top(end.X), end.Y - 2, end.Y + 2);
+            }
+        }
+
         [Theory]
         [InlineData(enTypSchodow.I_BezSpocznika)]
         [InlineData(enTypSchodow.I_ZeSpocznikiem)]
