@@ -267,11 +267,19 @@ namespace GarbeLor
             List<RectangleF> rectangles = new List<RectangleF>();
 
             if (_data.ListaPodstopni_Ext.Count >= 2 && _data.ListaPodstopni_Ext.Count <= 3) {
-                return GetPrintItemsBounds_1column(rectFreeBounds);
+                var zapis = m_LiczbaRysunkowNaStrone;
+                m_LiczbaRysunkowNaStrone = _data.ListaPodstopni_Ext.Count;
+                List<RectangleF> wynik = GetPrintItemsBounds_1column(rectFreeBounds);
+                m_LiczbaRysunkowNaStrone = zapis;
+                return wynik;
             }
 
             if (_data.ListaPodstopni_Ext.Count >= 4 && _data.ListaPodstopni_Ext.Count <= 8) {
-                return GetPrintItemsBounds_2columns(rectFreeBounds);
+                var zapis = m_LiczbaRysunkowNaStrone;
+                m_LiczbaRysunkowNaStrone = _data.ListaPodstopni_Ext.Count;
+                List<RectangleF> wynik = GetPrintItemsBounds_2columns(rectFreeBounds);
+                m_LiczbaRysunkowNaStrone = zapis;
+                return wynik;
             }
 
             float row_h, col_w;
@@ -357,11 +365,19 @@ namespace GarbeLor
             List<RectangleF> rectangles = new List<RectangleF>();
 
             if (_data.ListaPoliczkow_Ext_Print.Count >= 2 && _data.ListaPoliczkow_Ext_Print.Count <= 3) {
-                return GetPrintItemsBounds_1column(rectFreeBounds);
+                var zapis = m_LiczbaRysunkowNaStrone;
+                m_LiczbaRysunkowNaStrone = _data.ListaPoliczkow_Ext_Print.Count;
+                List<RectangleF> wynik = GetPrintItemsBounds_1column(rectFreeBounds);
+                m_LiczbaRysunkowNaStrone = zapis;
+                return wynik;
             }
 
             if (_data.ListaPoliczkow_Ext_Print.Count >= 4 && _data.ListaPoliczkow_Ext_Print.Count <= 8) {
-                return GetPrintItemsBounds_2columns(rectFreeBounds);
+                var zapis = m_LiczbaRysunkowNaStrone;
+                m_LiczbaRysunkowNaStrone = _data.ListaPoliczkow_Ext_Print.Count;
+                List<RectangleF> wynik = GetPrintItemsBounds_2columns(rectFreeBounds);
+                m_LiczbaRysunkowNaStrone = zapis;
+                return wynik;
             }
 
             float row_h, col_w;
