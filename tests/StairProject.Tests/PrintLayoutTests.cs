@@ -120,6 +120,17 @@ namespace StairProject.Tests
             for (int i = 0; i < 4; i++)
                 using (Bitmap cell = page.Clone(new Rectangle(0, i * page.Height / 4, page.Width, page.Height / 4), page.PixelFormat))
                     Assert.True(Stairs.Lit(cell, Color.White) > 150, "cell " + (i + 1) + " is empty");
+
+            // all ten treads to a page, then five of them printed: the page is laid out for the
+            // five, in two columns
+            s = ForPrint(enTypSchodow.C_ZabiegZabieg, enTypWydruku.Stopnie);
+            w = Current(s);
+            w.RysujRamke = w.RysujTabliczke = w.RysujSchodyInfo = false;
+            w.LiczbaRysunkowNaStrone = s.ListaStopni_Ext_Print.Count;
+            s.ListaStopni_Ext_Print.RemoveRange(5, s.ListaStopni_Ext_Print.Count - 5);
+            page = Print(w).Single();
+            using (Bitmap right = page.Clone(new Rectangle(page.Width / 2, 0, page.Width / 2, page.Height), page.PixelFormat))
+                Assert.True(Stairs.Lit(right, Color.White) > 150, "the right column is empty");
         }
 
         // A right-turning L draws its outer stringers mirrored, a left-turning one its inner ones:
