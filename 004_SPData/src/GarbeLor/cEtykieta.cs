@@ -267,8 +267,7 @@ namespace GarbeLor
         
 		/// <summary>
 		/// Copies straight into the fields, so building the copy raises no ValueChanged. Handlers
-		/// on the source are not carried over, and neither are StylTekstu or Czcionka, so the copy
-		/// keeps the Arial 11 field default and a null style.
+		/// on the source are not carried over.
 		/// </summary>
 		public cEtykieta(cEtykieta etykietaObj)
 		{
@@ -291,6 +290,8 @@ namespace GarbeLor
 			this.m_KatWstawieniaTekstu = etykietaObj.KatWstawieniaTekstu;
 			this.m_KatNachylKolumnyTekstu = etykietaObj.KatNachylKolumnyTekstu;
 			this.m_OdstepMiedzyWierszami = etykietaObj.OdstepMiedzyWierszami;
+			this.m_StylTekstu = etykietaObj.StylTekstu;
+			this.m_Czcionka = etykietaObj.Czcionka;
 		}
 		/// <summary>
 		/// Same order as the constructor above, but the width, ratio, font number, angles and line
