@@ -1,6 +1,6 @@
 // Stand-in for the licensing interop and its licence server, which can't be had here.
 // It always refuses: no key is valid and nothing here can make the check pass.
-// Compiled into 005_RaldeRio (SP_Presentation) through <Compile Include="..\stubs\IsLicenseDotNet.cs" />.
+// Compiled into SP_Presentation through <Compile Include="..\stubs\IsLicenseDotNet.cs" />.
 using System;
 
 namespace Interop.IsLicenseDotNet
