@@ -232,9 +232,6 @@ namespace meldeFen
                     // add characters until the new line is too long
                     while (Lines.Count > 0 && (W = argparams.Gfx.MeasureString(_Lines[_Lines.Count - 1] + Lines[0] + AppendText, argparams.TextFont)).Width < argparams.MaxWidth)
                     {
-                        // The whole text fits together with the reserved suffix, so nothing is cut
-                        // and no ellipsis is added.
-                        if (Lines.Count == 0) break;
                         _Lines[_Lines.Count - 1] = _Lines[_Lines.Count - 1] + Lines[0];
                         Lines.RemoveAt(0);
                     }
