@@ -24,9 +24,6 @@ public partial class Schody_O : GarbeLor.Schody2D, ISerializable
             bool OstStopien = ((GarbeLor.Bieg2D)Biegi[0]).OstStopienNaWysKond;
             int LiczbaStopni = ((GarbeLor.Bieg2D)Biegi[0]).LiczbaStopni;
 
-            float WystPrawego = (PrawyPoliczek.Pokaz == true) ? PrawyPoliczek.WystepDolny : 0.0f;
-            float WystLewego = (LewyPoliczek.Pokaz == true) ? LewyPoliczek.WystepDolny : 0.0f;
-
             float NowaSzerBiegu = BiegSzer;
             // Target outer radius is half the opening diameter less the stringer thickness,
             // counted only when the left stringer is shown; diameter 200 and thickness 5 give 95.
