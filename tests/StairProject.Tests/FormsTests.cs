@@ -10,7 +10,7 @@ using Xunit;
 
 namespace StairProject.Tests
 {
-    /// <summary>Jobs 1-4 through the main window: start, new stairs, preview views, property panels.</summary>
+    /// <summary>Through the main window: start, new stairs, preview views, property panels.</summary>
     public class FormsTests
     {
         static cAppSettings ReadSettings()
@@ -21,7 +21,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 1
+        // Start
         [Fact]
         public void StartShowsTheMainWindowAndKeepsSettingsInTheUserFolder()
         {
@@ -60,7 +60,7 @@ namespace StairProject.Tests
             }
         }
     
-        // Job 2
+        // New stairs
         [Fact]
         public void NewStairsOfEveryTypeFromMenuAndToolbarOpenAPlanAndAreListed()
         {
@@ -87,7 +87,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 3: the element views and the picker of which element
+        // Preview views: the element views and the picker of which element
         [Fact]
         public void PreviewDrawsTreadsRisersAndStringersOfThePickedElement()
         {
@@ -130,7 +130,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 3: zoom, pan, single- and multi-document view
+        // Preview views: zoom, pan, single- and multi-document view
         [Fact]
         public void PreviewZoomsPansAndSwitchesBetweenSingleAndMultiDocumentView()
         {
@@ -174,7 +174,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 3: the Okno menu lists the stair windows; the one picked (Mono activates it as a title-bar
+        // Preview views: the Okno menu lists the stair windows; the one picked (Mono activates it as a title-bar
         // click does) is the one the panels show and edit
         [Fact]
         public void OknoListsTheStairWindowsAndThePickedOneIsEditedInThePanels()
@@ -197,7 +197,7 @@ namespace StairProject.Tests
             }
         }
     
-        // Job 4: basics, handrails, stringers and drawing settings recompute and redraw
+        // Property panels: basics, handrails, stringers and drawing settings recompute and redraw
         [Fact]
         public void PropertyPanelsChangeTheStairAndRedrawIt()
         {
@@ -239,7 +239,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 4: a value the validator refuses is refused (tread thicker than the step height)
+        // Property panels: a value the validator refuses is refused (tread thicker than the step height)
         [Fact]
         public void ValidatorRefusesATreadThickerThanTheStepIsHigh()
         {
@@ -255,7 +255,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 4: the construction panel follows the type; L and C switch between landing and winders
+        // Property panels: the construction panel follows the type; L and C switch between landing and winders
         [Fact]
         public void ConstructionPanelShowsTheTypesOwnEditorAndSwitchesLandingAndWinders()
         {
@@ -298,7 +298,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 4: each O padlock disables exactly the pair of fields the model then holds fixed
+        // Property panels: each O padlock disables exactly the pair of fields the model then holds fixed
         [Fact]
         public void ConstructionPanelOPadlocksDisableTheFieldsTheModelHoldsFixed()
         {

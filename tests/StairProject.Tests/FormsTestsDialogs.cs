@@ -10,12 +10,12 @@ using Xunit;
 
 namespace StairProject.Tests
 {
-    /// <summary>Jobs 5-8 through the main window: calculator, ceiling opening, project data, template.</summary>
+    /// <summary>Through the main window: calculator, ceiling opening, project data, template.</summary>
     public class FormsTestsDialogs
     {
         const string Demo = "W wersji demonstracyjnej ta funkcja jest niedostępna.";
 
-        // Job 5
+        // Calculator
         [Fact]
         public void CalculatorFromTheBasicsPanelHandsItsChosenSolutionToTheStair()
         {
@@ -51,7 +51,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 6
+        // Ceiling opening
         [Fact]
         public void CeilingOpeningIsEditedShownAndHiddenAndFittingShowsTheDemoMessage()
         {
@@ -98,7 +98,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 7
+        // Project data
         [Fact]
         public void ProjectDataDialogPutsTitleAndNumberInTheStatusBar()
         {
@@ -122,7 +122,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 8: a stair of a project file becomes the template new stairs start from
+        // Template: a stair of a project file becomes the template new stairs start from
         [Fact]
         public void TemplateFromAProjectFileIsWhatNewStairsStartFrom()
         {
@@ -170,7 +170,7 @@ namespace StairProject.Tests
             File.Delete(file);
         }
 
-        // Job 8: a template read from a project file is kept over exit and restart, and its
+        // Template: a template read from a project file is kept over exit and restart, and its
         // winder count box keeps to the counts new L and C stairs are built with
         [Fact]
         public void TemplateFromAProjectFileSurvivesARestartAndItsWinderCountsBuildLAndCStairs()

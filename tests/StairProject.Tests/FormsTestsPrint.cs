@@ -10,7 +10,7 @@ using Xunit;
 
 namespace StairProject.Tests
 {
-    /// <summary>Job 9 through the main window: print preview, margins, scale, printer.</summary>
+    /// <summary>Through the main window: print preview, margins, scale, printer.</summary>
     public class FormsTestsPrint
     {
         /// <summary>Ink on the first page a print preview control shows.</summary>

@@ -10,12 +10,12 @@ using Xunit;
 
 namespace StairProject.Tests
 {
-    /// <summary>Jobs 10-12 through the main window: project files, delete, rename, close, About, licence, Help.</summary>
+    /// <summary>Through the main window: project files, delete, rename, close, About, licence, Help.</summary>
     public class FormsTestsProject
     {
         const string Demo = "W wersji demonstracyjnej ta funkcja jest niedostępna.";
 
-        // Job 10
+        // Project files
         [Fact]
         public void OpeningAProjectFileRebuildsItsStairsListsItInRecentFilesAndKeepsTheState()
         {
@@ -64,7 +64,7 @@ namespace StairProject.Tests
             File.Delete(file);
         }
 
-        // Job 10: the demo restrictions
+        // Project files: the demo restrictions
         [Fact]
         public void SaveSaveAsExportImportCopyAndPasteShowTheDemoMessage()
         {
@@ -85,7 +85,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 11: delete from the toolbar, the Edit menu and the explorer's menu
+        // Delete from the toolbar, the Edit menu and the explorer's menu
         [Fact]
         public void DeleteRemovesTheActiveStairFromWindowsExplorerAndProject()
         {
@@ -121,7 +121,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 11: rename in the explorer; a taken name is refused
+        // Rename in the explorer; a taken name is refused
         [Fact]
         public void RenameInTheExplorerRenamesTheStairAndRefusesATakenName()
         {
@@ -151,7 +151,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 11: a rename typed in the explorer's own edit box, ended by Enter or by a click on an empty spot
+        // A rename typed in the explorer's own edit box, ended by Enter or by a click on an empty spot
         [Fact]
         public void RenameEndedByEnterOrByAClickElsewhereRenamesTheStair()
         {
@@ -196,7 +196,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 11: close the project (exit is in the start test)
+        // Close the project (exit is in the start test)
         [Fact]
         public void CloseProjectEmptiesTheWorkspaceAndANewStairStartsANewProject()
         {
@@ -220,7 +220,7 @@ namespace StairProject.Tests
             }
         }
 
-        // Job 12
+        // About, licence and Help
         [Fact]
         public void AboutShowsTheVersionLicenceIsRefusedAndHelpNeedsItsFile()
         {
