@@ -571,8 +571,8 @@ namespace GarbeLor
         /// </summary>
         public virtual void data_OnValueChanged(object sender, EventArgs ea)
         {
-            if (i != null)
-                i(this, EventArgs.Empty);
+            if (m_ValueChanged != null)
+                m_ValueChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -580,38 +580,38 @@ namespace GarbeLor
         /// </summary>
         public void data_OnPropsChanged(object sender, PropsEventArgs e)
         {
-            if (j != null)
-                j(sender, e);
+            if (m_PropsChanged != null)
+                m_PropsChanged(sender, e);
         }
 
         public virtual void Spocznik2D_OnValueChanged(object sender, EventArgs ea)
         {
-            if (i != null)
-                i(this, EventArgs.Empty);
+            if (m_ValueChanged != null)
+                m_ValueChanged(this, EventArgs.Empty);
         }
 
         public void LiniaBiegu2D_OnValueChanged(object sender, EventArgs ea)
         {
-            if (i != null)
-                i(this, EventArgs.Empty);
+            if (m_ValueChanged != null)
+                m_ValueChanged(this, EventArgs.Empty);
         }
 
         public void LiniePrzekroju2D_OnValueChanged(object sender, EventArgs ea)
         {
-            if (i != null)
-                i(this, EventArgs.Empty);
+            if (m_ValueChanged != null)
+                m_ValueChanged(this, EventArgs.Empty);
         }
 
         public void Opis2D_OnValueChanged(object sender, EventArgs ea)
         {
-            if (i != null)
-                i(this, EventArgs.Empty);
+            if (m_ValueChanged != null)
+                m_ValueChanged(this, EventArgs.Empty);
         }
 
         public void Podglad2D_OnValueChanged(object sender, EventArgs ea)
         {
-            if (i != null)
-                i(this, EventArgs.Empty);
+            if (m_ValueChanged != null)
+                m_ValueChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -749,7 +749,6 @@ namespace GarbeLor
             // stringer to the other one.
             if (this.Policzki.JednKonstrukcja)
             {
-                // These locals hide the event members i and j inside this method.
                 int i, j;
                 if (index == 0)
                 {

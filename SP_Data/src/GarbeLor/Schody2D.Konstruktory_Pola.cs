@@ -17,17 +17,17 @@ namespace GarbeLor
 	{
 		#region --- zdarzenia ---
 
-		// i, j - delegaty zdarzeń ValueChanged i PropsChanged
-		private EventHandler i;
-		private PropsEventHandler j;
+		// delegaty zdarzeń ValueChanged i PropsChanged
+		private EventHandler m_ValueChanged;
+		private PropsEventHandler m_PropsChanged;
 
 		/// <summary>
 		/// Zmiana danych schodów (przeliczenie i odświeżenie podglądu).
 		/// </summary>
 		public event EventHandler ValueChanged
 		{
-			add { i += value; }
-			remove { i -= value; }
+			add { m_ValueChanged += value; }
+			remove { m_ValueChanged -= value; }
 		}
 
 		/// <summary>
@@ -35,20 +35,20 @@ namespace GarbeLor
 		/// </summary>
 		public event PropsEventHandler PropsChanged
 		{
-			add { j += value; }
-			remove { j -= value; }
+			add { m_PropsChanged += value; }
+			remove { m_PropsChanged -= value; }
 		}
 
 		public virtual void OnValueChanged(EventArgs e)
 		{
-			if (i != null)
-				i(this, e);
+			if (m_ValueChanged != null)
+				m_ValueChanged(this, e);
 		}
 
 		protected virtual void OnPropsChanged(object sender, PropsEventArgs e)
 		{
-			if (j != null)
-				j(sender, e);
+			if (m_PropsChanged != null)
+				m_PropsChanged(sender, e);
 		}
 
 		protected PropsEventArgs myPropsEventArgs = new PropsEventArgs();
