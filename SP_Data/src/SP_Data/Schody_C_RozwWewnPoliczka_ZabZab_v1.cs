@@ -173,22 +173,22 @@ namespace SP_Data
                                 PUpper_bieg1.Add(ptBottom);
 
                                 //wymiary stopni prost.
-                                RectangleF foo = new RectangleF();
+                                RectangleF rect = new RectangleF();
                                 //stopien
-                                foo.X = ptBottom.X - BStopnia * ZoomScaling - BNosekStopnia * ZoomScaling;
-                                    foo.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
-                                    foo.Width = BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling;
-                                    foo.Height = grubStopnicy * ZoomScaling;
+                                rect.X = ptBottom.X - BStopnia * ZoomScaling - BNosekStopnia * ZoomScaling;
+                                    rect.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
+                                    rect.Width = BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling;
+                                    rect.Height = grubStopnicy * ZoomScaling;
                                     if (indexFragmPol == -1)
-                                        g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                    stopnieList.Add(foo);
+                                        g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                    stopnieList.Add(rect);
 
                                 //punkt dolny
                                 ptBottom = new PointF();
-                                ptBottom.X = foo.X;
+                                ptBottom.X = rect.X;
                                 // The lower edge point sits below the tread by its thickness plus
                                 // the projected gap to the board's lower edge.
-                                ptBottom.Y = foo.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
+                                ptBottom.Y = rect.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
 
                                 PLower_bieg1.Add(ptBottom);                            
 
@@ -197,14 +197,14 @@ namespace SP_Data
                                 {
                                     // The riser is placed under the tread at its right end, set in
                                     // by the nosing and by its own thickness.
-                                    foo.X += BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling - nosek * ZoomScaling - grubPodstopnicy * ZoomScaling;
-                                    foo.Y += grubStopnicy * ZoomScaling;
-                                    foo.Width = grubPodstopnicy * ZoomScaling;
-                                    foo.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;                                    
+                                    rect.X += BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling - nosek * ZoomScaling - grubPodstopnicy * ZoomScaling;
+                                    rect.Y += grubStopnicy * ZoomScaling;
+                                    rect.Width = grubPodstopnicy * ZoomScaling;
+                                    rect.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;                                    
 
                                     if (indexFragmPol == -1)
-                                        g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                    podstopnieList.Add(foo);
+                                        g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                    podstopnieList.Add(rect);
                                 }
                             }                            
                         //bieg zbiegowy 1   |
@@ -257,20 +257,20 @@ namespace SP_Data
                                     lstP.Add(ptBottom);
 
                                     //stopien
-                                    RectangleF foo = new RectangleF();
-                                    foo.X = ptBottom.X - dl_wcSwZ1 * ZoomScaling;
-                                    foo.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
-                                    foo.Width = dl_wcSwZ1 * ZoomScaling;
-                                    foo.Height = grubStopnicy * ZoomScaling;
+                                    RectangleF rect = new RectangleF();
+                                    rect.X = ptBottom.X - dl_wcSwZ1 * ZoomScaling;
+                                    rect.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
+                                    rect.Width = dl_wcSwZ1 * ZoomScaling;
+                                    rect.Height = grubStopnicy * ZoomScaling;
                                     if (indexFragmPol == -1)
-                                        g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
+                                        g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
                                     
-                                    stopnieList.Add(foo);
+                                    stopnieList.Add(rect);
 
                                     //punkt dolny
                                     ptBottom = new PointF();
-                                    ptBottom.X = foo.X;
-                                    ptBottom.Y = foo.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
+                                    ptBottom.X = rect.X;
+                                    ptBottom.Y = rect.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
 
                                     lstP2.Add(ptBottom);
 
@@ -304,16 +304,16 @@ namespace SP_Data
                                                 ppk.X = zab_off.X - (float)pointK.X * ZoomScaling;
                                             }
 
-                                            foo.X = ppo.X;
-                                            // foo still holds this step's tread rectangle, so the
+                                            rect.X = ppo.X;
+                                            // rect still holds this step's tread rectangle, so the
                                             // riser starts directly under the tread.
-                                            foo.Y += grubStopnicy * ZoomScaling;
-                                            foo.Width = (float)(Math.Abs(ppk.X - ppo.X));
-                                            foo.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
+                                            rect.Y += grubStopnicy * ZoomScaling;
+                                            rect.Width = (float)(Math.Abs(ppk.X - ppo.X));
+                                            rect.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
 
                                             if (indexFragmPol == -1)
-                                                g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                            podstopnieList.Add(foo);
+                                                g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                            podstopnieList.Add(rect);
                                             break;
                                         }
                                     }                                    
@@ -339,34 +339,34 @@ namespace SP_Data
                                     lstP_b2.Add(ptBottom);
 
                                     //wymiary stopni prost.
-                                    RectangleF foo = new RectangleF();
+                                    RectangleF rect = new RectangleF();
                                     //stopien
-                                    foo.X = ptBottom.X - BStopnia * ZoomScaling - BNosekStopnia * ZoomScaling;
-                                    foo.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
-                                    foo.Width = BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling;
-                                    foo.Height = grubStopnicy * ZoomScaling;
+                                    rect.X = ptBottom.X - BStopnia * ZoomScaling - BNosekStopnia * ZoomScaling;
+                                    rect.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
+                                    rect.Width = BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling;
+                                    rect.Height = grubStopnicy * ZoomScaling;
                                     if (indexFragmPol == -1)
-                                        g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                    stopnieList.Add(foo);
+                                        g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                    stopnieList.Add(rect);
 
                                     //punkt dolny
                                     ptBottom = new PointF();
-                                    ptBottom.X = foo.X;
-                                    ptBottom.Y = foo.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
+                                    ptBottom.X = rect.X;
+                                    ptBottom.Y = rect.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
 
                                     lstP2_b2.Add(ptBottom);
 
                                     //podstopnica
                                     if (isPodstopnica)
                                     {
-                                        foo.X += BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling - nosek * ZoomScaling - grubPodstopnicy * ZoomScaling;
-                                        foo.Y += grubStopnicy * ZoomScaling;
-                                        foo.Width = grubPodstopnicy * ZoomScaling;
-                                        foo.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
+                                        rect.X += BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling - nosek * ZoomScaling - grubPodstopnicy * ZoomScaling;
+                                        rect.Y += grubStopnicy * ZoomScaling;
+                                        rect.Width = grubPodstopnicy * ZoomScaling;
+                                        rect.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
 
                                         if (indexFragmPol == -1)
-                                            g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                        podstopnieList.Add(foo);
+                                            g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                        podstopnieList.Add(rect);
                                     }
                                 }
 
@@ -413,20 +413,20 @@ namespace SP_Data
                                         lstP_b3.Add(ptBottom);
 
                                         //stopien
-                                        RectangleF foo = new RectangleF();
-                                        foo.X = ptBottom.X - dl_wcSwZ1 * ZoomScaling;
-                                        foo.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
-                                        foo.Width = dl_wcSwZ1 * ZoomScaling;
-                                        foo.Height = grubStopnicy * ZoomScaling;
+                                        RectangleF rect = new RectangleF();
+                                        rect.X = ptBottom.X - dl_wcSwZ1 * ZoomScaling;
+                                        rect.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
+                                        rect.Width = dl_wcSwZ1 * ZoomScaling;
+                                        rect.Height = grubStopnicy * ZoomScaling;
 
                                         if (indexFragmPol == -1)
-                                            g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                        stopnieList.Add(foo);
+                                            g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                        stopnieList.Add(rect);
 
                                         //punkt dolny
                                         ptBottom = new PointF();
-                                        ptBottom.X = foo.X;
-                                        ptBottom.Y = foo.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
+                                        ptBottom.X = rect.X;
+                                        ptBottom.Y = rect.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
 
                                         lstP2_b3.Add(ptBottom);
 
@@ -454,14 +454,14 @@ namespace SP_Data
                                                     ppk.X = zab_off2.X - (float)pointK.X * ZoomScaling;
                                                 }
 
-                                                foo.X = ppo.X;
-                                                foo.Y += grubStopnicy * ZoomScaling;
-                                                foo.Width = (float)(Math.Abs(ppk.X - ppo.X));
-                                                foo.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
+                                                rect.X = ppo.X;
+                                                rect.Y += grubStopnicy * ZoomScaling;
+                                                rect.Width = (float)(Math.Abs(ppk.X - ppo.X));
+                                                rect.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
 
                                                 if (indexFragmPol == -1)
-                                                    g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                                podstopnieList.Add(foo);
+                                                    g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                                podstopnieList.Add(rect);
                                                 break;
                                             }
                                         }
@@ -486,34 +486,34 @@ namespace SP_Data
                                     lstP_b4.Add(ptBottom);
 
                                     //wymiary stopni prost.
-                                    RectangleF foo = new RectangleF();
+                                    RectangleF rect = new RectangleF();
                                     //stopien
-                                    foo.X = ptBottom.X - BStopnia * ZoomScaling - BNosekStopnia * ZoomScaling;
-                                    foo.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
-                                    foo.Width = BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling;
-                                    foo.Height = grubStopnicy * ZoomScaling;
+                                    rect.X = ptBottom.X - BStopnia * ZoomScaling - BNosekStopnia * ZoomScaling;
+                                    rect.Y = ptBottom.Y + odstWpionStopKrawGorna * ZoomScaling;
+                                    rect.Width = BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling;
+                                    rect.Height = grubStopnicy * ZoomScaling;
                                     if (indexFragmPol == -1)
-                                        g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                    stopnieList.Add(foo);
+                                        g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                    stopnieList.Add(rect);
 
                                     //punkt dolny
                                     ptBottom = new PointF();
-                                    ptBottom.X = foo.X;
-                                    ptBottom.Y = foo.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
+                                    ptBottom.X = rect.X;
+                                    ptBottom.Y = rect.Y + grubStopnicy * ZoomScaling + odstUkosnyStopKgPoliczekRzut * ZoomScaling;
 
                                     lstP2_b4.Add(ptBottom);
 
                                     //podstopnica
                                     if (isPodstopnica)
                                     {
-                                        foo.X += BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling - nosek * ZoomScaling - grubPodstopnicy * ZoomScaling;
-                                        foo.Y += grubStopnicy * ZoomScaling;
-                                        foo.Width = grubPodstopnicy * ZoomScaling;
-                                        foo.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
+                                        rect.X += BStopnia * ZoomScaling + BNosekStopnia * ZoomScaling - nosek * ZoomScaling - grubPodstopnicy * ZoomScaling;
+                                        rect.Y += grubStopnicy * ZoomScaling;
+                                        rect.Width = grubPodstopnicy * ZoomScaling;
+                                        rect.Height = Hfaktstopnia * ZoomScaling - grubStopnicy * ZoomScaling;
 
                                         if (indexFragmPol == -1)
-                                            g.DrawRectangle(PenStopnie, foo.X, foo.Y, foo.Width, foo.Height);
-                                        podstopnieList.Add(foo);
+                                            g.DrawRectangle(PenStopnie, rect.X, rect.Y, rect.Width, rect.Height);
+                                        podstopnieList.Add(rect);
                                     }
                                 }
 
