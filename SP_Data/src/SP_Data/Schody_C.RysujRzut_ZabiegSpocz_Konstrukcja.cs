@@ -1432,14 +1432,14 @@ namespace SP_Data
 
 						PointF[] cc = new PointF[3];
 						//wyznaczanie wsp dla nachylonych linii przekroju
-						c2dArc xx = new c2dArc(firstArc.CenterPt, firstArc.Radius, 180, 270);
-						tmpLP.Intersect(xx, ref ptPrzecia1, ref ptPrzecia2);
+						c2dArc firstArcCopy = new c2dArc(firstArc.CenterPt, firstArc.Radius, 180, 270);
+						tmpLP.Intersect(firstArcCopy, ref ptPrzecia1, ref ptPrzecia2);
 
 						if (ptPrzecia1 != PointF.Empty)
 						{
 							// The angle of the radius to the intersection point sets the arrow's
 							// rotation, so the arrow follows the arc's tangent.
-							wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(xx.CenterPt, ptPrzecia1));
+							wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(firstArcCopy.CenterPt, ptPrzecia1));
 							if (LiniePrzekroju.PolozenieWgBiegu == enPolozenieLPrzekr.Dolne)
 							{
 								ptS = ptPrzecia1;
@@ -1510,7 +1510,7 @@ namespace SP_Data
 						else if (ptPrzecia2 != PointF.Empty)
 						{
 							cc = new PointF[3];
-							wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(xx.CenterPt, ptPrzecia2));
+							wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(firstArcCopy.CenterPt, ptPrzecia2));
 							if (LiniePrzekroju.PolozenieWgBiegu == enPolozenieLPrzekr.Dolne)
 							{
 								ptS = ptPrzecia2;
@@ -1579,11 +1579,11 @@ namespace SP_Data
 						{
 							cc = new PointF[3];
 							//wyznaczanie wsp dla nachylonych linii przekroju
-							c2dArc yy = new c2dArc(secondArc.CenterPt, secondArc.Radius, 270, 360);
-							tmpLP.Intersect(yy, ref ptPrzecia1, ref ptPrzecia2);
+							c2dArc secondArcCopy = new c2dArc(secondArc.CenterPt, secondArc.Radius, 270, 360);
+							tmpLP.Intersect(secondArcCopy, ref ptPrzecia1, ref ptPrzecia2);
 
 							if (ptPrzecia1 != PointF.Empty) {
-								wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(yy.CenterPt, ptPrzecia1));
+								wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(secondArcCopy.CenterPt, ptPrzecia1));
 								if (LiniePrzekroju.PolozenieWgBiegu == enPolozenieLPrzekr.Dolne)
 								{
 								}
@@ -1651,7 +1651,7 @@ namespace SP_Data
 							}
 							else if (ptPrzecia2 != PointF.Empty)
 							{
-								wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(yy.CenterPt, ptPrzecia2));
+								wsp = c2dGoodies.GetAngle_LineToXaxis(new c2dLine(secondArcCopy.CenterPt, ptPrzecia2));
 								if (LiniePrzekroju.PolozenieWgBiegu == enPolozenieLPrzekr.Dolne)
 								{
 
