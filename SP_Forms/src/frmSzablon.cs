@@ -236,7 +236,7 @@ namespace SP_Forms
 			// out of them (Schody_C.UstawWartDomyslne)
 			if (cboSchody.SelectedIndex >= 0)
 			{
-				numLiczbaStopniZab.Maximum = ((Bieg2D)liSchody[cboSchody.SelectedIndex].Biegi[0]).LiczbaStopni / 2;
+				numLiczbaStopniZab.Maximum = liSchody[cboSchody.SelectedIndex].Biegi[0].LiczbaStopni / 2;
 			}
 		}
 

@@ -84,9 +84,9 @@ namespace GarbeLor
 			Biegi.Add(new Bieg2D(Convert.ToSingle(ht["((Bieg2D)this.Biegi[0]).Szerokosc"]),
 				Convert.ToInt32(ht["((Bieg2D)this.Biegi[0]).LiczbaStopni"]),
 				new Stopien2D(Convert.ToSingle(ht["((Bieg2D)this.Biegi[0]).Stopien.Wysokosc"]), Convert.ToSingle(ht["((Bieg2D)this.Biegi[0]).Stopien.Szerokosc"]))));
-			((Bieg2D)Biegi[0]).BlokadaKalkulatora = (enBlokadaKalkulatora)Convert.ToInt32(ht["((Bieg2D)this.Biegi[0]).BlokadaKalkulatora"]);
-			((Bieg2D)Biegi[Biegi.Count - 1]).ValueChanged += new EventHandler(Bieg2D_OnValueChanged);
-			((Bieg2D)Biegi[Biegi.Count - 1]).LiczbaStopniChanged += new EventHandler(Bieg2D_OnLiczbaStopniChanged);
+			Biegi[0].BlokadaKalkulatora = (enBlokadaKalkulatora)Convert.ToInt32(ht["((Bieg2D)this.Biegi[0]).BlokadaKalkulatora"]);
+			Biegi[Biegi.Count - 1].ValueChanged += new EventHandler(Bieg2D_OnValueChanged);
+			Biegi[Biegi.Count - 1].LiczbaStopniChanged += new EventHandler(Bieg2D_OnLiczbaStopniChanged);
 
 			Porecze.JednWystep = Convert.ToBoolean(ht["Porecze.JednWystep"]);
 			Porecze.UkryjLinie = Convert.ToBoolean(ht["Porecze.UkryjLinie"]);

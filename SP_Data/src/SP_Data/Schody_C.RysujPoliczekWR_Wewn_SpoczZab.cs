@@ -130,7 +130,7 @@ namespace SP_Data
             // even the clamp.
             Sc = Sc < MIN_S ? MIN_S : Sc;
             Sc = Sc > MAX_S ? MAX_S : Sc;
-            if (TrybRysowania == enTrybRysowania.Print && (enTrybSkaliWydruku)UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
+            if (TrybRysowania == enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == enTrybSkaliWydruku.Skala)
             {
                 Sc = this.WspSkalowania;
             }

@@ -145,9 +145,9 @@ namespace SP_Data
             {
                 if (TypSchodow == GarbeLor.enTypSchodow.I_ZeSpocznikiem && Spoczniki.Count == 0)
                 {
-                    int nstopni = ((GarbeLor.Bieg2D)Biegi[0]).LiczbaStopni;
-                    Spoczniki.Add(new GarbeLor.Spocznik2D(((GarbeLor.Bieg2D)Biegi[0]).Szerokosc, nstopni / 2, nstopni - nstopni / 2));
-                    ((GarbeLor.Spocznik2D)Spoczniki[0]).ValueChanged += new EventHandler(Spocznik2D_OnValueChanged);
+                    int nstopni = Biegi[0].LiczbaStopni;
+                    Spoczniki.Add(new GarbeLor.Spocznik2D(Biegi[0].Szerokosc, nstopni / 2, nstopni - nstopni / 2));
+                    Spoczniki[0].ValueChanged += new EventHandler(Spocznik2D_OnValueChanged);
                 }
                 else if (TypSchodow == GarbeLor.enTypSchodow.I_BezSpocznika)
                     Spoczniki.Clear();

@@ -557,7 +557,7 @@ namespace SP_Data
         {
             int indexPoliczka = (indexFragmPol == 0 || indexFragmPol == 2) ? 1 : 0;
             GarbeLor.Policzek2D pol = Policzki.PoliczkiCollection[indexPoliczka];
-            GarbeLor.Bieg2D bieg = (GarbeLor.Bieg2D)Biegi[0];
+            GarbeLor.Bieg2D bieg = Biegi[0];
 
             SizeF[] rectSizes = GetDrawingSize_RozwPoliczka_BezSpocz(indexPoliczka);
             float wTotal = rectSizes[0].Width, hTotal = rectSizes[0].Height;
@@ -731,7 +731,7 @@ namespace SP_Data
 
             float sX = (w - sizes[1].Width) / sizes[0].Width;
             float sY = (h - sizes[1].Height) / sizes[0].Height;
-            float s = (sX < sY ? sX : sY) * (float)ZoomFactor;
+            float s = (sX < sY ? sX : sY) * ZoomFactor;
             s = (s < MIN_S ? MIN_S : s);
             s = (s > MAX_S ? MAX_S : s);
             if (TrybRysowania == GarbeLor.enTrybRysowania.Print && UstawieniaWydruku.Wydruki[UstawieniaWydruku.SelIndex].TrybSkali == GarbeLor.enTrybSkaliWydruku.Skala)
