@@ -1035,8 +1035,7 @@ namespace SP_Forms
       }
       private void listViewDocuments_BeforeLabelEdit(object sender, LabelEditEventArgs e)
       {
-          int index = e.Item;
-          labelEditText = listViewDocuments.Items[index].Text;
+          labelEditText = listViewDocuments.Items[e.Item].Text;
 
       }
 
