@@ -61,16 +61,16 @@ namespace GarbeLor
 
         // Metody zwracają obszary drukowania elementów - jako listę RectangleF
 
-        private List<RectangleF> GetPrintItemsBounds_1column(RectangleF rectFreeBounds)
+        private List<RectangleF> GetPrintItemsBounds_1column(RectangleF rectFreeBounds, int liczbaRysunkow)
         {
-            // Splits the free area into m_LiczbaRysunkowNaStrone rows of equal height. Each row is
+            // Splits the free area into liczbaRysunkow rows of equal height. Each row is
             // as wide as the area. The rows are separated by m_LineHeight, and there is no gap
             // before the first row or after the last. For example, a height of 300, a line height
             // of 10 and 3 drawings give rows (300 - 2*10) / 3 = 93.33 high, starting at Y+0,
             // Y+103.33 and Y+206.67.
             List<RectangleF> rectangles = new List<RectangleF>();
-            float row_h = (rectFreeBounds.Height - (m_LiczbaRysunkowNaStrone - 1) * m_LineHeight) / m_LiczbaRysunkowNaStrone;
-            for (int r = 0; r < m_LiczbaRysunkowNaStrone; r++)
+            float row_h = (rectFreeBounds.Height - (liczbaRysunkow - 1) * m_LineHeight) / liczbaRysunkow;
+            for (int r = 0; r < liczbaRysunkow; r++)
             {
                 rectangles.Add(new RectangleF
                     (rectFreeBounds.X,
@@ -85,14 +85,14 @@ namespace GarbeLor
         /// Splits the area into two columns that are filled top to bottom, first the left column
         /// and then the right one. The list order is the order the drawings are placed in.
         /// </summary>
-        private List<RectangleF> GetPrintItemsBounds_2columns(RectangleF rectFreeBounds)
+        private List<RectangleF> GetPrintItemsBounds_2columns(RectangleF rectFreeBounds, int liczbaRysunkow)
         {
             List<RectangleF> rectangles = new List<RectangleF>();
             float row_h, col_w;
             // The row count is the drawing count divided by two and rounded up. For 5 drawings
             // that gives 3 rows and 6 rectangles, so the last cell on the right stays empty.
-            int r = m_LiczbaRysunkowNaStrone / 2;
-            r = ((m_LiczbaRysunkowNaStrone % 2) == 0) ? r : r + 1;
+            int r = liczbaRysunkow / 2;
+            r = ((liczbaRysunkow % 2) == 0) ? r : r + 1;
             row_h = (rectFreeBounds.Height - (r - 1) * m_LineHeight) / r;
             // The two columns share the width, with one m_LineHeight gap between them. For
             // example, a width of 210 and a line height of 10 give columns (210 - 10) / 2 = 100
@@ -127,19 +127,11 @@ namespace GarbeLor
             List<RectangleF> rectangles = new List<RectangleF>();
 
             if (_data.ListaStopni_Ext_Print.Count >= 2 && _data.ListaStopni_Ext_Print.Count <= 3) {
-                var zapis = m_LiczbaRysunkowNaStrone;
-                m_LiczbaRysunkowNaStrone = _data.ListaStopni_Ext_Print.Count;
-                List<RectangleF> wynik = GetPrintItemsBounds_1column(rectFreeBounds);
-                m_LiczbaRysunkowNaStrone = zapis;
-                return wynik;
+                return GetPrintItemsBounds_1column(rectFreeBounds, _data.ListaStopni_Ext_Print.Count);
             }
 
             if (_data.ListaStopni_Ext_Print.Count >= 4 && _data.ListaStopni_Ext_Print.Count <= 8) {
-                var zapis = m_LiczbaRysunkowNaStrone;
-                m_LiczbaRysunkowNaStrone = _data.ListaStopni_Ext_Print.Count;
-                List<RectangleF> wynik = GetPrintItemsBounds_2columns(rectFreeBounds);
-                m_LiczbaRysunkowNaStrone = zapis;
-                return wynik;
+                return GetPrintItemsBounds_2columns(rectFreeBounds, _data.ListaStopni_Ext_Print.Count);
             }
 
             // A grid with more rows and columns is used for larger counts. Cells are filled one
@@ -200,10 +192,10 @@ namespace GarbeLor
             if (Document.DefaultPageSettings.Landscape)
             {
                 if (m_LiczbaRysunkowNaStrone >= 2 && m_LiczbaRysunkowNaStrone <= 3)
-                    return GetPrintItemsBounds_1column(rectFreeBounds);
+                    return GetPrintItemsBounds_1column(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone >= 4 && m_LiczbaRysunkowNaStrone <= 8)
-                    return GetPrintItemsBounds_2columns(rectFreeBounds);
+                    return GetPrintItemsBounds_2columns(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone > 8)
                     return GetStopnieBounds_WszystkieStNaStrone(rectFreeBounds);
@@ -211,10 +203,10 @@ namespace GarbeLor
             else
             {
                 if (m_LiczbaRysunkowNaStrone >= 2 && m_LiczbaRysunkowNaStrone <= 4)
-                    return GetPrintItemsBounds_1column(rectFreeBounds);
+                    return GetPrintItemsBounds_1column(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone >= 5 && m_LiczbaRysunkowNaStrone <= 8)
-                    return GetPrintItemsBounds_2columns(rectFreeBounds);
+                    return GetPrintItemsBounds_2columns(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone > 8)
                     return GetStopnieBounds_WszystkieStNaStrone(rectFreeBounds);
@@ -235,10 +227,10 @@ namespace GarbeLor
             if (Document.DefaultPageSettings.Landscape)
             {
                 if (m_LiczbaRysunkowNaStrone >= 2 && m_LiczbaRysunkowNaStrone <= 3)
-                    return GetPrintItemsBounds_1column(rectFreeBounds);
+                    return GetPrintItemsBounds_1column(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone >= 4 && m_LiczbaRysunkowNaStrone <= 8)
-                    return GetPrintItemsBounds_2columns(rectFreeBounds);
+                    return GetPrintItemsBounds_2columns(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone > 8)
                     return GetPodstopnieBounds_WszystkieStNaStrone(rectFreeBounds);
@@ -246,10 +238,10 @@ namespace GarbeLor
             else
             {
                 if (m_LiczbaRysunkowNaStrone >= 2 && m_LiczbaRysunkowNaStrone <= 4)
-                    return GetPrintItemsBounds_1column(rectFreeBounds);
+                    return GetPrintItemsBounds_1column(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone >= 5 && m_LiczbaRysunkowNaStrone <= 8)
-                    return GetPrintItemsBounds_2columns(rectFreeBounds);
+                    return GetPrintItemsBounds_2columns(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone > 8)
                     return GetPodstopnieBounds_WszystkieStNaStrone(rectFreeBounds);
@@ -267,19 +259,11 @@ namespace GarbeLor
             List<RectangleF> rectangles = new List<RectangleF>();
 
             if (_data.ListaPodstopni_Ext.Count >= 2 && _data.ListaPodstopni_Ext.Count <= 3) {
-                var zapis = m_LiczbaRysunkowNaStrone;
-                m_LiczbaRysunkowNaStrone = _data.ListaPodstopni_Ext.Count;
-                List<RectangleF> wynik = GetPrintItemsBounds_1column(rectFreeBounds);
-                m_LiczbaRysunkowNaStrone = zapis;
-                return wynik;
+                return GetPrintItemsBounds_1column(rectFreeBounds, _data.ListaPodstopni_Ext.Count);
             }
 
             if (_data.ListaPodstopni_Ext.Count >= 4 && _data.ListaPodstopni_Ext.Count <= 8) {
-                var zapis = m_LiczbaRysunkowNaStrone;
-                m_LiczbaRysunkowNaStrone = _data.ListaPodstopni_Ext.Count;
-                List<RectangleF> wynik = GetPrintItemsBounds_2columns(rectFreeBounds);
-                m_LiczbaRysunkowNaStrone = zapis;
-                return wynik;
+                return GetPrintItemsBounds_2columns(rectFreeBounds, _data.ListaPodstopni_Ext.Count);
             }
 
             float row_h, col_w;
@@ -333,10 +317,10 @@ namespace GarbeLor
             if (Document.DefaultPageSettings.Landscape)
             {
                 if (m_LiczbaRysunkowNaStrone >= 2 && m_LiczbaRysunkowNaStrone <= 3)
-                    return GetPrintItemsBounds_1column(rectFreeBounds);
+                    return GetPrintItemsBounds_1column(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone >= 4 && m_LiczbaRysunkowNaStrone <= 8)
-                    return GetPrintItemsBounds_2columns(rectFreeBounds);
+                    return GetPrintItemsBounds_2columns(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone > 8)
                     return GetPoliczkiBounds_WszystkieStNaStrone(rectFreeBounds);
@@ -344,10 +328,10 @@ namespace GarbeLor
             else
             {
                 if (m_LiczbaRysunkowNaStrone >= 2 && m_LiczbaRysunkowNaStrone <= 4)
-                    return GetPrintItemsBounds_1column(rectFreeBounds);
+                    return GetPrintItemsBounds_1column(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone >= 5 && m_LiczbaRysunkowNaStrone <= 8)
-                    return GetPrintItemsBounds_2columns(rectFreeBounds);
+                    return GetPrintItemsBounds_2columns(rectFreeBounds, m_LiczbaRysunkowNaStrone);
 
                 if (m_LiczbaRysunkowNaStrone > 8)
                     return GetPoliczkiBounds_WszystkieStNaStrone(rectFreeBounds);
@@ -365,19 +349,11 @@ namespace GarbeLor
             List<RectangleF> rectangles = new List<RectangleF>();
 
             if (_data.ListaPoliczkow_Ext_Print.Count >= 2 && _data.ListaPoliczkow_Ext_Print.Count <= 3) {
-                var zapis = m_LiczbaRysunkowNaStrone;
-                m_LiczbaRysunkowNaStrone = _data.ListaPoliczkow_Ext_Print.Count;
-                List<RectangleF> wynik = GetPrintItemsBounds_1column(rectFreeBounds);
-                m_LiczbaRysunkowNaStrone = zapis;
-                return wynik;
+                return GetPrintItemsBounds_1column(rectFreeBounds, _data.ListaPoliczkow_Ext_Print.Count);
             }
 
             if (_data.ListaPoliczkow_Ext_Print.Count >= 4 && _data.ListaPoliczkow_Ext_Print.Count <= 8) {
-                var zapis = m_LiczbaRysunkowNaStrone;
-                m_LiczbaRysunkowNaStrone = _data.ListaPoliczkow_Ext_Print.Count;
-                List<RectangleF> wynik = GetPrintItemsBounds_2columns(rectFreeBounds);
-                m_LiczbaRysunkowNaStrone = zapis;
-                return wynik;
+                return GetPrintItemsBounds_2columns(rectFreeBounds, _data.ListaPoliczkow_Ext_Print.Count);
             }
 
             float row_h, col_w;
