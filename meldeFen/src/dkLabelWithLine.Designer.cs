@@ -47,13 +47,10 @@ namespace meldeFen
             global::System.Drawing.Graphics g = pe.Graphics;
 
             // Measure text
-            global::System.Drawing.Font fntText;
             global::System.Drawing.Point startPoint = new global::System.Drawing.Point(0, 0);
             global::System.Drawing.Point endPoint = new global::System.Drawing.Point(0, 0);
 
-            fntText = new global::System.Drawing.Font(this.Font.Name, this.Font.Size);
             global::System.Drawing.SizeF szTextBox = g.MeasureString(this.Text, this.Font, this.Width);
-            fntText.Dispose();
 
             // Calc line position points
             startPoint.X = checked((int)global::System.Math.Round((float)(szTextBox.Width + 1)));
