@@ -59,6 +59,10 @@ namespace StairProject.Tests
         /// disposes whatever it left open.</summary>
         public void Dispose()
         {
+            // Mono's Form finalizer lays out the form's owner: let the dialogs left to it run while
+            // their owner is alive and this thread waits, not later beside another test's drawing
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             try
             {
                 if (!Form.IsDisposed) { Form.Close(); }
