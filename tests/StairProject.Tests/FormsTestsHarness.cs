@@ -59,10 +59,6 @@ namespace StairProject.Tests
         /// disposes whatever it left open.</summary>
         public void Dispose()
         {
-            // Mono's Form finalizer lays out the form's owner: let the dialogs left to it run while
-            // their owner is alive and this thread waits, not later beside another test's drawing
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             try
             {
                 if (!Form.IsDisposed) { Form.Close(); }
@@ -206,6 +202,7 @@ namespace StairProject.Tests
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             T result = default(T);
             Form seen = null;
+            List<Form> shown = new List<Form>();
             bool busy = false;
             Exception error = null;
             string unexpected = null;
@@ -216,6 +213,7 @@ namespace StairProject.Tests
                 if (busy) { return; }
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !before.Contains(x) && x.Visible && x.Modal && x != seen);
                 if (f == null) { return; }
+                shown.Add(f);
                 if (seen != null)
                 {
                     unexpected = unexpected ?? MessageText(f);
@@ -232,6 +230,9 @@ namespace StairProject.Tests
             timer.Start();
             try { open(); }
             finally { timer.Stop(); timer.Dispose(); }
+            // Mono's Form finalizer clears Owner, which lays the owner out from the finalizer thread
+            // beside later drawing: clear it here for the windows that open() showed
+            foreach (Form f in shown) { if (!f.IsDisposed) { f.Owner = null; } }
             MainWindow.Pump();
             if (error != null) { throw new Exception("in the dialog: " + error.Message, error); }
             Assert.True(unexpected == null, "unexpected window: " + unexpected);
