@@ -59,6 +59,10 @@ namespace StairProject.Tests
         /// disposes whatever it left open.</summary>
         public void Dispose()
         {
+            // what the test left to Mono's finalizer thread (graphics, fonts) is freed here, while this
+            // thread waits, not beside the next test's drawing
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             try
             {
                 if (!Form.IsDisposed) { Form.Close(); }
