@@ -142,6 +142,12 @@ namespace GarbeLor
 			m_Wysokosc = (float)info.GetSingle("m_Wysokosc");
 			m_Szerokosc = (float)info.GetSingle("m_Szerokosc");
             AktualizujDane();
+			m_SzerokoscPlus = info.GetSingle("m_SzerokoscPlus");
+			m_GruboscStopnicy = info.GetSingle("m_GruboscStopnicy");
+			m_GruboscPodstopnicy = info.GetSingle("m_GruboscPodstopnicy");
+			m_Nosek = info.GetSingle("m_Nosek");
+			m_IsPodstopnica = info.GetBoolean("m_IsPodstopnica");
+			m_IsAisCplusD = info.GetBoolean("m_IsAisCplusD");
 		}
 
         /// <summary>
@@ -153,6 +159,12 @@ namespace GarbeLor
 		{
 			info.AddValue("m_Wysokosc", m_Wysokosc);
 			info.AddValue("m_Szerokosc", m_Szerokosc);
+			info.AddValue("m_SzerokoscPlus", m_SzerokoscPlus);
+			info.AddValue("m_GruboscStopnicy", m_GruboscStopnicy);
+			info.AddValue("m_GruboscPodstopnicy", m_GruboscPodstopnicy);
+			info.AddValue("m_Nosek", m_Nosek);
+			info.AddValue("m_IsPodstopnica", m_IsPodstopnica);
+			info.AddValue("m_IsAisCplusD", m_IsAisCplusD);
 		}
 
         #region Zewnętrzne parametry Stopnia2D
