@@ -106,9 +106,13 @@ namespace RaldeRio.Cad2d
 		
 		public override void Rotate(float angle, PointF basePt)
 		{
-			// No circle-specific change is made here, so the centre and radius are left as they
-			// were.
+			// Only the centre turns about basePt; the radius is unchanged.
 			base.Rotate (angle, basePt);
+			PointF[] centre = { mCenterPt };
+			Matrix matrix = new Matrix();
+			matrix.RotateAt(angle, basePt);
+			matrix.TransformPoints(centre);
+			mCenterPt = centre[0];
 		}
 
 
