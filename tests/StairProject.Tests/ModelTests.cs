@@ -154,6 +154,30 @@ namespace StairProject.Tests
             }
         }
 
+        [Fact]
+        public void StepSurvivesSerializationWithItsOverhangThicknessesNosingAndFlags()
+        {
+            var step = new Stopien2D(18, 27) { SzerokoscPlus = 5, GruboscStopnicy = 6, GruboscPodstopnicy = 3, Nosek = 1, IsPodstopnica = false, IsIsAisCplusD = true };
+            var formatter = new BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, step);
+            stream.Position = 0;
+            var read = (Stopien2D)formatter.Deserialize(stream);
+
+            Assert.Equal(new object[] { 18f, 27f, 5f, 6f, 3f, 1f, false, true },
+                new object[] { read.Wysokosc, read.Szerokosc, read.SzerokoscPlus, read.GruboscStopnicy, read.GruboscPodstopnicy, read.Nosek, read.IsPodstopnica, read.IsIsAisCplusD });
+        }
+
+        [Fact]
+        public void CircleRotatedAboutAnotherPointTurnsItsCentre()
+        {
+            var circle = new RaldeRio.Cad2d.c2dCircle { CenterPt = new PointF(10, 0), Radius = 3 };
+            circle.Rotate(90, new PointF(0, 0));
+            Assert.Equal(0f, circle.CenterPt.X, 3);
+            Assert.Equal(10f, circle.CenterPt.Y, 3);
+            Assert.Equal(3f, circle.Radius);
+        }
+
         // Runs a, closing any message box it shows (it would block the test) and naming them.
         private static System.Collections.Generic.List<string> ClosingMessageBoxes(Action a)
         {
