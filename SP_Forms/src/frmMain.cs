@@ -1286,7 +1286,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector, Binder = new cStairProjectBinder() };
                       myStairProject = null;
                       myStairProject = (GarbeLor.cStairProject)formatter.Deserialize(stream);
                       myStairProject.CurrFileName = fileName;
@@ -1508,7 +1508,7 @@ namespace SP_Forms
               {
                   using (FileStream stream = File.OpenRead(fileName))
                   {
-                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
+                      BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector, Binder = new cStairProjectBinder() };
                       schody = (GarbeLor.Schody2D)formatter.Deserialize(stream);
                   }
               }

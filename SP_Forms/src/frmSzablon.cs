@@ -205,7 +205,7 @@ namespace SP_Forms
 			{
 				using (FileStream stream = File.OpenRead(openFileDialog1.FileName))
 				{
-					BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector };
+					BinaryFormatter formatter = new BinaryFormatter { SurrogateSelector = cPrinterSettingsSurrogate.Selector, Binder = new cStairProjectBinder() };
 					project = (cStairProject)formatter.Deserialize(stream);
 				}
 			}

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using GarbeLor;
@@ -62,6 +63,32 @@ namespace StairProject.Tests
                 w.NoErrors();
             }
             File.Delete(file);
+        }
+
+        // Project files: a file holding an object of another type is refused before that object is built
+        [Fact]
+        public void OpeningAFileOfAnotherTypeShowsTheErrorWithoutBuildingItsObject()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sp_forms_other.stp");
+            using (FileStream s = File.Create(file)) { new BinaryFormatter().Serialize(s, new OtherData()); }
+            OtherData.Built = false;
+            using (MainWindow w = new MainWindow())
+            {
+                Assert.Equal("Błąd odczytu pliku.", Modal.Message(() => w.Call("LoadFromFile", file)));
+                Assert.False(OtherData.Built, "the object in the file was built");
+                Assert.Empty(w.Form.MdiChildren);
+                w.NoErrors();
+            }
+            File.Delete(file);
+        }
+
+        [Serializable]
+        public class OtherData : ISerializable
+        {
+            public static bool Built;
+            public OtherData() { }
+            protected OtherData(SerializationInfo info, StreamingContext context) { Built = true; }
+            public void GetObjectData(SerializationInfo info, StreamingContext context) { }
         }
 
         // Project files: the demo restrictions
