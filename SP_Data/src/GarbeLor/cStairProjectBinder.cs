@@ -9,8 +9,8 @@ namespace GarbeLor
 	/// Odczyt plików projektu (.stp) i schodów (.sta) wybranych przez użytkownika (BinaryFormatter).
 	/// Plik może pochodzić od kogoś innego, więc dopuszczane są tylko typy, które program sam w nim
 	/// zapisuje: projekt, schody, otwór w stropie, dane projektu, wyliczenia i ustawienia wydruku
-	/// (PageSettings zapisuje w .NET Framework pola typu TriState, a w Mono RectangleF). Każdy inny typ przerywa
-	/// odczyt wyjątkiem SerializationException, zanim powstanie jego obiekt.
+	/// (PageSettings zapisuje w .NET Framework pola typu TriState, a w Mono RectangleF). Każdy inny
+	/// typ przerywa odczyt wyjątkiem SerializationException, zanim powstanie jego obiekt.
 	/// </summary>
 	public class cStairProjectBinder : SerializationBinder
 	{
