@@ -1769,20 +1769,25 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 		chkZaznaczWszystko_Click(chkZaznaczWszystko, EventArgs.Empty);
 	}
 
-	private void CheckAvailablePrinters()
+	private bool CheckAvailablePrinters()
 	{
 		if ((System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count == 0))
 		{
 			string txtMessage = "Brak zainstalowanych drukarek.";
 			MessageBox.Show(txtMessage, "Stair Project 2", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			Close();
+			return false;
 		}
+		return true;
 	}
 
 	private void SP_PrintPreviewDialog_Load(object sender, EventArgs e)
 	{
-		// If no printer is installed, a message is shown and the window is closed.
-		CheckAvailablePrinters(); //sprawdza czy w komputerze zainstalowano jakieś drukarki
+		// If no printer is installed, a message is shown, the window is closed and Load stops.
+		if (!CheckAvailablePrinters()) //sprawdza czy w komputerze zainstalowano jakieś drukarki
+		{
+			return;
+		}
 
 		//WYPEŁNIA cboTypWydruku
 		cboTypWydruku.Items.Clear();
@@ -1854,6 +1859,13 @@ public class SP_PrintPreviewDialog : System.Windows.Forms.Form
 
 	private void SP_PrintPreviewDialog_FormClosing(object sender, FormClosingEventArgs e)
 	{
+		// No document means Load stopped at the printer check, before it applied the settings and
+		// saved the view mode, so there is nothing to store or put back.
+		if ((_PrintDocument == null))
+		{
+			return;
+		}
+
 		RemovePrintDocumentHandlers(_PrintDocument);
 
 		RaldeRio.SP_PrintPreviewDialog.My.MySettingsProperty.Settings.WindowState = this.WindowState;

@@ -138,6 +138,52 @@ namespace StairProject.Tests
             }
         }
     
+        // Mono asks libcups for the printers on each call; libcups keeps its server per thread
+        [System.Runtime.InteropServices.DllImport("libcups")]
+        static extern void cupsSetServer(string server);
+
+        [Fact]
+        public void PrintPreviewWithoutPrintersSaysSoClosesAndKeepsTheStringerView()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.NewStair('L');
+                Schody2D d = w.Single.Data;
+                d.PoliczekAdvView = true;
+                string message = null;
+                Form stayed = null;
+                int ticks = 0;
+                // not Modal.Answer: the message box comes from the dialog's Load, when the dialog
+                // already counts as shown; a dialog still open a second later has not closed itself
+                using (Timer t = new Timer { Interval = 50 })
+                {
+                    t.Tick += delegate
+                    {
+                        Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
+                        if (f == null) { return; }
+                        if (!(f is SP_PrintPreviewDialog)) { message = Modal.MessageText(f); }
+                        else if (++ticks < 20) { return; }
+                        else { stayed = f; }
+                        f.Close();
+                    };
+                    t.Start();
+                    cupsSetServer("/nonexistent/cups.sock");
+                    try
+                    {
+                        Assert.Empty(PrinterSettings.InstalledPrinters);
+                        w.Click("podgladWydrukuToolStripMenuItem");
+                    }
+                    finally { cupsSetServer(null); }
+                }
+                Assert.NotEmpty(PrinterSettings.InstalledPrinters);
+                Assert.Equal("Brak zainstalowanych drukarek.", message);
+                Assert.Null(stayed);
+                Assert.True(d.PoliczekAdvView);
+                Assert.Equal(enTrybRysowania.Preview, d.TrybRysowania);
+                w.NoErrors();
+            }
+        }
+
         // a window of its own: Mono's preview and printing swap print controllers on the document
         [Fact]
         public void MainWindowPreviewsThePageOnScreen()
