@@ -151,7 +151,7 @@ namespace StairProject.Tests
                 Schody2D d = w.Single.Data;
                 d.PoliczekAdvView = true;
                 string message = null;
-                Form stayed = null;
+                Form stayed = null, box = null;
                 int ticks = 0;
                 // not Modal.Answer: the message box comes from the dialog's Load, when the dialog
                 // already counts as shown; a dialog still open a second later has not closed itself
@@ -161,7 +161,7 @@ namespace StairProject.Tests
                     {
                         Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
                         if (f == null) { return; }
-                        if (!(f is SP_PrintPreviewDialog)) { message = Modal.MessageText(f); }
+                        if (!(f is SP_PrintPreviewDialog)) { message = Modal.MessageText(f); box = f; }
                         else if (++ticks < 20) { return; }
                         else { stayed = f; }
                         f.Close();
@@ -175,6 +175,8 @@ namespace StairProject.Tests
                     }
                     finally { cupsSetServer(null); }
                 }
+                // as Modal.Answer does: Mono's finalizer of the undisposed message box would clear its Owner
+                if (box != null && !box.IsDisposed) { box.Owner = null; }
                 Assert.NotEmpty(PrinterSettings.InstalledPrinters);
                 Assert.Equal("Brak zainstalowanych drukarek.", message);
                 Assert.Null(stayed);
