@@ -213,6 +213,16 @@ namespace RaldeRio.Cad2d
         public override void Rotate(float angle, System.Drawing.PointF basePt)
         {
             base.Rotate(angle, basePt);
+            // The center turns about basePt, and both angles turn with it, in the same sense.
+            PointF[] center = { mCenterPt };
+            Matrix matrix = new Matrix();
+            matrix.RotateAt(angle, basePt);
+            matrix.TransformPoints(center);
+            mCenterPt = center[0];
+            mStartAngle += angle;
+            mEndAngle += angle;
+
+            AktualizujStartPtEndPt();
         }
 
         //--------------------------------------------------------------------
