@@ -169,13 +169,18 @@ namespace StairProject.Tests
         }
 
         [Fact]
-        public void CircleRotatedAboutAnotherPointTurnsItsCentre()
+        public void CircleAndArcRotatedAboutAnotherPointTurnAboutIt()
         {
             var circle = new RaldeRio.Cad2d.c2dCircle { CenterPt = new PointF(10, 0), Radius = 3 };
             circle.Rotate(90, new PointF(0, 0));
             Assert.Equal(0f, circle.CenterPt.X, 3);
             Assert.Equal(10f, circle.CenterPt.Y, 3);
             Assert.Equal(3f, circle.Radius);
+
+            // an arc from 0 to 90 degrees about (10,0): its ends (13,0) and (10,3) go to (0,13) and (-3,10)
+            var arc = new RaldeRio.Cad2d.c2dArc { CenterPt = new PointF(10, 0), Radius = 3, StartAngle = 0, EndAngle = 90 };
+            arc.Rotate(90, new PointF(0, 0));
+            Assert.Equal(new[] { 0f, 13f, -3f, 10f }, new[] { arc.StartPoint.X, arc.StartPoint.Y, arc.EndPoint.X, arc.EndPoint.Y }, new Near());
         }
 
         // Runs a, closing any message box it shows (it would block the test) and naming them.
